@@ -46,14 +46,14 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 				if (!File.Exists(sDllName))
 				{
 					string sFile="";
-					if (File.Exists("Files\\dbghelp.dll"))
+					if (File.Exists("Files/dbghelp.dll"))
 					{     
-						sFile="Files\\dbghelp.dll";
+						sFile="Files/dbghelp.dll";
 						File.Copy(sFile,sDllName,true);
 					}   
-					else if (File.Exists("..\\..\\Files\\dbghelp.dll"))
+					else if (File.Exists("../../Files/dbghelp.dll"))
 					{    
-						sFile="..\\..\\Files\\dbghelp.dll";
+						sFile="../../Files/dbghelp.dll";
 						File.Copy(sFile,sDllName,true);
 					}
 					else  MessageBox.Show("数据文件找不到！","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning );
@@ -138,8 +138,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 		public void RunWMI(string iFileName)
 		{
 			string sFile="";
-			if (File.Exists("Files\\"+iFileName)) sFile="Files\\"+iFileName;
-			else if (File.Exists("..\\..\\Files\\"+iFileName)) sFile="..\\..\\Files\\"+iFileName;
+			if (File.Exists("Files/"+iFileName)) sFile="Files/"+iFileName;
+			else if (File.Exists("../../Files/"+iFileName)) sFile="../../Files/"+iFileName;
 			if (sFile!="") Process.Start(sFile);
 			else MessageBox.Show("系统找不到 WMI（Windows管理架构：Windows Management Instructmentation）安装程序！","蓝湾友情提醒",MessageBoxButtons.OK,MessageBoxIcon.Warning );
 

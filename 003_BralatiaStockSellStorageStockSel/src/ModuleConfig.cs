@@ -22,13 +22,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageConfiguration
 				string path = "";
 				// Relative paths resolve against the current working directory. The first match
 				// wins, and the second path covers starting two folders below Config.
-				if (File.Exists("Config\\StockSellStorage.Config"))
+				if (File.Exists("Config/StockSellStorage.Config"))
 				{
-					path = "Config\\StockSellStorage.Config";
+					path = "Config/StockSellStorage.Config";
 				}
-				else if (File.Exists("..\\..\\Config\\StockSellStorage.Config"))
+				else if (File.Exists("../../Config/StockSellStorage.Config"))
 				{
-					path = "..\\..\\Config\\StockSellStorage.Config";
+					path = "../../Config/StockSellStorage.Config";
 				}
 				else
 				{
@@ -64,13 +64,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageConfiguration
 			try
 			{
 				string path = "";
-				if (File.Exists("Config\\StockSellStorage.Config"))
+				if (File.Exists("Config/StockSellStorage.Config"))
 				{
-					path = "Config\\StockSellStorage.Config";
+					path = "Config/StockSellStorage.Config";
 				}
-				else if (File.Exists("..\\..\\Config\\StockSellStorage.Config"))
+				else if (File.Exists("../../Config/StockSellStorage.Config"))
 				{
-					path = "..\\..\\Config\\StockSellStorage.Config";
+					path = "../../Config/StockSellStorage.Config";
 				}
 				else
 				{

@@ -15,7 +15,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageConfiguration
 		}
 
 		// 手标数据库链接, 包含密码
-		private string connectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Data\StockSellStorage.mdb;JET OLEDB:Database Password=YOUR_DATABASE_PASSWORD";
+		private string connectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Data/StockSellStorage.mdb;JET OLEDB:Database Password=YOUR_DATABASE_PASSWORD";
 
 		/// <summary>
 		/// 手标数据库链接

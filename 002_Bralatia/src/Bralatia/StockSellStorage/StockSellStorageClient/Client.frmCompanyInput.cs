@@ -869,10 +869,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						CheckChanged();
 						string reportName ="";
 						//如果当前目录下不存在，则用上两级目录
-						if( System.IO.File.Exists(@"CrystalReport\crtCompanyInput.rpt")  )
-							reportName = @"CrystalReport\crtCompanyInput.rpt"; 
-						else if( System.IO.File.Exists(@"..\..\CrystalReport\crtCompanyInput.rpt") )
-							reportName = @"..\..\CrystalReport\crtCompanyInput.rpt";
+						if( System.IO.File.Exists(@"CrystalReport/crtCompanyInput.rpt")  )
+							reportName = @"CrystalReport/crtCompanyInput.rpt"; 
+						else if( System.IO.File.Exists(@"../../CrystalReport/crtCompanyInput.rpt") )
+							reportName = @"../../CrystalReport/crtCompanyInput.rpt";
 						else  
 						{
 							reportName = "";

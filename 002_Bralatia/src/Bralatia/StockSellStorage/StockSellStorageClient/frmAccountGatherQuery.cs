@@ -599,10 +599,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient{
 							
 							// Looks for the report under the current directory first, then two
 							// levels above it.
-							if (System.IO.File.Exists(@"CrystalReport\crtAccountGatherQuery.rpt")==true) 
-								rptURL =@"CrystalReport\crtAccountGatherQuery.rpt";
-							else if (System.IO.File.Exists(@"..\..\CrystalReport\crtAccountGatherQuery.rpt")==true)
-								rptURL =@"..\..\CrystalReport\crtAccountGatherQuery.rpt";
+							if (System.IO.File.Exists(@"CrystalReport/crtAccountGatherQuery.rpt")==true) 
+								rptURL =@"CrystalReport/crtAccountGatherQuery.rpt";
+							else if (System.IO.File.Exists(@"../../CrystalReport/crtAccountGatherQuery.rpt")==true)
+								rptURL =@"../../CrystalReport/crtAccountGatherQuery.rpt";
 							else
 							{
 								rptURL ="";

@@ -692,10 +692,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						string reportName="";
 						// Looks under the working directory first, then two levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtAccountGatherQueryHistory.rpt"))
-							reportName="CrystalReport\\crtAccountGatherQueryHistory.rpt";						
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountGatherQueryHistory.rpt"))
-							reportName="..\\..\\CrystalReport\\crtAccountGatherQueryHistory.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtAccountGatherQueryHistory.rpt"))
+							reportName="CrystalReport/crtAccountGatherQueryHistory.rpt";						
+						else if(System.IO.File.Exists("../../CrystalReport/crtAccountGatherQueryHistory.rpt"))
+							reportName="../../CrystalReport/crtAccountGatherQueryHistory.rpt";
 						else
 						{
 							reportName="";

@@ -1063,10 +1063,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 						// Relative paths resolve against the current directory. The report folder
 						// is looked for there first, then two levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtAccountInitialInput.rpt"))
-							strReportPath="CrystalReport\\crtAccountInitialInput.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountInitialInput.rpt"))
-							strReportPath="..\\..\\CrystalReport\\crtAccountInitialInput.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtAccountInitialInput.rpt"))
+							strReportPath="CrystalReport/crtAccountInitialInput.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtAccountInitialInput.rpt"))
+							strReportPath="../../CrystalReport/crtAccountInitialInput.rpt";
 						else
 						{
 							strReportPath="";

@@ -780,10 +780,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{	
 						string fileName = "";
 						//查找报表模板
-						if(File.Exists("CrystalReport\\crtAccountInput.rpt"))
-							fileName = "CrystalReport\\crtAccountInput.rpt";
-						else if(File.Exists("..\\..\\CrystalReport\\crtAccountInput.rpt"))
-							fileName = "..\\..\\CrystalReport\\crtAccountInput.rpt";
+						if(File.Exists("CrystalReport/crtAccountInput.rpt"))
+							fileName = "CrystalReport/crtAccountInput.rpt";
+						else if(File.Exists("../../CrystalReport/crtAccountInput.rpt"))
+							fileName = "../../CrystalReport/crtAccountInput.rpt";
 						else
 						{
 							fileName = "";

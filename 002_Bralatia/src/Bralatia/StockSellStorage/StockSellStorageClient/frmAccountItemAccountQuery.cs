@@ -764,10 +764,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							string strReportName="";
                             // Look for the report beside the working directory first, then two
                             // levels above it.
-                            if(File.Exists("CrystalReport\\crtAccountItemAccountQuery.rpt"))
-								strReportName="CrystalReport\\crtAccountItemAccountQuery.rpt";
-                            else if(File.Exists("..\\..\\CrystalReport\\crtAccountItemAccountQuery.rpt"))
-                                strReportName="..\\..\\CrystalReport\\crtAccountItemAccountQuery.rpt";
+                            if(File.Exists("CrystalReport/crtAccountItemAccountQuery.rpt"))
+								strReportName="CrystalReport/crtAccountItemAccountQuery.rpt";
+                            else if(File.Exists("../../CrystalReport/crtAccountItemAccountQuery.rpt"))
+                                strReportName="../../CrystalReport/crtAccountItemAccountQuery.rpt";
 							else
 							{
 								strReportName="";

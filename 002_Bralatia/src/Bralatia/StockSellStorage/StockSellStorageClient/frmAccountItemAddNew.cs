@@ -1060,11 +1060,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					string strReportPath="";
 					// The report is looked for beside the working directory first, then two levels
 					// up.
-					if(System.IO.File.Exists("CrystalReport\\crtAccountItemAddNew.rpt"))
-						strReportPath="CrystalReport\\crtAccountItemAddNew.rpt";
+					if(System.IO.File.Exists("CrystalReport/crtAccountItemAddNew.rpt"))
+						strReportPath="CrystalReport/crtAccountItemAddNew.rpt";
 					else
-						if(System.IO.File.Exists(@"..\..\CrystalReport\crtAccountItemAddNew.rpt"))
-							strReportPath=@"..\..\CrystalReport\crtAccountItemAddNew.rpt";
+						if(System.IO.File.Exists(@"../../CrystalReport/crtAccountItemAddNew.rpt"))
+							strReportPath=@"../../CrystalReport/crtAccountItemAddNew.rpt";
 						else
 						{
 							strReportPath="";

@@ -705,10 +705,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string sReportFile;
 						// The report is looked up in the working directory first, then two levels
 						// above it.
-						if(System.IO.File.Exists("CrystalReport\\crtAccountItemCashQuery.rpt"))
-							sReportFile="CrystalReport\\crtAccountItemCashQuery.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountItemCashQuery.rpt"))
-							sReportFile="..\\..\\CrystalReport\\crtAccountItemCashQuery.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtAccountItemCashQuery.rpt"))
+							sReportFile="CrystalReport/crtAccountItemCashQuery.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtAccountItemCashQuery.rpt"))
+							sReportFile="../../CrystalReport/crtAccountItemCashQuery.rpt";
 						else
 						{
 							sReportFile = "";

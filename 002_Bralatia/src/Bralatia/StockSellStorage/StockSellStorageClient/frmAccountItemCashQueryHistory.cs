@@ -724,10 +724,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string rptFileName = "";
 						// Looks beside the working directory first, then two levels above it. If
 						// neither file exists, no report is shown.
-						if (System.IO.File.Exists("CrystalReport\\crtAccountItemCashQueryHistory.rpt"))
-							rptFileName = "CrystalReport\\crtAccountItemCashQueryHistory.rpt";
-						else if (System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountItemCashQueryHistory.rpt"))
-							rptFileName = "..\\..\\CrystalReport\\crtAccountItemCashQueryHistory.rpt";
+						if (System.IO.File.Exists("CrystalReport/crtAccountItemCashQueryHistory.rpt"))
+							rptFileName = "CrystalReport/crtAccountItemCashQueryHistory.rpt";
+						else if (System.IO.File.Exists("../../CrystalReport/crtAccountItemCashQueryHistory.rpt"))
+							rptFileName = "../../CrystalReport/crtAccountItemCashQueryHistory.rpt";
 						else 
 						{
 							rptFileName = "";

@@ -708,13 +708,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 	
 						// The report is looked for relative to the working directory, then two
 						// levels up, for runs from a build output folder.
-						if( System.IO.File.Exists("CrystalReport\\crtAccountItemCheckUpdate.rpt") == true )
+						if( System.IO.File.Exists("CrystalReport/crtAccountItemCheckUpdate.rpt") == true )
 						{
-							reportPath = "CrystalReport\\crtAccountItemCheckUpdate.rpt";
+							reportPath = "CrystalReport/crtAccountItemCheckUpdate.rpt";
 						}
-						else if( System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountItemCheckUpdate.rpt") == true )
+						else if( System.IO.File.Exists("../../CrystalReport/crtAccountItemCheckUpdate.rpt") == true )
 						{
-							reportPath = "..\\..\\CrystalReport\\crtAccountItemCheckUpdate.rpt";
+							reportPath = "../../CrystalReport/crtAccountItemCheckUpdate.rpt";
 						}
 						else
 						{

@@ -854,13 +854,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportPath="";
 						// Relative paths resolve against the working directory. The working
 						// directory itself is tried first, then the folder two levels up.
-						if (File.Exists("CrystalReport\\crtAccountItemQuery.rpt"))
+						if (File.Exists("CrystalReport/crtAccountItemQuery.rpt"))
 						{
-							reportPath="CrystalReport\\crtAccountItemQuery.rpt";
+							reportPath="CrystalReport/crtAccountItemQuery.rpt";
 						}
-						else if (File.Exists("..\\..\\CrystalReport\\crtAccountItemQuery.rpt"))
+						else if (File.Exists("../../CrystalReport/crtAccountItemQuery.rpt"))
 						{
-							reportPath="..\\..\\CrystalReport\\crtAccountItemQuery.rpt";
+							reportPath="../../CrystalReport/crtAccountItemQuery.rpt";
 						}
 						else
 						{

@@ -737,10 +737,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						crPath="";
 						// The report path is relative to the current directory. The first path is
 						// tried, then the one two levels up.
-						if(File.Exists("CrystalReport\\crtAccountItemSavingQuery.rpt"))
-							crPath="CrystalReport\\crtAccountItemSavingQuery.rpt";
-						else if(File.Exists("..\\..\\CrystalReport\\crtAccountItemSavingQuery.rpt"))
-							crPath="..\\..\\CrystalReport\\crtAccountItemSavingQuery.rpt";
+						if(File.Exists("CrystalReport/crtAccountItemSavingQuery.rpt"))
+							crPath="CrystalReport/crtAccountItemSavingQuery.rpt";
+						else if(File.Exists("../../CrystalReport/crtAccountItemSavingQuery.rpt"))
+							crPath="../../CrystalReport/crtAccountItemSavingQuery.rpt";
 						else
 						{
 							crPath="";

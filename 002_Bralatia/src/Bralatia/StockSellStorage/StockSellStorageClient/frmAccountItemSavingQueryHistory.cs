@@ -831,10 +831,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         string reportPath;
                         // The report file is looked up under CrystalReport in the working
                         // directory first, then two levels above it.
-                        if (System.IO.File.Exists(@"CrystalReport\crtAccountItemSavingQueryHistory.rpt"))
-                            reportPath = @"CrystalReport\crtAccountItemSavingQueryHistory.rpt";
-                        else if (System.IO.File.Exists(@"..\..\CrystalReport\crtAccountItemSavingQueryHistory.rpt"))
-                            reportPath = @"..\..\CrystalReport\crtAccountItemSavingQueryHistory.rpt";
+                        if (System.IO.File.Exists(@"CrystalReport/crtAccountItemSavingQueryHistory.rpt"))
+                            reportPath = @"CrystalReport/crtAccountItemSavingQueryHistory.rpt";
+                        else if (System.IO.File.Exists(@"../../CrystalReport/crtAccountItemSavingQueryHistory.rpt"))
+                            reportPath = @"../../CrystalReport/crtAccountItemSavingQueryHistory.rpt";
                         else
                         {
                             reportPath = "";

@@ -292,5 +292,24 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			}	
 		}
 
+		// 检测记账日期：记账月份取自年份、月份，记账日期必须在该月之内
+		public bool CheckAccountMonthDate()
+		{
+			this.companyAccountMonthDate = new DateTime(Convert.ToInt32(this.cboAccountYear.Text),Convert.ToInt32(this.cboAccountMonth.Text),1);
+			if (dtpAccountMonthDate.Value < this.companyAccountMonthDate)
+			{
+				MessageBox.Show("记帐日期不能早于 " + this.companyAccountMonthDate.ToLongDateString() + " ！",
+					"提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				return false;
+			}
+			if (dtpAccountMonthDate.Value >= this.companyAccountMonthDate.AddMonths(1))
+			{
+				MessageBox.Show("记帐日期不能晚于 " + this.companyAccountMonthDate.AddMonths(1).AddDays(-1).ToLongDateString()+"！",
+					"提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				return false;
+			}
+			return true;
+		}
+
 	}
 }

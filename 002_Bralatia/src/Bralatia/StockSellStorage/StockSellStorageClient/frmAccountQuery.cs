@@ -626,10 +626,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportPath = "";
 						// Both paths are relative to the current working directory and are tried
 						// in this order.
-						if (File.Exists("CrystalReport\\crtAccountQuery.rpt"))
-							reportPath = "CrystalReport\\crtAccountQuery.rpt";
-						else if (File.Exists("..\\..\\CrystalReport\\crtAccountQuery.rpt"))
-							reportPath = "..\\..\\CrystalReport\\crtAccountQuery.rpt";
+						if (File.Exists("CrystalReport/crtAccountQuery.rpt"))
+							reportPath = "CrystalReport/crtAccountQuery.rpt";
+						else if (File.Exists("../../CrystalReport/crtAccountQuery.rpt"))
+							reportPath = "../../CrystalReport/crtAccountQuery.rpt";
 						else
 						{
 							reportPath = "";

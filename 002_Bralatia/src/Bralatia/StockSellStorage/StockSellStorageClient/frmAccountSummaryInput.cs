@@ -706,10 +706,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     {
                         string designPath = "";
                         // Looks beside the working directory first, then two levels above it.
-                        if (System.IO.File.Exists(@"CrystalReport\crtAccountSummaryInput.rpt"))
-                            designPath = @"CrystalReport\crtAccountSummaryInput.rpt";
-                        else if (System.IO.File.Exists(@"..\..\CrystalReport\crtAccountSummaryInput.rpt"))
-                            designPath = @"..\..\CrystalReport\crtAccountSummaryInput.rpt";
+                        if (System.IO.File.Exists(@"CrystalReport/crtAccountSummaryInput.rpt"))
+                            designPath = @"CrystalReport/crtAccountSummaryInput.rpt";
+                        else if (System.IO.File.Exists(@"../../CrystalReport/crtAccountSummaryInput.rpt"))
+                            designPath = @"../../CrystalReport/crtAccountSummaryInput.rpt";
                         else
                         {
                             designPath = "";

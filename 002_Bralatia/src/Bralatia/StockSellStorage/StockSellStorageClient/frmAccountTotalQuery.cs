@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Data;
 using System.Data.SqlClient;
 
 using Bralatia.StockSellStorage.StockSellStorageBusiness;
@@ -734,10 +735,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string sReportPath="";
 						// This looks in CrystalReport under the working directory first, then two
 						// levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtAccountTotalQuery.rpt")==true)
-							sReportPath="CrystalReport\\crtAccountTotalQuery.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountTotalQuery.rpt")==true)
-							sReportPath="..\\..\\CrystalReport\\crtAccountTotalQuery.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtAccountTotalQuery.rpt")==true)
+							sReportPath="CrystalReport/crtAccountTotalQuery.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtAccountTotalQuery.rpt")==true)
+							sReportPath="../../CrystalReport/crtAccountTotalQuery.rpt";
 						else
 						{
 							sReportPath="";

@@ -741,10 +741,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                           // The report is looked for first under CrystalReport in the current
                           // directory, then two levels up. The file check runs before the data
                           // check.
-                          if(System.IO.File.Exists("CrystalReport\\crtAccountTotalQueryHistory.rpt"))
-                              report="CrystalReport\\crtAccountTotalQueryHistory.rpt";
-                          else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtAccountTotalQueryHistory.rpt"))
-                              report="..\\..\\CrystalReport\\crtAccountTotalQueryHistory.rpt";
+                          if(System.IO.File.Exists("CrystalReport/crtAccountTotalQueryHistory.rpt"))
+                              report="CrystalReport/crtAccountTotalQueryHistory.rpt";
+                          else if(System.IO.File.Exists("../../CrystalReport/crtAccountTotalQueryHistory.rpt"))
+                              report="../../CrystalReport/crtAccountTotalQueryHistory.rpt";
                           else
                           {
                               report="";

@@ -155,15 +155,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 							// Both paths are relative to the working directory. The second
 							// candidate sits two levels above it.
-							if(File.Exists("Data\\StockSellStorage.mdb"))
+							if(File.Exists("Data/StockSellStorage.mdb"))
 							{
-								srcFilename = "Data\\StockSellStorage.mdb";
-								backupFilename = "Data\\Backup\\StockSellStorage.mdb";
+								srcFilename = "Data/StockSellStorage.mdb";
+								backupFilename = "Data/Backup/StockSellStorage.mdb";
 							}
-							else if(File.Exists("..\\..\\Data\\StockSellStorage.mdb"))
+							else if(File.Exists("../../Data/StockSellStorage.mdb"))
 							{
-								srcFilename = "..\\..\\Data\\StockSellStorage.mdb";
-								backupFilename = "..\\..\\Data\\Backup\\StockSellStorage.mdb";
+								srcFilename = "../../Data/StockSellStorage.mdb";
+								backupFilename = "../../Data/Backup/StockSellStorage.mdb";
 							}
 							else
 							{

@@ -156,16 +156,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							sfd.FileName = "StockSellStorage.mdb";
 							sfd.Filter = "(*.mdb)|*.mdb";
 
-							if(File.Exists("Data\\StockSellStorage.mdb"))
+							if(File.Exists("Data/StockSellStorage.mdb"))
 							{
 								// The source is resolved to a full path before the dialog opens,
 								// so a directory change made by the dialog cannot redirect it.
-								srcFilename = Directory.GetParent("Data\\StockSellStorage.mdb").FullName;
+								srcFilename = Directory.GetParent("Data/StockSellStorage.mdb").FullName;
 								srcFilename += "\\StockSellStorage.mdb";
 							}
-							else if(File.Exists("..\\..\\Data\\StockSellStorage.mdb"))
+							else if(File.Exists("../../Data/StockSellStorage.mdb"))
 							{
-								srcFilename = Directory.GetParent("..\\..\\Data\\StockSellStorage.mdb").FullName;
+								srcFilename = Directory.GetParent("../../Data/StockSellStorage.mdb").FullName;
 								srcFilename += "\\StockSellStorage.mdb";
 							}
 							else

@@ -1032,10 +1032,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string temp="";
 						// The report is looked for first under the current directory, then two
 						// levels up.
-						if(File.Exists("CrystalReport\\crtCostItemInput.rpt"))
-							temp="CrystalReport\\crtCostItemInput.rpt";
-						else if(File.Exists("..\\..\\CrystalReport\\crtCostItemInput.rpt"))
-							temp="..\\..\\CrystalReport\\crtCostItemInput.rpt";
+						if(File.Exists("CrystalReport/crtCostItemInput.rpt"))
+							temp="CrystalReport/crtCostItemInput.rpt";
+						else if(File.Exists("../../CrystalReport/crtCostItemInput.rpt"))
+							temp="../../CrystalReport/crtCostItemInput.rpt";
 						else
 						{
 							temp="";

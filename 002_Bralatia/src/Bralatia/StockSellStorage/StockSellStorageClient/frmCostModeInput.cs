@@ -767,10 +767,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string iReportFile = "";
 						// The report is looked up relative to the current directory, first beside
 						// the program and then two levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtCostModeInput.rpt"))
-							iReportFile = "CrystalReport\\crtCostModeInput.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtCostModeInput.rpt"))
-							iReportFile = "..\\..\\CrystalReport\\crtCostModeInput.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtCostModeInput.rpt"))
+							iReportFile = "CrystalReport/crtCostModeInput.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtCostModeInput.rpt"))
+							iReportFile = "../../CrystalReport/crtCostModeInput.rpt";
 						else
 						{
 							iReportFile = "";

@@ -837,10 +837,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
           {
             string strReportPath;
             // Looked for first under CrystalReport in the working directory, then two levels up.
-            if (System.IO.File.Exists("CrystalReport\\crtCustomerQuery.rpt"))
-              strReportPath = "CrystalReport\\crtCustomerQuery.rpt";
-            else if (System.IO.File.Exists("..\\..\\CrystalReport\\crtCustomerQuery.rpt"))
-              strReportPath = "..\\..\\CrystalReport\\crtCustomerQuery.rpt";
+            if (System.IO.File.Exists("CrystalReport/crtCustomerQuery.rpt"))
+              strReportPath = "CrystalReport/crtCustomerQuery.rpt";
+            else if (System.IO.File.Exists("../../CrystalReport/crtCustomerQuery.rpt"))
+              strReportPath = "../../CrystalReport/crtCustomerQuery.rpt";
             else
             {
               strReportPath = "";

@@ -705,10 +705,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string fileName = "";
 						// The report is looked for beside the working directory first, then two
 						// directory levels up.
-						if(File.Exists(@"CrystalReport\crtDepartmentInput.rpt"))
-							fileName =	@"CrystalReport\crtDepartmentInput.rpt";
-						else if(File.Exists(@"..\..\CrystalReport\crtDepartmentInput.rpt"))
-							fileName =	@"..\..\CrystalReport\crtDepartmentInput.rpt";
+						if(File.Exists(@"CrystalReport/crtDepartmentInput.rpt"))
+							fileName =	@"CrystalReport/crtDepartmentInput.rpt";
+						else if(File.Exists(@"../../CrystalReport/crtDepartmentInput.rpt"))
+							fileName =	@"../../CrystalReport/crtDepartmentInput.rpt";
 						else
 						{
 							fileName = "";

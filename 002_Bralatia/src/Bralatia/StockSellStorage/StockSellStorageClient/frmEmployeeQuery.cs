@@ -1280,11 +1280,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         // Report paths are relative to the current directory. The CrystalReport
                         // folder beside it is tried first, then the one two levels up. If neither
                         // exists, printing stops with a warning.
-                        if(System.IO.File.Exists("CrystalReport\\crtEmployeeQuery.rpt") == true)
-                            reportPath = "CrystalReport\\crtEmployeeQuery.rpt";
+                        if(System.IO.File.Exists("CrystalReport/crtEmployeeQuery.rpt") == true)
+                            reportPath = "CrystalReport/crtEmployeeQuery.rpt";
 
-                        else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtEmployeeQuery.rpt") == true)
-                            reportPath = "..\\..\\CrystalReport\\crtEmployeeQuery.rpt";
+                        else if(System.IO.File.Exists("../../CrystalReport/crtEmployeeQuery.rpt") == true)
+                            reportPath = "../../CrystalReport/crtEmployeeQuery.rpt";
                         else
                         {
                             reportPath = "";

@@ -159,16 +159,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
               // The data file is looked for in the working directory first, then two levels up;
               // the backup is always read from the Backup folder beside whichever data file was
               // found.
-              if(File.Exists("Data\\StockSellStorage.mdb"))
+              if(File.Exists("Data/StockSellStorage.mdb"))
               {
-                BackUpFileUrl="Data\\Backup\\StockSellStorage.mdb";
-                currentFileUrl="Data\\StockSellStorage.mdb";
+                BackUpFileUrl="Data/Backup/StockSellStorage.mdb";
+                currentFileUrl="Data/StockSellStorage.mdb";
               }
               else
-                if(File.Exists("..\\..\\Data\\StockSellStorage.mdb"))
+                if(File.Exists("../../Data/StockSellStorage.mdb"))
               {
-                BackUpFileUrl="..\\..\\Data\\Backup\\StockSellStorage.mdb";
-                currentFileUrl="..\\..\\Data\\StockSellStorage.mdb";
+                BackUpFileUrl="../../Data/Backup/StockSellStorage.mdb";
+                currentFileUrl="../../Data/StockSellStorage.mdb";
               }
               else
               {

@@ -160,17 +160,17 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
               OpenFileDialog OpenFileDialog1=new OpenFileDialog();
               OpenFileDialog1.Title="数据文件恢复";
               OpenFileDialog1.Filter="(*.mdb)|*.mdb";
-              if(File.Exists("Data\\StockSellStorage.mdb"))
+              if(File.Exists("Data/StockSellStorage.mdb"))
               {
                 // The target is made absolute before the dialog opens, so a directory change made
                 // by the dialog cannot redirect the copy.
-                currentFileUrl=Directory.GetParent("Data\\StockSellStorage.mdb").FullName;
+                currentFileUrl=Directory.GetParent("Data/StockSellStorage.mdb").FullName;
                 currentFileUrl+="\\StockSellStorage.mdb";
               }
               else
-                if(File.Exists("..\\..\\Data\\StockSellStorage.mdb"))
+                if(File.Exists("../../Data/StockSellStorage.mdb"))
               {
-                currentFileUrl=Directory.GetParent("..\\..\\Data\\StockSellStorage.mdb").FullName;
+                currentFileUrl=Directory.GetParent("../../Data/StockSellStorage.mdb").FullName;
                 currentFileUrl+="\\StockSellStorage.mdb";
               }
               else

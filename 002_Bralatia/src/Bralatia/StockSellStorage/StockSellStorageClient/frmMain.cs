@@ -1901,12 +1901,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// assist.BackgroundImageUrl is left unchanged. The exit paths then write back
 					// the stored path, not the one on screen.
 					if (System.IO.File.Exists(assist.BackgroundImageUrl))  this.BackgroundImage = System.Drawing.Image.FromFile(assist.BackgroundImageUrl);
-					else if (System.IO.File.Exists(@"..\..\"+assist.BackgroundImageUrl)) this.BackgroundImage = System.Drawing.Image.FromFile(@"..\..\"+assist.BackgroundImageUrl);
-					else if (System.IO.File.Exists("Images\\清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile("Images\\清风.jpg");
-					else if (System.IO.File.Exists(@"..\..\Images\清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile(@"..\..\Images\清风.jpg");
+					else if (System.IO.File.Exists(@"../../"+assist.BackgroundImageUrl)) this.BackgroundImage = System.Drawing.Image.FromFile(@"../../"+assist.BackgroundImageUrl);
+					else if (System.IO.File.Exists("Images/清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile("Images/清风.jpg");
+					else if (System.IO.File.Exists(@"../../Images/清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile(@"../../Images/清风.jpg");
 				} 
-				else if (System.IO.File.Exists("Images\\清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile("Images\\清风.jpg");
-				else if (System.IO.File.Exists(@"..\..\Images\清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile(@"..\..\Images\清风.jpg");
+				else if (System.IO.File.Exists("Images/清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile("Images/清风.jpg");
+				else if (System.IO.File.Exists(@"../../Images/清风.jpg")) this.BackgroundImage = System.Drawing.Image.FromFile(@"../../Images/清风.jpg");
 				// This call is in the same try as the image loading and comes after it. If
 				// Image.FromFile throws, for example on a file that exists but is not a valid
 				// image, control jumps to the catch and the role powers are not applied to the
@@ -2202,10 +2202,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// If the requested image is missing but the default exists, the default path is
 			// returned. The caller then loads and stores the default image without telling the
 			// user.
-			if (System.IO.File.Exists("Images\\"+iImageUrl)) return "Images\\"+iImageUrl;
-				else if (System.IO.File.Exists(@"..\..\Images\"+iImageUrl)) return @"..\..\Images\"+iImageUrl;
-				else if (System.IO.File.Exists("Images\\清风.jpg")) return "Images\\清风.jpg";
-				else if (System.IO.File.Exists(@"..\..\Images\清风.jpg")) return @"..\..\Images\清风.jpg";
+			if (System.IO.File.Exists("Images/"+iImageUrl)) return "Images/"+iImageUrl;
+				else if (System.IO.File.Exists(@"../../Images/"+iImageUrl)) return @"../../Images/"+iImageUrl;
+				else if (System.IO.File.Exists("Images/清风.jpg")) return "Images/清风.jpg";
+				else if (System.IO.File.Exists(@"../../Images/清风.jpg")) return @"../../Images/清风.jpg";
 				else return "";
 		}
 
@@ -2494,14 +2494,14 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				string iPath = "";
 				// The same two relative locations as the images, tried in this order against the
 				// working directory. The first match wins.
-				if (File.Exists("Files\\StockSellStorage.chm")) 
+				if (File.Exists("Files/StockSellStorage.chm")) 
 				{
-					iPath = "Files\\StockSellStorage.chm";
+					iPath = "Files/StockSellStorage.chm";
 					System.Diagnostics.Process.Start(iPath);
 				} 
-				else if (File.Exists(@"..\..\Files\StockSellStorage.chm")) 
+				else if (File.Exists(@"../../Files/StockSellStorage.chm")) 
 				{
-					iPath = @"..\..\Files\StockSellStorage.chm";
+					iPath = @"../../Files/StockSellStorage.chm";
 					System.Diagnostics.Process.Start(iPath);
 				}
 				else 

@@ -720,10 +720,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						{
 							//显示水晶报表窗口
 							string ReportFile = "";
-							if(System.IO.File.Exists(@"CrystalReport\crtPayModeInput.rpt"))
-								ReportFile = @"CrystalReport\crtPayModeInput.rpt";
-							else if(System.IO.File.Exists(@"..\..\CrystalReport\crtPayModeInput.rpt"))
-								ReportFile = @"..\..\CrystalReport\crtPayModeInput.rpt";
+							if(System.IO.File.Exists(@"CrystalReport/crtPayModeInput.rpt"))
+								ReportFile = @"CrystalReport/crtPayModeInput.rpt";
+							else if(System.IO.File.Exists(@"../../CrystalReport/crtPayModeInput.rpt"))
+								ReportFile = @"../../CrystalReport/crtPayModeInput.rpt";
 							else
 							{
 								ReportFile = "";

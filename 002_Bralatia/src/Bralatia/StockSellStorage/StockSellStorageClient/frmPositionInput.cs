@@ -789,10 +789,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						string iExePathAndName;
 
-						if(System.IO.File.Exists("CrystalReport\\crtPositionInput.rpt" ))
-							iExePathAndName = "CrystalReport\\crtPositionInput.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtPositionInput.rpt" ))
-							iExePathAndName = "..\\..\\CrystalReport\\crtPositionInput.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtPositionInput.rpt" ))
+							iExePathAndName = "CrystalReport/crtPositionInput.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtPositionInput.rpt" ))
+							iExePathAndName = "../../CrystalReport/crtPositionInput.rpt";
 						else
 						{
 							iExePathAndName = "";

@@ -707,11 +707,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportFile="";
 						// The report is looked for beside the current directory first, then two
 						// levels up.
-						if(File.Exists("CrystalReport\\crtProductCategoryInput.rpt"))
-							reportFile="CrystalReport\\crtProductCategoryInput.rpt";
+						if(File.Exists("CrystalReport/crtProductCategoryInput.rpt"))
+							reportFile="CrystalReport/crtProductCategoryInput.rpt";
 						else
-							if(File.Exists("..\\..\\CrystalReport\\crtProductCategoryInput.rpt"))
-							reportFile="..\\..\\CrystalReport\\crtProductCategoryInput.rpt";
+							if(File.Exists("../../CrystalReport/crtProductCategoryInput.rpt"))
+							reportFile="../../CrystalReport/crtProductCategoryInput.rpt";
 						else
 						{
 							reportFile="";

@@ -1197,10 +1197,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         string strReportFileName = "";
                         // The report is looked up relative to the current directory first, then
                         // two levels up.
-                        if (File.Exists("CrystalReport\\crtProductExchangeStoreHouse.rpt"))
-                            strReportFileName = "CrystalReport\\crtProductExchangeStoreHouse.rpt";
-                        else if (File.Exists("..\\..\\CrystalReport\\crtProductExchangeStoreHouse.rpt"))
-                            strReportFileName = "..\\..\\CrystalReport\\crtProductExchangeStoreHouse.rpt";
+                        if (File.Exists("CrystalReport/crtProductExchangeStoreHouse.rpt"))
+                            strReportFileName = "CrystalReport/crtProductExchangeStoreHouse.rpt";
+                        else if (File.Exists("../../CrystalReport/crtProductExchangeStoreHouse.rpt"))
+                            strReportFileName = "../../CrystalReport/crtProductExchangeStoreHouse.rpt";
                         else
                         {
                             strReportFileName = "";

@@ -409,11 +409,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string fileName="";
 						// Relative paths resolve against the current directory. The report is
 						// looked for there first, then two folders up.
-						if(System.IO.File.Exists("CrystalReport\\crtProductQuantityQueryAlarm.rpt"))
-							fileName="CrystalReport\\crtProductQuantityQueryAlarm.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtProductQuantityQueryAlarm.rpt"))
+							fileName="CrystalReport/crtProductQuantityQueryAlarm.rpt";
 						else
-							if(System.IO.File.Exists("..\\..\\CrystalReport\\crtProductQuantityQueryAlarm.rpt"))
-							fileName="..\\..\\CrystalReport\\crtProductQuantityQueryAlarm.rpt";
+							if(System.IO.File.Exists("../../CrystalReport/crtProductQuantityQueryAlarm.rpt"))
+							fileName="../../CrystalReport/crtProductQuantityQueryAlarm.rpt";
 						else
 						{
 							fileName="";

@@ -929,10 +929,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 						// The report file is looked for under the working directory first, then
 						// two levels above it.
-						if (System.IO.File.Exists("CrystalReport\\crtProductQuantityQueryDetail.rpt"))
-							reportFile="CrystalReport\\crtProductQuantityQueryDetail.rpt";
-						else if (System.IO.File.Exists("..\\..\\CrystalReport\\crtProductQuantityQueryDetail.rpt"))
-							reportFile="..\\..\\CrystalReport\\crtProductQuantityQueryDetail.rpt";
+						if (System.IO.File.Exists("CrystalReport/crtProductQuantityQueryDetail.rpt"))
+							reportFile="CrystalReport/crtProductQuantityQueryDetail.rpt";
+						else if (System.IO.File.Exists("../../CrystalReport/crtProductQuantityQueryDetail.rpt"))
+							reportFile="../../CrystalReport/crtProductQuantityQueryDetail.rpt";
 						else
 						{
 							reportFile="";

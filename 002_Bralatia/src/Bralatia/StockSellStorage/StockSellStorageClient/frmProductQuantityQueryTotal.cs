@@ -784,10 +784,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         string strPath = "";
                         // The report file is checked before the data, so a missing file is
                         // reported even when nothing has been queried yet.
-                        if (File.Exists(@"CrystalReport\crtProductQuantityQueryTotal.rpt"))
-                            strPath = @"CrystalReport\crtProductQuantityQueryTotal.rpt";
-                        else if (File.Exists(@"..\..\CrystalReport\crtProductQuantityQueryTotal.rpt"))
-                            strPath = @"..\..\CrystalReport\crtProductQuantityQueryTotal.rpt";
+                        if (File.Exists(@"CrystalReport/crtProductQuantityQueryTotal.rpt"))
+                            strPath = @"CrystalReport/crtProductQuantityQueryTotal.rpt";
+                        else if (File.Exists(@"../../CrystalReport/crtProductQuantityQueryTotal.rpt"))
+                            strPath = @"../../CrystalReport/crtProductQuantityQueryTotal.rpt";
                         else {
                             strPath = "";
                             MessageBox.Show("报表文件找不到", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);

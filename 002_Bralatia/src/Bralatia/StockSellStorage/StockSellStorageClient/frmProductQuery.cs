@@ -856,10 +856,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					try
 					{
 						// The working directory is tried first, then two levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtProductQuery.rpt"))
-							strCrystalReportPath="CrystalReport\\crtProductQuery.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtProductQuery.rpt"))
-							strCrystalReportPath="..\\..\\CrystalReport\\crtProductQuery.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtProductQuery.rpt"))
+							strCrystalReportPath="CrystalReport/crtProductQuery.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtProductQuery.rpt"))
+							strCrystalReportPath="../../CrystalReport/crtProductQuery.rpt";
 						else
 						{
 							strCrystalReportPath="";

@@ -758,10 +758,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string path = "";
 						// The first path is checked under the working directory, and the second
 						// two directory levels above it.
-						if(File.Exists("CrystalReport\\crtProviderQuery.rpt")) 
-							path = "CrystalReport\\crtProviderQuery.rpt";
-						else if(File.Exists("..\\..\\CrystalReport\\crtProviderQuery.rpt")) 
-							path = "..\\..\\CrystalReport\\crtProviderQuery.rpt";
+						if(File.Exists("CrystalReport/crtProviderQuery.rpt")) 
+							path = "CrystalReport/crtProviderQuery.rpt";
+						else if(File.Exists("../../CrystalReport/crtProviderQuery.rpt")) 
+							path = "../../CrystalReport/crtProviderQuery.rpt";
 						else
 						{
 							path = "";

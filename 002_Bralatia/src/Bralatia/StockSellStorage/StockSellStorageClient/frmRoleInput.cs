@@ -762,11 +762,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string crystalReport=@"";
 						// Report paths are relative to the current directory: CrystalReport first,
 						// then ..\..\CrystalReport.
-						if(System.IO.File.Exists("CrystalReport\\crtRoleInput.rpt"))
-							crystalReport=@"CrystalReport\crtRoleInput.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtRoleInput.rpt"))
+							crystalReport=@"CrystalReport/crtRoleInput.rpt";
 						else
-							if(System.IO.File.Exists(@"..\..\CrystalReport\crtRoleInput.rpt"))
-							crystalReport=@"..\..\CrystalReport\crtRoleInput.rpt";
+							if(System.IO.File.Exists(@"../../CrystalReport/crtRoleInput.rpt"))
+							crystalReport=@"../../CrystalReport/crtRoleInput.rpt";
 						else
 							{
 								crystalReport=@"";

@@ -1302,10 +1302,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     try
                     {
                         string iPath = "";
-                        if (System.IO.File.Exists("CrystalReport\\crtSellAddNew.rpt"))
-                            iPath = "CrystalReport\\crtSellAddNew.rpt";
-                        else if (System.IO.File.Exists("..\\..\\CrystalReport\\crtSellAddNew.rpt"))
-                            iPath = "..\\..\\CrystalReport\\crtSellAddNew.rpt";
+                        if (System.IO.File.Exists("CrystalReport/crtSellAddNew.rpt"))
+                            iPath = "CrystalReport/crtSellAddNew.rpt";
+                        else if (System.IO.File.Exists("../../CrystalReport/crtSellAddNew.rpt"))
+                            iPath = "../../CrystalReport/crtSellAddNew.rpt";
                         else
                         {
                             iPath = "";

@@ -1344,10 +1344,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportPath = ""; // 设置报表文件路径
 						// The report is looked up first under the working directory, then two
 						// levels up.
-						if(File.Exists("CrystalReport\\crtSellAddNewByGorcery.rpt"))
-							reportPath = "CrystalReport\\crtSellAddNewByGorcery.rpt";
-						else if(File.Exists("..\\..\\CrystalReport\\crtSellAddNewByGorcery.rpt"))
-							reportPath = "..\\..\\CrystalReport\\crtSellAddNewByGorcery.rpt";
+						if(File.Exists("CrystalReport/crtSellAddNewByGorcery.rpt"))
+							reportPath = "CrystalReport/crtSellAddNewByGorcery.rpt";
+						else if(File.Exists("../../CrystalReport/crtSellAddNewByGorcery.rpt"))
+							reportPath = "../../CrystalReport/crtSellAddNewByGorcery.rpt";
 						else
 						{	
 							reportPath = "";	// 设置报表文件路径

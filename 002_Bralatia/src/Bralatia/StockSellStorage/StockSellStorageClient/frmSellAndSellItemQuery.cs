@@ -1454,13 +1454,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 						// Looks for the report under the working directory first, then two levels
 						// up.
-						if(System.IO.File.Exists("CrystalReport\\crtSellAndSellItems.rpt"))
+						if(System.IO.File.Exists("CrystalReport/crtSellAndSellItems.rpt"))
 						{
-							reportFileName = "CrystalReport\\crtSellAndSellItems.rpt";
+							reportFileName = "CrystalReport/crtSellAndSellItems.rpt";
 						}
-						else if (System.IO.File.Exists("..\\..\\CrystalReport\\crtSellAndSellItems.rpt"))
+						else if (System.IO.File.Exists("../../CrystalReport/crtSellAndSellItems.rpt"))
 						{
-							reportFileName = "..\\..\\CrystalReport\\crtSellAndSellItems.rpt";	
+							reportFileName = "../../CrystalReport/crtSellAndSellItems.rpt";	
 						}
 						else
 						{

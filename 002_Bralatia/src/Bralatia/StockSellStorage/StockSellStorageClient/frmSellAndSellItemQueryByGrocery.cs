@@ -1122,10 +1122,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 						// The first location that exists is used. If neither exists, the method
 						// returns without a report.
-						if(System.IO.File.Exists("CrystalReport\\crtSellAndSellItemsByGrocery.rpt"))
-							result="CrystalReport\\crtSellAndSellItemsByGrocery.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtSellAndSellItemsByGrocery.rpt"))
-							result="..\\..\\CrystalReport\\crtSellAndSellItemsByGrocery.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtSellAndSellItemsByGrocery.rpt"))
+							result="CrystalReport/crtSellAndSellItemsByGrocery.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtSellAndSellItemsByGrocery.rpt"))
+							result="../../CrystalReport/crtSellAndSellItemsByGrocery.rpt";
 						else									
 						{
 							result="";

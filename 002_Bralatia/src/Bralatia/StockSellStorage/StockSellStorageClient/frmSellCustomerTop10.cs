@@ -608,10 +608,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						String RealReportPathAndName = "";
 						//查找报表文件
-						if (System.IO.File.Exists (@"CrystalReport\crtSellCustomerTop10.rpt"))
-							RealReportPathAndName =(@"CrystalReport\crtSellCustomerTop10.rpt") ;
-						else if (System.IO.File.Exists (@"..\..\CrystalReport\crtSellCustomerTop10.rpt"))
-							RealReportPathAndName =(@"..\..\CrystalReport\crtSellCustomerTop10.rpt") ;
+						if (System.IO.File.Exists (@"CrystalReport/crtSellCustomerTop10.rpt"))
+							RealReportPathAndName =(@"CrystalReport/crtSellCustomerTop10.rpt") ;
+						else if (System.IO.File.Exists (@"../../CrystalReport/crtSellCustomerTop10.rpt"))
+							RealReportPathAndName =(@"../../CrystalReport/crtSellCustomerTop10.rpt") ;
 						else 
 						{
 							RealReportPathAndName = "";

@@ -736,10 +736,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 										// The report file is looked for beside the current
 										// directory first, then two folders up. If neither exists,
 										// the search stops with a warning and no report is shown.
-										if(System.IO.File.Exists("CrystalReport\\crtSellItemQueryByProduct.rpt"))
-											reportPath = "CrystalReport\\crtSellItemQueryByProduct.rpt";
-										else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtSellItemQueryByProduct.rpt"))
-											reportPath = "..\\..\\CrystalReport\\crtSellItemQueryByProduct.rpt";
+										if(System.IO.File.Exists("CrystalReport/crtSellItemQueryByProduct.rpt"))
+											reportPath = "CrystalReport/crtSellItemQueryByProduct.rpt";
+										else if(System.IO.File.Exists("../../CrystalReport/crtSellItemQueryByProduct.rpt"))
+											reportPath = "../../CrystalReport/crtSellItemQueryByProduct.rpt";
 										else
 										{
 											reportPath = "";
@@ -752,10 +752,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									}
 									else if(this.cboChooseType.SelectedItem.ToString() == "按客户")
 									{
-										if(System.IO.File.Exists("CrystalReport\\crtSellItemQueryByCustomer.rpt"))
-											reportPath = "CrystalReport\\crtSellItemQueryByCustomer.rpt";
-										else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtSellItemQueryByCustomer.rpt"))
-											reportPath = "..\\..\\CrystalReport\\crtSellItemQueryByCustomer.rpt";
+										if(System.IO.File.Exists("CrystalReport/crtSellItemQueryByCustomer.rpt"))
+											reportPath = "CrystalReport/crtSellItemQueryByCustomer.rpt";
+										else if(System.IO.File.Exists("../../CrystalReport/crtSellItemQueryByCustomer.rpt"))
+											reportPath = "../../CrystalReport/crtSellItemQueryByCustomer.rpt";
 										else
 										{
 											reportPath = "";
@@ -765,10 +765,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									}
 									else if(this.cboChooseType.SelectedItem.ToString() == "按订单")
 									{
-										if(System.IO.File.Exists("CrystalReport\\crtSellItemQueryBySell.rpt"))
-											reportPath = "CrystalReport\\crtSellItemQueryBySell.rpt";
-										else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtSellItemQueryBySell.rpt"))
-											reportPath = "..\\..\\CrystalReport\\crtSellItemQueryBySell.rpt";
+										if(System.IO.File.Exists("CrystalReport/crtSellItemQueryBySell.rpt"))
+											reportPath = "CrystalReport/crtSellItemQueryBySell.rpt";
+										else if(System.IO.File.Exists("../../CrystalReport/crtSellItemQueryBySell.rpt"))
+											reportPath = "../../CrystalReport/crtSellItemQueryBySell.rpt";
 										else
 										{
 											reportPath = "";

@@ -599,10 +599,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									// search ends without showing a report.
 									if(this.cboChooseType.SelectedItem.ToString() == "按商品")
 									{
-										if (File.Exists("CrystalReport\\crtSellItemQueryByProductByGrocery.rpt"))
-											reportFileName = "CrystalReport\\crtSellItemQueryByProductByGrocery.rpt";
-										else if (File.Exists("..\\..\\CrystalReport\\crtSellItemQueryByProductByGrocery.rpt"))
-											reportFileName = "..\\..\\CrystalReport\\crtSellItemQueryByProductByGrocery.rpt";
+										if (File.Exists("CrystalReport/crtSellItemQueryByProductByGrocery.rpt"))
+											reportFileName = "CrystalReport/crtSellItemQueryByProductByGrocery.rpt";
+										else if (File.Exists("../../CrystalReport/crtSellItemQueryByProductByGrocery.rpt"))
+											reportFileName = "../../CrystalReport/crtSellItemQueryByProductByGrocery.rpt";
 										else 
 										{
 											reportFileName = "";
@@ -614,10 +614,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									}
 									else if(this.cboChooseType.SelectedItem.ToString() == "按订单")
 									{
-										if (File.Exists("CrystalReport\\crtSellItemQueryBySellByGrocery.rpt"))
-											reportFileName = "CrystalReport\\crtSellItemQueryBySellByGrocery.rpt";
-										else if (File.Exists("..\\..\\CrystalReport\\crtSellItemQueryBySellByGrocery.rpt"))
-											reportFileName = "..\\..\\CrystalReport\\crtSellItemQueryBySellByGrocery.rpt";
+										if (File.Exists("CrystalReport/crtSellItemQueryBySellByGrocery.rpt"))
+											reportFileName = "CrystalReport/crtSellItemQueryBySellByGrocery.rpt";
+										else if (File.Exists("../../CrystalReport/crtSellItemQueryBySellByGrocery.rpt"))
+											reportFileName = "../../CrystalReport/crtSellItemQueryBySellByGrocery.rpt";
 										else 
 										{
 											reportFileName = "";

@@ -805,13 +805,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					try
 					{
 						string rptPath = "";
-						if(File.Exists("CrystalReport\\crtSellItemQueryDetail.rpt"))
-							rptPath = "CrystalReport\\crtSellItemQueryDetail.rpt";
+						if(File.Exists("CrystalReport/crtSellItemQueryDetail.rpt"))
+							rptPath = "CrystalReport/crtSellItemQueryDetail.rpt";
 						else
 						{
 							// The second path is two directory levels above the current one.
-							if(File.Exists("..\\..\\CrystalReport\\crtSellItemQueryDetail.rpt"))
-								rptPath = "..\\..\\CrystalReport\\crtSellItemQueryDetail.rpt";
+							if(File.Exists("../../CrystalReport/crtSellItemQueryDetail.rpt"))
+								rptPath = "../../CrystalReport/crtSellItemQueryDetail.rpt";
 							else
 							{
 								rptPath = "";

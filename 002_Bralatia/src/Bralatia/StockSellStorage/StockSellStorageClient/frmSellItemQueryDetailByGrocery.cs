@@ -835,13 +835,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string filePath="";
 						// The report file is looked for under the working directory first, then
 						// two levels up.
-						if(System.IO.File.Exists(@"CrystalReport\crtSellItemQueryDetailByGrocery.rpt"))
+						if(System.IO.File.Exists(@"CrystalReport/crtSellItemQueryDetailByGrocery.rpt"))
 						{
-							filePath = @"CrystalReport\crtSellItemQueryDetailByGrocery.rpt";
+							filePath = @"CrystalReport/crtSellItemQueryDetailByGrocery.rpt";
 						}
-						else if(System.IO.File.Exists(@"..\..\CrystalReport\crtSellItemQueryDetailByGrocery.rpt"))
+						else if(System.IO.File.Exists(@"../../CrystalReport/crtSellItemQueryDetailByGrocery.rpt"))
 						{
-							filePath = @"..\..\CrystalReport\crtSellItemQueryDetailByGrocery.rpt";
+							filePath = @"../../CrystalReport/crtSellItemQueryDetailByGrocery.rpt";
 						}
 						else
 						{

@@ -643,10 +643,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string strCrystalReport="";
 						// The report file is looked for under the working directory first, then
 						// two levels up.
-						if(File.Exists("CrystalReport\\crtSellProductTop10.rpt"))
-							strCrystalReport="CrystalReport\\crtSellProductTop10.rpt";
-						else if (File.Exists("..\\..\\CrystalReport\\crtSellProductTop10.rpt"))
-							strCrystalReport="..\\..\\CrystalReport\\crtSellProductTop10.rpt";
+						if(File.Exists("CrystalReport/crtSellProductTop10.rpt"))
+							strCrystalReport="CrystalReport/crtSellProductTop10.rpt";
+						else if (File.Exists("../../CrystalReport/crtSellProductTop10.rpt"))
+							strCrystalReport="../../CrystalReport/crtSellProductTop10.rpt";
 						else
 						{
 							strCrystalReport="";

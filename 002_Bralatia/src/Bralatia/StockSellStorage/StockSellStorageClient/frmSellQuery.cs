@@ -1033,10 +1033,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string fileName = "";
 						// Looks for the report beside the working directory first, then two levels
 						// up.
-						if(File.Exists("CrystalReport\\crtSellQuery.rpt"))
-							fileName = "CrystalReport\\crtSellQuery.rpt";
-						else if(File.Exists("..\\..\\CrystalReport\\crtSellQuery.rpt"))
-							fileName = "..\\..\\CrystalReport\\crtSellQuery.rpt";
+						if(File.Exists("CrystalReport/crtSellQuery.rpt"))
+							fileName = "CrystalReport/crtSellQuery.rpt";
+						else if(File.Exists("../../CrystalReport/crtSellQuery.rpt"))
+							fileName = "../../CrystalReport/crtSellQuery.rpt";
 						else
 						{
 							fileName = "";

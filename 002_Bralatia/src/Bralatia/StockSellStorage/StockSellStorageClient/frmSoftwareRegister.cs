@@ -325,13 +325,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			string strBralatia="";
 			// Relative paths resolve against the current working directory. The Files folder there
 			// is tried first, then one two levels up.
-			if(File.Exists("Files\\StockSellStorageBralatia.dll"))
+			if(File.Exists("Files/StockSellStorageBralatia.dll"))
 			{
-				strBralatia = "Files\\StockSellStorageBralatia.dll";
+				strBralatia = "Files/StockSellStorageBralatia.dll";
 			}
-			else if(File.Exists("..\\..\\Files\\StockSellStorageBralatia.dll"))
+			else if(File.Exists("../../Files/StockSellStorageBralatia.dll"))
 			{
-				strBralatia = "..\\..\\Files\\StockSellStorageBralatia.dll";
+				strBralatia = "../../Files/StockSellStorageBralatia.dll";
 			}
 			else
 			{

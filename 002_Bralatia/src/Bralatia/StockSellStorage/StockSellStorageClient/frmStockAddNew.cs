@@ -1430,10 +1430,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string crtFilePath="";
 						// The report is looked up relative to the current directory first, then
 						// two levels up.
-						if (File.Exists("CrystalReport\\crtStockAddNew.rpt"))  
-							crtFilePath="CrystalReport\\crtStockAddNew.rpt"; 
-						else if (File.Exists("..\\..\\CrystalReport\\crtStockAddNew.rpt")) 
-							crtFilePath="..\\..\\CrystalReport\\crtStockAddNew.rpt"; 
+						if (File.Exists("CrystalReport/crtStockAddNew.rpt"))  
+							crtFilePath="CrystalReport/crtStockAddNew.rpt"; 
+						else if (File.Exists("../../CrystalReport/crtStockAddNew.rpt")) 
+							crtFilePath="../../CrystalReport/crtStockAddNew.rpt"; 
 						else
 						{
 							crtFilePath="";

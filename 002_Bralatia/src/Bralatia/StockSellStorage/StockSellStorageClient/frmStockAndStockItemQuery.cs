@@ -1322,10 +1322,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportFileDirectory="";
 						// Relative paths are resolved against the current directory: first the
 						// CrystalReport folder under it, then the one two levels up.
-						if (File.Exists(@"CrystalReport\crtStockAndStockItems.rpt"))
-							reportFileDirectory = @"CrystalReport\crtStockAndStockItems.rpt";
-						else if (File.Exists(@"..\..\CrystalReport\crtStockAndStockItems.rpt"))
-							reportFileDirectory = @"..\..\CrystalReport\crtStockAndStockItems.rpt";
+						if (File.Exists(@"CrystalReport/crtStockAndStockItems.rpt"))
+							reportFileDirectory = @"CrystalReport/crtStockAndStockItems.rpt";
+						else if (File.Exists(@"../../CrystalReport/crtStockAndStockItems.rpt"))
+							reportFileDirectory = @"../../CrystalReport/crtStockAndStockItems.rpt";
 						else
 						{
 							reportFileDirectory="";

@@ -570,10 +570,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									// then two levels above it. An unrecognised type leaves path
 									// empty.
 									if(cboChooseType.SelectedItem.ToString() == "按商品")
-                                       if (File.Exists("CrystalReport\\crtStockItemQueryByProduct.rpt"))
-										path				= @"CrystalReport\crtStockItemQueryByProduct.rpt";
-									else if (File.Exists(@"..\..\CrystalReport\crtStockItemQueryByProduct.rpt"))
-										path = @"..\..\CrystalReport\crtStockItemQueryByProduct.rpt";
+                                       if (File.Exists("CrystalReport/crtStockItemQueryByProduct.rpt"))
+										path				= @"CrystalReport/crtStockItemQueryByProduct.rpt";
+									else if (File.Exists(@"../../CrystalReport/crtStockItemQueryByProduct.rpt"))
+										path = @"../../CrystalReport/crtStockItemQueryByProduct.rpt";
 									else
 									{
 										path				= "";
@@ -586,10 +586,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 										break;
 									}
 									else if(cboChooseType.SelectedItem.ToString() == "按供货商")
-                                       if (File.Exists("CrystalReport\\crtStockItemQueryByProvider.rpt"))
-										path				= @"CrystalReport\crtStockItemQueryByProvider.rpt";
-									else if (File.Exists(@"..\..\CrystalReport\crtStockItemQueryByProvider.rpt"))
-										path = @"..\..\CrystalReport\crtStockItemQueryByProvider.rpt";
+                                       if (File.Exists("CrystalReport/crtStockItemQueryByProvider.rpt"))
+										path				= @"CrystalReport/crtStockItemQueryByProvider.rpt";
+									else if (File.Exists(@"../../CrystalReport/crtStockItemQueryByProvider.rpt"))
+										path = @"../../CrystalReport/crtStockItemQueryByProvider.rpt";
 									else
 									{
 										path				= "";
@@ -599,10 +599,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 										break;
 									}
 									else if(cboChooseType.SelectedItem.ToString() == "按订单")
-                                       if (File.Exists("CrystalReport\\crtStockItemQueryByStock.rpt"))
-										path				= @"CrystalReport\crtStockItemQueryByStock.rpt";
-									else if (File.Exists(@"..\..\CrystalReport\crtStockItemQueryByStock.rpt"))
-										path = @"..\..\CrystalReport\crtStockItemQueryByStock.rpt";
+                                       if (File.Exists("CrystalReport/crtStockItemQueryByStock.rpt"))
+										path				= @"CrystalReport/crtStockItemQueryByStock.rpt";
+									else if (File.Exists(@"../../CrystalReport/crtStockItemQueryByStock.rpt"))
+										path = @"../../CrystalReport/crtStockItemQueryByStock.rpt";
 									else
 									{
 										path				= "";

@@ -796,10 +796,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         string strPath = "";
                         // Looks for the report next to the working directory first, then two
                         // levels up.
-                        if (System.IO.File.Exists("CrystalReport\\crtStockItemQueryDetail.rpt"))
-                            strPath = "CrystalReport\\crtStockItemQueryDetail.rpt";
-                        else if (System.IO.File.Exists(@"..\..\CrystalReport\crtStockItemQueryDetail.rpt"))
-                            strPath = @"..\..\CrystalReport\crtStockItemQueryDetail.rpt";
+                        if (System.IO.File.Exists("CrystalReport/crtStockItemQueryDetail.rpt"))
+                            strPath = "CrystalReport/crtStockItemQueryDetail.rpt";
+                        else if (System.IO.File.Exists(@"../../CrystalReport/crtStockItemQueryDetail.rpt"))
+                            strPath = @"../../CrystalReport/crtStockItemQueryDetail.rpt";
                         else
                         {
                             strPath = "";

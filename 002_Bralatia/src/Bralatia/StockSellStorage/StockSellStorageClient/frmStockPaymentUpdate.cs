@@ -1202,10 +1202,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string TempreportPath="";
 						// Looks for the report relative to the working directory first, then two
 						// levels up.
-						if (System.IO.File.Exists("CrystalReport\\crtStockPaymentUpdate.rpt"))
-							TempreportPath="CrystalReport\\crtStockPaymentUpdate.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtStockPaymentUpdate.rpt"))
-							TempreportPath="..\\..\\CrystalReport\\crtStockPaymentUpdate.rpt";
+						if (System.IO.File.Exists("CrystalReport/crtStockPaymentUpdate.rpt"))
+							TempreportPath="CrystalReport/crtStockPaymentUpdate.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtStockPaymentUpdate.rpt"))
+							TempreportPath="../../CrystalReport/crtStockPaymentUpdate.rpt";
 						else
 						{
 							TempreportPath="";

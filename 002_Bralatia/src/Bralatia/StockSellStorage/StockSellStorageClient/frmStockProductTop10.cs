@@ -648,10 +648,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         string reportFile="";
                         // The report is looked up first under the working directory, then two
                         // levels up from it. If neither exists, nothing is printed.
-                        if (File.Exists("CrystalReport\\crtStockProductTop10.rpt"))
-                            reportFile = "CrystalReport\\crtStockProductTop10.rpt";
-                        else if (File.Exists("..\\..\\CrystalReport\\crtStockProductTop10.rpt"))
-                            reportFile = "..\\..\\CrystalReport\\crtStockProductTop10.rpt";
+                        if (File.Exists("CrystalReport/crtStockProductTop10.rpt"))
+                            reportFile = "CrystalReport/crtStockProductTop10.rpt";
+                        else if (File.Exists("../../CrystalReport/crtStockProductTop10.rpt"))
+                            reportFile = "../../CrystalReport/crtStockProductTop10.rpt";
                         else
                         {
                             reportFile = "";

@@ -674,10 +674,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportPath;
 						// The report is looked up relative to the current directory first, then
 						// two directories up.
-						if (System.IO.File.Exists(@"CrystalReport\crtStockProviderTop10.rpt"))
-							reportPath = @"CrystalReport\crtStockProviderTop10.rpt";
-						else if(System.IO.File.Exists(@"..\..\CrystalReport\crtStockProviderTop10.rpt"))
-							reportPath = @"..\..\CrystalReport\crtStockProviderTop10.rpt";
+						if (System.IO.File.Exists(@"CrystalReport/crtStockProviderTop10.rpt"))
+							reportPath = @"CrystalReport/crtStockProviderTop10.rpt";
+						else if(System.IO.File.Exists(@"../../CrystalReport/crtStockProviderTop10.rpt"))
+							reportPath = @"../../CrystalReport/crtStockProviderTop10.rpt";
 						else
 						{
 							reportPath = "";

@@ -1039,11 +1039,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 						// Looked up relative to the current directory: first beside the program,
 						// then two folders up, for a run from a build output folder.
-						if(System.IO.File.Exists("CrystalReport\\crtStockQuery.rpt"))
-							fileName = "CrystalReport\\crtStockQuery.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtStockQuery.rpt"))
+							fileName = "CrystalReport/crtStockQuery.rpt";
 						else
-							if(System.IO.File.Exists("..\\..\\CrystalReport\\crtStockQuery.rpt"))
-							fileName = "..\\..\\CrystalReport\\crtStockQuery.rpt";
+							if(System.IO.File.Exists("../../CrystalReport/crtStockQuery.rpt"))
+							fileName = "../../CrystalReport/crtStockQuery.rpt";
 						else
 						{
 							fileName = "";

@@ -14,6 +14,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 	/// </summary>
 	public class frmStockStoreHouseUpdate : System.Windows.Forms.Form {
 		#region 私有字段
+		// 工具栏按钮的位置
+		private enum ButtonName {Search,ReSearch,First,Previous,Next,Last,Check,Print,Exit}
 		private System.Windows.Forms.ImageList ilStockStoreHouseUpdate;
 		private System.Windows.Forms.ToolBar tbStockStoreHouseUpdate;
 		private System.Windows.Forms.ToolBarButton tbStockStoreHouseUpdateSearch;
@@ -1120,10 +1122,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 								string strReportFileName="" ; 
 								// The report file is looked for under the current directory first,
 								// then two folders up.
-								if ( File.Exists("CrystalReport\\crtStockStoreHouseUpdate.rpt") )
-									strReportFileName="CrystalReport\\crtStockStoreHouseUpdate.rpt";
-								else if ( File.Exists("..\\..\\CrystalReport\\crtStockStoreHouseUpdate.rpt") )
-									strReportFileName="..\\..\\CrystalReport\\crtStockStoreHouseUpdate.rpt";
+								if ( File.Exists("CrystalReport/crtStockStoreHouseUpdate.rpt") )
+									strReportFileName="CrystalReport/crtStockStoreHouseUpdate.rpt";
+								else if ( File.Exists("../../CrystalReport/crtStockStoreHouseUpdate.rpt") )
+									strReportFileName="../../CrystalReport/crtStockStoreHouseUpdate.rpt";
 								else
 								{
 									strReportFileName="" ; 

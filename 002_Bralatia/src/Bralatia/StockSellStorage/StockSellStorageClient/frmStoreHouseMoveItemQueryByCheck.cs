@@ -728,10 +728,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						string fileName20 = "";
 						// The second path is two levels up from the working directory.
-						if (File.Exists("CrystalReport\\crtStoreHouseMoveItemQueryByCheck.rpt"))
-							fileName20 = "CrystalReport\\crtStoreHouseMoveItemQueryByCheck.rpt";
-						else if (File.Exists("..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByCheck.rpt"))
-							fileName20 = "..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByCheck.rpt";
+						if (File.Exists("CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt"))
+							fileName20 = "CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt";
+						else if (File.Exists("../../CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt"))
+							fileName20 = "../../CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt";
 						else
 						{
 							fileName20 = "";

@@ -820,10 +820,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				{
 					string filename="";
 					// Looks beside the working directory first, then two levels up.
-					if(File.Exists("CrystalReport\\crtStoreHouseMoveItemQueryByDetail.rpt"))
-						filename="CrystalReport\\crtStoreHouseMoveItemQueryByDetail.rpt";
-					else if(File.Exists("..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByDetail.rpt"))
-						filename="..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByDetail.rpt";
+					if(File.Exists("CrystalReport/crtStoreHouseMoveItemQueryByDetail.rpt"))
+						filename="CrystalReport/crtStoreHouseMoveItemQueryByDetail.rpt";
+					else if(File.Exists("../../CrystalReport/crtStoreHouseMoveItemQueryByDetail.rpt"))
+						filename="../../CrystalReport/crtStoreHouseMoveItemQueryByDetail.rpt";
 					else
 					{
 						filename="";

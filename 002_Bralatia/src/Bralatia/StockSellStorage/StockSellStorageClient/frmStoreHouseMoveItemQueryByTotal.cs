@@ -352,10 +352,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									{
 										// The report is looked for under the current directory
 										// first, then two directory levels up.
-										if(System.IO.File.Exists("CrystalReport\\crtStoreHouseMoveItemQueryByTotalCheck.rpt"))
-											rptFileName = "CrystalReport\\crtStoreHouseMoveItemQueryByTotalCheck.rpt";
-										else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByTotalCheck.rpt"))
-											rptFileName = "..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByTotalCheck.rpt";
+										if(System.IO.File.Exists("CrystalReport/crtStoreHouseMoveItemQueryByTotalCheck.rpt"))
+											rptFileName = "CrystalReport/crtStoreHouseMoveItemQueryByTotalCheck.rpt";
+										else if(System.IO.File.Exists("../../CrystalReport/crtStoreHouseMoveItemQueryByTotalCheck.rpt"))
+											rptFileName = "../../CrystalReport/crtStoreHouseMoveItemQueryByTotalCheck.rpt";
 										else
 										{
 											rptFileName = "";
@@ -367,10 +367,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									}
 									else if(cboChooseType.SelectedItem.ToString()=="按商品")
 									{
-										if(System.IO.File.Exists("CrystalReport\\crtStoreHouseMoveItemQueryByTotalProduct.rpt"))
-											rptFileName = "CrystalReport\\crtStoreHouseMoveItemQueryByTotalProduct.rpt";
-										else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByTotalProduct.rpt"))
-											rptFileName = "..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByTotalProduct.rpt";
+										if(System.IO.File.Exists("CrystalReport/crtStoreHouseMoveItemQueryByTotalProduct.rpt"))
+											rptFileName = "CrystalReport/crtStoreHouseMoveItemQueryByTotalProduct.rpt";
+										else if(System.IO.File.Exists("../../CrystalReport/crtStoreHouseMoveItemQueryByTotalProduct.rpt"))
+											rptFileName = "../../CrystalReport/crtStoreHouseMoveItemQueryByTotalProduct.rpt";
 										else
 										{
 											rptFileName = "";
@@ -380,10 +380,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									}
 									else if(cboChooseType.SelectedItem.ToString()=="按仓库")
 									{
-										if(System.IO.File.Exists("CrystalReport\\crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt"))
-											rptFileName = "CrystalReport\\crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt";
-										else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt"))
-											rptFileName = "..\\..\\CrystalReport\\crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt";
+										if(System.IO.File.Exists("CrystalReport/crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt"))
+											rptFileName = "CrystalReport/crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt";
+										else if(System.IO.File.Exists("../../CrystalReport/crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt"))
+											rptFileName = "../../CrystalReport/crtStoreHouseMoveItemQueryByTotalStoreHouse.rpt";
 										else
 										{
 											rptFileName = "";

@@ -758,10 +758,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						reportFile="";
 						// The report is looked up relative to the current directory, first under
 						// CrystalReport and then two levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtStoreHouseQuery.rpt"))
-							reportFile="CrystalReport\\crtStoreHouseQuery.rpt";
-						else if(System.IO.File.Exists(@"..\..\CrystalReport\crtStoreHouseQuery.rpt"))
-							reportFile=@"..\..\CrystalReport\crtStoreHouseQuery.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtStoreHouseQuery.rpt"))
+							reportFile="CrystalReport/crtStoreHouseQuery.rpt";
+						else if(System.IO.File.Exists(@"../../CrystalReport/crtStoreHouseQuery.rpt"))
+							reportFile=@"../../CrystalReport/crtStoreHouseQuery.rpt";
 						else
 						{
 							reportFile="";

@@ -1025,10 +1025,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					string sparepath=""; 
 					// The report is first looked for next to the working directory and then two
 					// levels up.
-					if(System.IO.File.Exists("CrystalReport\\crtTaxItemInput.rpt"))
-						sparepath = "CrystalReport\\crtTaxItemInput.rpt";  
-					else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtTaxItemInput.rpt")) 
-						sparepath = "..\\..\\CrystalReport\\crtTaxItemInput.rpt"; 
+					if(System.IO.File.Exists("CrystalReport/crtTaxItemInput.rpt"))
+						sparepath = "CrystalReport/crtTaxItemInput.rpt";  
+					else if(System.IO.File.Exists("../../CrystalReport/crtTaxItemInput.rpt")) 
+						sparepath = "../../CrystalReport/crtTaxItemInput.rpt"; 
 					else 
 					{ 
 						sparepath = ""; 

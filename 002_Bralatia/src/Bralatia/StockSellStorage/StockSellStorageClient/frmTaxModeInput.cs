@@ -723,10 +723,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						string iReportFileName="";
 						// Looks beside the working directory first, then two folders up.
-						if (System.IO.File.Exists("CrystalReport\\crtTaxModeInput.rpt"))
-							iReportFileName = "CrystalReport\\crtTaxModeInput.rpt";
-						else if (System.IO.File.Exists("..\\..\\CrystalReport\\crtTaxModeInput.rpt"))
-							iReportFileName = "..\\..\\CrystalReport\\crtTaxModeInput.rpt";
+						if (System.IO.File.Exists("CrystalReport/crtTaxModeInput.rpt"))
+							iReportFileName = "CrystalReport/crtTaxModeInput.rpt";
+						else if (System.IO.File.Exists("../../CrystalReport/crtTaxModeInput.rpt"))
+							iReportFileName = "../../CrystalReport/crtTaxModeInput.rpt";
 						else
 						{
 							iReportFileName = "";

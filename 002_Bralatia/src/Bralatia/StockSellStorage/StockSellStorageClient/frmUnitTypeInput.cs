@@ -804,10 +804,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string CrystalReportPath;
 						// The relative report path is tried first under the current directory,
 						// then two levels up.
-						if (System.IO.File.Exists(@"CrystalReport\crtUnitTypeInput.rpt"))
-							CrystalReportPath=@"CrystalReport\crtUnitTypeInput.rpt";
-						else if (System.IO.File.Exists(@"..\..\CrystalReport\crtUnitTypeInput.rpt"))
-							CrystalReportPath=@"..\..\CrystalReport\crtUnitTypeInput.rpt";
+						if (System.IO.File.Exists(@"CrystalReport/crtUnitTypeInput.rpt"))
+							CrystalReportPath=@"CrystalReport/crtUnitTypeInput.rpt";
+						else if (System.IO.File.Exists(@"../../CrystalReport/crtUnitTypeInput.rpt"))
+							CrystalReportPath=@"../../CrystalReport/crtUnitTypeInput.rpt";
 						else
 						{
 							CrystalReportPath="";

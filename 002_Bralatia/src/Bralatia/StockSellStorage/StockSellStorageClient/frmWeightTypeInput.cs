@@ -816,10 +816,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                         string rptFileName = "";
                         // Looked up relative to the current directory: first under it, then two
                         // levels up.
-                        if (System.IO.File.Exists(@"CrystalReport\crtWeightTypeInput.rpt"))
-                            rptFileName = @"CrystalReport\crtWeightTypeInput.rpt";
-                        else if (System.IO.File.Exists(@"..\..\CrystalReport\crtWeightTypeInput.rpt"))
-                            rptFileName = @"..\..\CrystalReport\crtWeightTypeInput.rpt";
+                        if (System.IO.File.Exists(@"CrystalReport/crtWeightTypeInput.rpt"))
+                            rptFileName = @"CrystalReport/crtWeightTypeInput.rpt";
+                        else if (System.IO.File.Exists(@"../../CrystalReport/crtWeightTypeInput.rpt"))
+                            rptFileName = @"../../CrystalReport/crtWeightTypeInput.rpt";
                         else
                         {
                             rptFileName = "";

@@ -820,10 +820,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						string reportFile="";
 
 						// Looks for the report under the current directory, then two levels up.
-						if(System.IO.File.Exists("CrystalReport\\crtAreaInput.rpt")==true)
-							reportFile="CrystalReport\\crtAreaInput.rpt";
-						else if(System.IO.File.Exists("..\\..\\CrystalReport\\crtAreaInput.rpt")==true)
-							reportFile="..\\..\\CrystalReport\\crtAreaInput.rpt";
+						if(System.IO.File.Exists("CrystalReport/crtAreaInput.rpt")==true)
+							reportFile="CrystalReport/crtAreaInput.rpt";
+						else if(System.IO.File.Exists("../../CrystalReport/crtAreaInput.rpt")==true)
+							reportFile="../../CrystalReport/crtAreaInput.rpt";
 						else
 						{
 							reportFile="";
