@@ -930,9 +930,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				// This form closes only after the new modal form is dismissed.
 				frmAccountItemAddNew frmNew=new frmAccountItemAddNew((frmMain)this.MdiParent,assist);
-				frmNew.ShowDialog();
+				frmNew.Show();
 				this.Close();
 			}
 			catch(Exception ex)

@@ -182,7 +182,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			this.dgAccountItemQuery.Location = new System.Drawing.Point(8, 105);
 			this.dgAccountItemQuery.Name = "dgAccountItemQuery";
 			this.dgAccountItemQuery.Size = new System.Drawing.Size(776, 200);
-			this.dgAccountItemQuery.TabIndex = 62;
+			this.dgAccountItemQuery.TabIndex = 75;
 			// 
 			// gbInput
 			// 

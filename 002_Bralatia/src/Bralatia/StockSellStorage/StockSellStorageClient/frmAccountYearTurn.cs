@@ -216,7 +216,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								try
 								{
 									this.Cursor=Cursors.WaitCursor;
-									string flag=account.UpdateBeginYearAccountByProc(assist.EmployeeId);
+									string flag=account.UpdateBeginYearAccountByProc(assist.CompanyId);
 									this.Cursor=Cursors.Default;
 									// The procedure reports through its message text. Any message
 									// containing 失败 counts as a failure, and anything else counts

@@ -860,7 +860,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			try
 			{
 				frmCostItemInput CostItemInput=new frmCostItemInput((frmMain)MdiParent,assist);
-				CostItemInput.ShowDialog();
+				CostItemInput.Show();
 				Close();
 			}
 			catch (Exception ex)
@@ -934,7 +934,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			switch(tbCostItemInput.Buttons.IndexOf(e.Button))
 			{
 				// A new bill is allowed only after the current one is saved. RefreshForm opens a
-				// fresh form modally and then closes this one.
+				// fresh form and then closes this one.
 				case 0:
 					if(isNew)
 					{
@@ -942,7 +942,6 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					}
 					else
 					{
-						// This form closes only after the new modal form returns.
 						RefreshForm();
 					}
 					break;

@@ -1022,7 +1022,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			try
 			{
 				frmProductExchangeStoreHouse f = new frmProductExchangeStoreHouse((frmMain)this.MdiParent , assist);
-				f.ShowDialog();
+				f.Show();
 				this.Close();
 			}
 			catch (Exception ex)

@@ -558,10 +558,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				// The new instance reloads roles from the server in its Load. This form closes
-				// only after that dialog returns.
+				// The new instance reloads roles from the server in its Load; this form then closes.
 				frmRoleInput frmRoleInput1=new frmRoleInput((frmMain)this.MdiParent,assist);
-				frmRoleInput1.ShowDialog();
+				frmRoleInput1.Show();
 				this.Close();
 			}
 			catch(Exception error)

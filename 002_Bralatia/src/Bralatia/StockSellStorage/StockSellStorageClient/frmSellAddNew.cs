@@ -1461,10 +1461,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
         {
             try
             {
-                // The new form is shown modally, so this one closes only after that dialog
-                // returns.
                 frmSellAddNew frmSellAddNew = new frmSellAddNew((frmMain)this.MdiParent, assist);
-                frmSellAddNew.ShowDialog();
+                frmSellAddNew.Show();
                 this.Close();
             }
             catch (Exception ex)

@@ -1204,7 +1204,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			try
 			{
 				frmSellAddNewByGrocery frm = new frmSellAddNewByGrocery((frmMain)this.MdiParent, assist);
-				frm.ShowDialog();
+				frm.Show();
 				this.Close();
 			}
 			catch(Exception ex)

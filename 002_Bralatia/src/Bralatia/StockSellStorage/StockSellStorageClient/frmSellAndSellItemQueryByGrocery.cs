@@ -930,7 +930,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				frmSellAndSellItemQueryByGrocery frmSellAndSellItemQueryByGroceryView=new
 					frmSellAndSellItemQueryByGrocery((frmMain)this.MdiParent,assist);
-				frmSellAndSellItemQueryByGroceryView.ShowDialog();
+				frmSellAndSellItemQueryByGroceryView.Show();
 				// ReSearch starts over with a new instance of this form and then closes this one.
 				this.Close();
 			}

@@ -1319,9 +1319,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				// ShowDialog blocks, so this form closes only after the new one has been closed.
 				frmStockAddNew frmStockAddNew = new frmStockAddNew((frmMain)this.MdiParent,assist);
-				frmStockAddNew.ShowDialog();
+				frmStockAddNew.Show();
 				this.Close();		
 			}
 			catch(Exception ex)

@@ -1145,7 +1145,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				// Re-search builds a fresh instance with the same parent and Assist, so filters,
 				// bindings and button states all start over.
 				frmStockAndStockItemQuery Child=new frmStockAndStockItemQuery((frmMain)this.MdiParent,assist);
-				Child.ShowDialog();
+				Child.Show();
 				//释放原来窗体占用的资源
 				this.Close();
 			}

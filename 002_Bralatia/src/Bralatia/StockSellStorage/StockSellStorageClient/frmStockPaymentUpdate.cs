@@ -999,9 +999,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			try
 			{
 				// Re-search opens a new instance with the same parent and session, which shows the
-				// query panel again. This instance closes only after that one is closed.
+				// query panel again; this instance then closes.
 				frmStockPaymentUpdate frm=new frmStockPaymentUpdate((frmMain)this.MdiParent,assist);
-				frm.ShowDialog();
+				frm.Show();
 				this.Close();
 			}
 			catch(Exception ex)

@@ -952,9 +952,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 		/// </summary>
 		private void RefreshForm() {
 			try {
-				// ShowDialog blocks, so this instance closes only after the fresh form is closed.
 				frmStockStoreHouseUpdate fStockStoreHouseUpdate=new frmStockStoreHouseUpdate((frmMain)this.MdiParent,assist);
-				fStockStoreHouseUpdate.ShowDialog();
+				fStockStoreHouseUpdate.Show();
 				this.Close();
 			} catch (Exception ex) {
 				MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);

@@ -873,9 +873,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				// ShowDialog blocks, so this form closes only after the new one is closed.
 				frmTaxItemInput f=new frmTaxItemInput((frmMain)this.MdiParent,assist);
-				f.ShowDialog();
+				f.Show();
 				this.Close();
 			}		
 			catch(Exception err)
