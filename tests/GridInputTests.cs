@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using Bralatia.StockSellStorage.StockSellStorageBusiness;
+using Bralatia.StockSellStorage.StockSellStorageClient;
+using Xunit;
+
+namespace StockSellStorageClient.Tests
+{
+	// 区域资料设置 on an empty list (Areas is empty in the seed), opened from frmMain's menu: 4 新增, type the
+	// name, 6 保存, 5 删除, 6 保存. Under Mono it needs stubs/MonoDataGrid.cs.
+	public class GridInputTests
+	{
+		[Fact]
+		public void AreaInputAddsSavesAndDeletesOnAnEmptyList()
+		{
+			TestDatabase.Fresh();
+			Assist assist = new Assist();
+			assist.CompanyId = "0000";
+			assist.EmployeeId = "0001";
+			frmMain main = new frmMain(assist);
+			try
+			{
+				List<string> texts = Modal.Run(delegate
+				{
+					main.Show();
+					Modal.Invoke(main, "menuItemInformationSetArea_Click", main, EventArgs.Empty);
+					Form form = main.MdiChildren[0];
+					Application.DoEvents();
+					ToolBar tb = Modal.Field<ToolBar>(form, "tbAreaInput");
+					DataGrid dg = Modal.Field<DataGrid>(form, "dgAreaInput");
+					Modal.Click(form, tb, 4, "tbAreaInput_ButtonClick");
+					// Types the name into the cell the grid edits; 保存 commits it through MoveCurrencyCell.
+					DataGridTextBox box = (DataGridTextBox)((DataGridTextBoxColumn)dg.TableStyles[0].GridColumnStyles[1]).TextBox;
+					box.IsInEditOrNavigateMode = false;
+					box.Text = "华东区";
+					Modal.Click(form, tb, 6, "tbAreaInput_ButtonClick");
+					Assert.Equal("华东区", Assert.Single(new Areas().GetAreas("0000").Tables["StockSellStorage_Areas"].Select())["AreaName"]);
+					Modal.Click(form, tb, 5, "tbAreaInput_ButtonClick");
+					Modal.Click(form, tb, 6, "tbAreaInput_ButtonClick");
+				});
+				Assert.Equal(new[] { "插入成功，已插入1行。", "删除成功，已删除1行。" }, texts);
+				Assert.Empty(new Areas().GetAreas("0000").Tables["StockSellStorage_Areas"].Rows);
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
+	}
+}
