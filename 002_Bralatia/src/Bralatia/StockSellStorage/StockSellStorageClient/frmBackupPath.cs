@@ -161,12 +161,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								// The source is resolved to a full path before the dialog opens,
 								// so a directory change made by the dialog cannot redirect it.
 								srcFilename = Directory.GetParent("Data/StockSellStorage.mdb").FullName;
-								srcFilename += "\\StockSellStorage.mdb";
+								srcFilename += "/StockSellStorage.mdb";
 							}
 							else if(File.Exists("../../Data/StockSellStorage.mdb"))
 							{
 								srcFilename = Directory.GetParent("../../Data/StockSellStorage.mdb").FullName;
-								srcFilename += "\\StockSellStorage.mdb";
+								srcFilename += "/StockSellStorage.mdb";
 							}
 							else
 							{
@@ -181,7 +181,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								// Only the folder of the chosen file is used. Choosing
 								// D:\Bak\old.mdb writes D:\Bak\StockSellStorage.mdb.
 								backupFilename = Directory.GetParent(sfd.FileName).FullName;
-								backupFilename += "\\StockSellStorage.mdb";
+								backupFilename += "/StockSellStorage.mdb";
 
 								this.clstProcess.SetItemChecked(0, true);
 								// Any file of that name already in the chosen folder is

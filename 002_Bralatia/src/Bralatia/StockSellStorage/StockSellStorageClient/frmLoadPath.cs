@@ -165,13 +165,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 // The target is made absolute before the dialog opens, so a directory change made
                 // by the dialog cannot redirect the copy.
                 currentFileUrl=Directory.GetParent("Data/StockSellStorage.mdb").FullName;
-                currentFileUrl+="\\StockSellStorage.mdb";
+                currentFileUrl+="/StockSellStorage.mdb";
               }
               else
                 if(File.Exists("../../Data/StockSellStorage.mdb"))
               {
                 currentFileUrl=Directory.GetParent("../../Data/StockSellStorage.mdb").FullName;
-                currentFileUrl+="\\StockSellStorage.mdb";
+                currentFileUrl+="/StockSellStorage.mdb";
               }
               else
               {
@@ -198,7 +198,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 File.Copy(ansFile,currentFileUrl,true);
                 this.clstProcess.SetItemChecked(1,true);
                 this.clstProcess.SetItemChecked(2,true);
-                MessageBox.Show("备份数据完毕","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+                MessageBox.Show("恢复数据完毕","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
               }
             }
             catch(Exception ex)

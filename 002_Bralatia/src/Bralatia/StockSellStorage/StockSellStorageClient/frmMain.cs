@@ -24,6 +24,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// Used only on exit, to write the exit log entry.
 		/// </summary>
 		private StockSellStorageBusiness.Logs log = new StockSellStorageBusiness.Logs();
+		private bool exiting = false; // 已确认退出，Application.Exit 再次引发 Closing 时不再询问
 		/// <summary>
 		/// Used only on exit, to save the current background image for the employee.
 		/// </summary>
@@ -1790,6 +1791,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 		private void frmMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (exiting) return;
 			// Only OK goes on. Cancel, or dismissing the box, sets e.Cancel so the main window
 			// stays open.
 			if (MessageBox.Show("你是否真的要退出本系统？","提示",MessageBoxButtons.OKCancel,MessageBoxIcon.Question) == DialogResult.OK)                         
@@ -1821,6 +1823,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// Exit runs in finally, so the application quits even when saving the
 					// background or writing the log failed or threw. Any error box is shown first,
 					// because MessageBox.Show blocks until it is dismissed.
+					exiting = true;
 					Application.Exit();  
 				}
 			}
@@ -1855,6 +1858,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				}
 				finally
 				{
+					exiting = true;
 					Application.Exit();  
 				}
 			}
