@@ -748,7 +748,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				//有绑定，先结束数据绑定
+				//有绑定，先结束数据绑定（Mono 的 EndCurrentEdit 不取回控件的值，先写回）
+				foreach (Binding binding in this.BindingContext[companys,"StockSellStorage_Companys"].Bindings) binding.WriteValue();
 				this.BindingContext[companys,"StockSellStorage_Companys"].EndCurrentEdit();
 				// Bound controls hold edits until EndCurrentEdit on the line above pushes them
 				// into the row. Without it HasChanges misses text still being typed.

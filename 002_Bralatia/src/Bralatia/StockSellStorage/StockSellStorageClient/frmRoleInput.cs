@@ -314,9 +314,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			try
 			{
 				// Only RoleId edits are checked. On a row in any state other than Added or
-				// Unchanged, the new value is rejected and the edit cancelled.
+				// Detached, the new value is rejected and the edit cancelled.
 				if(e.Column.ColumnName=="RoleId")
-					if(e.Row.RowState==DataRowState.Added || e.Row.RowState==DataRowState.Unchanged)
+					if(e.Row.RowState==DataRowState.Added || e.Row.RowState==DataRowState.Detached)
 					{
 						if(!CheckPrimaryKey(e.Row["RoleId"].ToString()))
 						{

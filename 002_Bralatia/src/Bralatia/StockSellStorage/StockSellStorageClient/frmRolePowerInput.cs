@@ -2164,6 +2164,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				// Bound checkboxes write into the DataRow only when the current edit ends. Without
 				// this call, a box just ticked on the current role would not show in HasChanges,
 				// and Save, Cancel and Exit would act as if nothing had changed.
+				foreach (Binding binding in this.BindingContext[roles, "StockSellStorage_Roles"].Bindings) binding.WriteValue(); // Mono 的 EndCurrentEdit 不取回控件的值
 				this.BindingContext[roles, "StockSellStorage_Roles"].EndCurrentEdit();
 				return roles.HasChanges();
 			}
