@@ -797,7 +797,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                             MessageBox.Show("请先查询数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             break;
                         }
-                        frmCrystalReport report = new frmCrystalReport(productQuantitys, strPath, assist.CompanyReportHeader + "商品进出库明细列表");
+                        frmCrystalReport report = new frmCrystalReport(productQuantitys, strPath, assist.CompanyReportHeader + "商品进出库汇总列表");
                         report.ShowDialog();
                     } catch(Exception ex) {
                         MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
