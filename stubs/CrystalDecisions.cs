@@ -133,7 +133,9 @@ namespace CrystalDecisions.Windows.Forms
 					if (argument != null) text += "\n" + argument;
 				}
 				lblHeader.Text = text;
-				if (rd.DataSource != null) dgReport.DataSource = rd.DataSource;
+				if (rd.DataSource == null) return;
+				if (rd.DataSource.Tables.Count == 1) dgReport.SetDataBinding(rd.DataSource, rd.DataSource.Tables[0].TableName);
+				else dgReport.DataSource = rd.DataSource;
 			}
 		}
 	}
