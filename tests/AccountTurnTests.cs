@@ -45,10 +45,7 @@ namespace StockSellStorageClient.Tests
 		// MessageBox with Yes; returns the MessageBox texts.
 		List<string> OpenAndTurn<T>(string menuHandler, string toolBar) where T : Form
 		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			T form = main.MdiChildren.OfType<T>().Last();
-			Application.DoEvents();
-			return Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, toolBar), 0, toolBar + "_ButtonClick"), DialogResult.Yes);
+			return Modal.Click(Modal.Open<T>(main, menuHandler), toolBar, 0, DialogResult.Yes);
 		}
 
 		public void Dispose() { main.Dispose(); }
@@ -77,19 +74,11 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(month.AddMonths(1), new Companys().GetCompanys("0000").Tables[0].Rows[0]["CompanyAccountMonthDate"]);
 
 			// the history ledger defaults to the closed month; choose 现金 in the chooser, then query
-			Modal.Invoke(main, "menuItemAccountsCategoryHistory_Click", main, EventArgs.Empty);
-			frmAccountItemAccountQueryHistory ledger = main.MdiChildren.OfType<frmAccountItemAccountQueryHistory>().Single();
-			Application.DoEvents();
-			Modal.Run(() => Modal.Invoke(ledger, "btnAccountSearch_Click", null, EventArgs.Empty), DialogResult.OK, chooser =>
-			{
-				DataGrid dg = Modal.Field<DataGrid>(chooser, "dgAccount");
-				dg.CurrentCell = new DataGridCell(0, 0);
-				Modal.Invoke(chooser, "dgAccount_DoubleClick", dg, EventArgs.Empty);
-			});
-			ToolBar tb = Modal.Field<ToolBar>(ledger, "tbAccountItemAccountQuery");
-			Assert.Empty(Modal.Run(() => Modal.Click(ledger, tb, 0, "tbAccountItemAccountQuery_ButtonClick")));
+			frmAccountItemAccountQueryHistory ledger = Modal.Open<frmAccountItemAccountQueryHistory>(main, "menuItemAccountsCategoryHistory_Click");
+			Modal.Choose(ledger, "btnAccountSearch_Click");
+			Assert.Empty(Modal.Click(ledger, "tbAccountItemAccountQuery", 0));
 			DataView rows = (DataView)Modal.Field<DataGrid>(ledger, "dgAccountItemAccountQuery").DataSource;
-			Assert.Equal(new[] { "期初余额", "销售" }, rows.Cast<DataRowView>().Select(r => r["Remark"].ToString()));
+			Assert.Equal(new[] { "期初余额", "销售" }, TestData.Rows(rows, "Remark"));
 			Assert.Equal(1300.0, rows[1]["AccountItemBalance"]);
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -32,30 +31,6 @@ namespace StockSellStorageClient.Tests
 
 		public void Dispose() { main.Dispose(); }
 
-		T Open<T>(string menuHandler) where T : Form
-		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			T form = main.MdiChildren.OfType<T>().Last();
-			Application.DoEvents();
-			return form;
-		}
-
-		static List<string> Click(Form form, string toolBar, int index)
-		{
-			return Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, toolBar), index, toolBar + "_ButtonClick"));
-		}
-
-		// Opens a chooser through handler and double-clicks its grid row number row.
-		static void Choose(Form form, string handler, int row = 0)
-		{
-			Modal.Run(() => Modal.Invoke(form, handler, form, EventArgs.Empty), DialogResult.OK, chooser =>
-			{
-				DataGrid dg = chooser.Controls.OfType<DataGrid>().Single();
-				dg.CurrentCell = new DataGridCell(row, 0);
-				Modal.Invoke(chooser, dg.Name + "_DoubleClick", dg, EventArgs.Empty);
-			});
-		}
-
 		void Sql(string sql)
 		{
 			using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(dir, "Data", "StockSellStorage.mdb")))
@@ -84,19 +59,19 @@ namespace StockSellStorageClient.Tests
 		{
 			// Focus moves as a user's clicks move it; the last change (the check box) is still in its control
 			// when 保存 is clicked, and the VAT rate is put into its box by the chooser, not typed.
-			frmCompanyInput form = Open<frmCompanyInput>("menuItemInformationSetCompany_Click");
+			frmCompanyInput form = Modal.Open<frmCompanyInput>(main, "menuItemInformationSetCompany_Click");
 			TextBox header = Modal.Field<TextBox>(form, "txtCompanyReportHeader");
 			form.ActiveControl = header;
 			header.Text = "新华商贸有限公司";
 			// 增值税率 chooser: row 1 is 13
 			form.ActiveControl = Modal.Field<Button>(form, "btnTaxPercentSearch");
-			Choose(form, "btnTaxPercentSearch_Click", 1);
+			Modal.Choose(form, "btnTaxPercentSearch_Click", 1);
 			CheckBox useAccount = Modal.Field<CheckBox>(form, "chkIsUseAccount");
 			form.ActiveControl = useAccount;
 			useAccount.Checked = false;
 			Assert.Equal("13", Modal.Field<TextBox>(form, "txtCompanyTaxPercent").Text);
 
-			Assert.DoesNotContain("失败", Click(form, "tbCompanyInput", 0).Single());
+			Assert.DoesNotContain("失败", Modal.Click(form, "tbCompanyInput", 0).Single());
 			DataRow row = new Companys().GetCompanys("0000").Tables[0].Rows[0];
 			Assert.Equal("新华商贸有限公司", row["CompanyReportHeader"]);
 			Assert.Equal(13, Convert.ToInt32(row["CompanyTaxPercent"]));
@@ -111,12 +86,12 @@ namespace StockSellStorageClient.Tests
 		{
 			// 李四 holds another position
 			Sql("INSERT INTO StockSellStorage_Employees (EmployeeId, CompanyId, RoleId, PositionId, DepartmentId, EmployeeName, EmployeeSex) VALUES ('0002', '0000', '0001', '0002', '0001', '李四', '男')");
-			frmEmployeeQuery form = Open<frmEmployeeQuery>("menuItemInformationSetEmployeeQuery_Click");
-			Choose(form, "btnPositionNameSex_Click");
-			Choose(form, "btnDepartmentSearch_Click");
-			Choose(form, "btnRoleSearch_Click");
+			frmEmployeeQuery form = Modal.Open<frmEmployeeQuery>(main, "menuItemInformationSetEmployeeQuery_Click");
+			Modal.Choose(form, "btnPositionNameSex_Click");
+			Modal.Choose(form, "btnDepartmentSearch_Click");
+			Modal.Choose(form, "btnRoleSearch_Click");
 			Assert.Equal("经理", Modal.Field<TextBox>(form, "txtPositionName").Text);
-			Assert.Empty(Click(form, "tbEmployeeQuery", 0));
+			Assert.Empty(Modal.Click(form, "tbEmployeeQuery", 0));
 
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgEmployeeQuery");
 			Assert.Equal("0001", Assert.Single(((DataView)dg.DataSource).Cast<DataRowView>())["EmployeeId"]);
@@ -141,11 +116,11 @@ namespace StockSellStorageClient.Tests
 		[InlineData("AccountSummary", "menuItemInformationSetAccountSummary_Click", "Remark")]
 		public void CodeTableAddsANamedRow(string entity, string menuHandler, string nameColumn)
 		{
-			Form form = Open<Form>(menuHandler);
+			Form form = Modal.Open<Form>(main, menuHandler);
 			DataGrid dg = Modal.Field<DataGrid>(form, "dg" + entity + "Input");
-			Assert.Empty(Click(form, "tb" + entity + "Input", 4));
+			Assert.Empty(Modal.Click(form, "tb" + entity + "Input", 4));
 			dg[dg.CurrentCell.RowNumber, 1] = "新名称";
-			Assert.Contains("插入成功", Click(form, "tb" + entity + "Input", 6).Single());
+			Assert.Contains("插入成功", Modal.Click(form, "tb" + entity + "Input", 6).Single());
 
 			object business = Activator.CreateInstance(typeof(Assist).Assembly.GetType(typeof(Assist).Namespace + "." + entity + "s"));
 			DataSet rows = (DataSet)business.GetType().GetMethod("Get" + entity + "s", new[] { typeof(string) }).Invoke(business, new object[] { "0000" });
@@ -155,11 +130,11 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void RolePowerUntickedIsOffAtTheNextLogin()
 		{
-			frmRolePowerInput form = Open<frmRolePowerInput>("menuItemInformationSetRolePrivilege_Click");
+			frmRolePowerInput form = Modal.Open<frmRolePowerInput>(main, "menuItemInformationSetRolePrivilege_Click");
 			CheckBox position = Modal.Field<CheckBox>(form, "chkPositionInput");
 			form.ActiveControl = position;
 			position.Checked = false;
-			Assert.DoesNotContain("失败", Click(form, "tbRolePowerInput", 4).Single());
+			Assert.DoesNotContain("失败", Modal.Click(form, "tbRolePowerInput", 4).Single());
 
 			using (frmLogin login = new frmLogin())
 			{
@@ -179,16 +154,16 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void ChartOfAccountsAddsASubAccountUnderTheChosenAccount()
 		{
-			frmAccountInput form = Open<frmAccountInput>("menuItemInformationSetAccount_Click");
+			frmAccountInput form = Modal.Open<frmAccountInput>(main, "menuItemInformationSetAccount_Click");
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgAccountInput");
 			dg.CurrentCell = new DataGridCell(RowOf(dg, "102"), 0);
-			Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, "tbAccountInput"), 4, "tbAccountInput_ButtonClick"), DialogResult.OK, add =>
+			Modal.Click(form, "tbAccountInput", 4, onForm: add =>
 			{
 				Modal.Field<ComboBox>(add, "cboAccountIdNext").SelectedIndex = 0;
 				Modal.Field<TextBox>(add, "txtAccountNameNext").Text = "工商银行";
 				Modal.Invoke(add, "btnOk_Click", add, EventArgs.Empty);
 			});
-			Assert.Contains("插入成功", Click(form, "tbAccountInput", 6).Single());
+			Assert.Contains("插入成功", Modal.Click(form, "tbAccountInput", 6).Single());
 
 			DataRow row = new Accounts().GetAccounts("0000").Tables["StockSellStorage_Accounts"].Select("AccountId = '10201'").Single();
 			Assert.Equal("银行存款-工商银行", row["AccountName"]);
@@ -202,16 +177,16 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void OpeningBalancesAreSavedOnlyWhenDebitEqualsCredit()
 		{
-			frmAccountInitial form = Open<frmAccountInitial>("menuItemInformationSetAccountInitial_Click");
+			frmAccountInitial form = Modal.Open<frmAccountInitial>(main, "menuItemInformationSetAccountInitial_Click");
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgAccountInitial");
 			// 年初借方余额 (column 4) of 现金
 			Type(dg, "101", 4, 1000.0);
-			Assert.Contains("不等于", Click(form, "tbAccountInitial", 4).Single());
+			Assert.Contains("不等于", Modal.Click(form, "tbAccountInitial", 4).Single());
 			Assert.Equal(0.0, Convert.ToDouble(new Accounts().GetAccountsBegin("101", "0000").Tables[0].Rows[0]["AccountBeginYearDebit"]));
 
 			// 年初贷方余额 (column 5) of 应付账款
 			Type(dg, "204", 5, 1000.0);
-			Assert.Equal("更新成功，已更新2行。", Click(form, "tbAccountInitial", 4).Single());
+			Assert.Equal("更新成功，已更新2行。", Modal.Click(form, "tbAccountInitial", 4).Single());
 			DataRow cash = new Accounts().GetAccountsBegin("101", "0000").Tables[0].Rows[0];
 			Assert.Equal(1000.0, Convert.ToDouble(cash["AccountBeginYearDebit"]));
 			Assert.Equal(1000.0, Convert.ToDouble(cash["AccountBeginDebit"]));
@@ -232,13 +207,13 @@ namespace StockSellStorageClient.Tests
 				"INSERT INTO StockSellStorage_Customers (CustomerId, CompanyId, CustomerName, CustomerStartDate, CustomerEndDate, CustomerStatus) VALUES ('0002', '0000', '华联超市', '2000-01-01 00:00:00', '2099-12-31 00:00:00', 1);" +
 				"INSERT INTO StockSellStorage_ProductCategorys (ProductCategoryId, CompanyId, ProductCategoryName) VALUES ('0001', '0000', '办公用品');" +
 				"INSERT INTO StockSellStorage_Products (ProductId, CompanyId, ProductCategoryId, ProductName) VALUES ('P001', '0000', '0001', '打印纸'), ('P002', '0000', '', '打印纸盒')");
-			Form form = Open<Form>("menuItemInformationSet" + entity + "Query_Click");
+			Form form = Modal.Open<Form>(main, "menuItemInformationSet" + entity + "Query_Click");
 			Modal.Field<TextBox>(form, "txt" + entity + "Name").Text = name.Substring(0, 3);
 			if (entity == "Product")
-				Choose(form, "btnProductCategoryNameSex_Click");
+				Modal.Choose(form, "btnProductCategoryNameSex_Click");
 			else
 				Modal.Field<ComboBox>(form, "cbo" + entity + "Status").SelectedItem = "启用";
-			Assert.Empty(Click(form, "tb" + entity + "Query", 0));
+			Assert.Empty(Modal.Click(form, "tb" + entity + "Query", 0));
 
 			DataGrid dg = Modal.Field<DataGrid>(form, "dg" + entity + "Query");
 			Assert.Single(((DataView)dg.DataSource).Cast<DataRowView>());

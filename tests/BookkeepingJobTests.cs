@@ -29,47 +29,21 @@ namespace StockSellStorageClient.Tests
 
 		public void Dispose() { main.Dispose(); }
 
-		Form Open(string menuHandler)
-		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			Application.DoEvents();
-			return main.MdiChildren.Last();
-		}
-
-		// Clicks toolbar button index through the form's own handler; returns the MessageBox texts.
-		static List<string> Click(Form form, string toolBar, int index, DialogResult answer = DialogResult.OK)
-		{
-			return Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, toolBar), index, toolBar + "_ButtonClick"), answer);
-		}
-
-		// Opens a chooser through the form's handler and double-clicks row number row of its grid.
-		static void Choose(Form form, string handler, int row)
-		{
-			Assert.Empty(Modal.Run(() => Modal.Invoke(form, handler, form, EventArgs.Empty), onForm: chooser =>
-			{
-				DataGrid dg = chooser.Controls.OfType<DataGrid>().Single();
-				dg.CurrentCell = new DataGridCell(row, 0);
-				Modal.Invoke(chooser, dg.Name + "_DoubleClick", dg, EventArgs.Empty);
-			}));
-		}
-
 		// "account debit credit remark approved" of every voucher line
 		static string[] Vouchers()
 		{
-			DataSet items = new AccountItems().GetAccountItems("", "-1", DateTime.Now, DateTime.Now, true, "0000");
-			return items.Tables["view_AccountItems_Accounts"].Rows.Cast<DataRow>().Select(r => r["AccountId"] + " " + r["AccountItemDebit"]
-				+ " " + r["AccountItemCredit"] + " " + r["Remark"] + " " + r["AccountItemIsCheck"]).OrderBy(s => s).ToArray();
+			return TestData.Vouchers("Remark", "AccountItemIsCheck");
 		}
 
 		// Adds a detail line through the chooser, types its amount (grid column 3) and picks the pay mode row;
 		// then saves (toolbar 1) and returns the MessageBox texts.
 		List<string> EnterAndSave(Form form, string name, string addHandler, double sum, int payMode, string costType)
 		{
-			Choose(form, addHandler, 0);
+			Assert.Empty(Modal.Choose(form, addHandler, 0));
 			Modal.Field<DataGrid>(form, "dg" + name)[0, 3] = sum;
-			Choose(form, "btnPayModeSearch_Click", payMode);
+			Assert.Empty(Modal.Choose(form, "btnPayModeSearch_Click", payMode));
 			Modal.Field<ComboBox>(form, "cboCostType").SelectedItem = costType;
-			return Click(form, "tb" + name, 1);
+			return Modal.Click(form, "tb" + name, 1);
 		}
 
 		[Fact]
@@ -79,7 +53,7 @@ namespace StockSellStorageClient.Tests
 			modes.Tables[0].Rows.Add("0001", "0000", "办公费", "", "0001", DateTime.Now);
 			Assert.DoesNotContain("失败", new CostModes().UpdateCostModes(modes));
 
-			List<string> texts = EnterAndSave(Open("menuItemCostInput_Click"), "CostItemInput", "btnAddCostModeDetail_Click", 42.5, 0, "管理费用");
+			List<string> texts = EnterAndSave(Modal.Open<Form>(main, "menuItemCostInput_Click"), "CostItemInput", "btnAddCostModeDetail_Click", 42.5, 0, "管理费用");
 			Assert.DoesNotContain("失败", texts.Single());
 			DataRow cost = new CostItems().GetCostItems(DateTime.Now, DateTime.Now, true, "0000", "明细").Tables[0].Rows.Cast<DataRow>().Single();
 			Assert.Equal("办公费", cost["CostModeName"]);
@@ -90,7 +64,7 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void TaxEntrySavesTheTaxAndPostsItToTheChosenAccounts()
 		{
-			List<string> texts = EnterAndSave(Open("menuItemTaxInput_Click"), "TaxItemInput", "btnAddTaxModeDetail_Click", 170, 1, "应交税金-应交增值税-已交税金");
+			List<string> texts = EnterAndSave(Modal.Open<Form>(main, "menuItemTaxInput_Click"), "TaxItemInput", "btnAddTaxModeDetail_Click", 170, 1, "应交税金-应交增值税-已交税金");
 			Assert.DoesNotContain("失败", texts.Single());
 			DataRow tax = new TaxItems().GetTaxItems(DateTime.Now, DateTime.Now, true, "0000", "明细").Tables[0].Rows.Cast<DataRow>().Single();
 			Assert.Equal("增值税", tax["TaxModeName"]);
@@ -106,23 +80,23 @@ namespace StockSellStorageClient.Tests
 			Assert.DoesNotContain("失败", new AccountSummarys().UpdateAccountSummarys(summarys));
 
 			// 101 现金 (chooser row 0) debit 300 with the summary, 102 银行存款 (row 1) credit 300
-			Form entry = Open("menuItemAccountManageCredenceInput_Click");
+			Form entry = Modal.Open<Form>(main, "menuItemAccountManageCredenceInput_Click");
 			DataGrid dg = Modal.Field<DataGrid>(entry, "dgAccountItemAddNew");
-			Choose(entry, "btnAddNewAccountItem_Click", 0);
-			Choose(entry, "btnAddAccountItemRemark_Click", 0);
+			Assert.Empty(Modal.Choose(entry, "btnAddNewAccountItem_Click", 0));
+			Assert.Empty(Modal.Choose(entry, "btnAddAccountItemRemark_Click", 0));
 			dg[0, 4] = 300.0;
-			Choose(entry, "btnAddNewAccountItem_Click", 1);
+			Assert.Empty(Modal.Choose(entry, "btnAddNewAccountItem_Click", 1));
 			dg[1, 5] = 300.0;
-			Assert.DoesNotContain("失败", Click(entry, "tbAccountItemAddNew", 1).Single());
+			Assert.DoesNotContain("失败", Modal.Click(entry, "tbAccountItemAddNew", 1).Single());
 			Assert.Equal(new[] { "101 300 0 提取现金 False", "102 0 300  False" }, Vouchers());
 			string voucherId = Modal.Field<TextBox>(entry, "txtStockSellId").Text;
-			Click(entry, "tbAccountItemAddNew", 4);
+			Modal.Click(entry, "tbAccountItemAddNew", 4);
 
 			// the approval screen shows the voucher; 确认 approves both lines
-			Form check = Open("menuItemAccountManageCredenceCheck_Click");
+			Form check = Modal.Open<Form>(main, "menuItemAccountManageCredenceCheck_Click");
 			Assert.Equal(voucherId, Modal.Field<TextBox>(check, "txtStockSellId").Text);
 			Assert.Equal("300.00", Modal.Field<TextBox>(check, "txtDebit").Text);
-			List<string> texts = Click(check, "tbAccountItemCheckUpdate", 4);
+			List<string> texts = Modal.Click(check, "tbAccountItemCheckUpdate", 4);
 			Assert.Equal("你真的要审核这张凭证吗？", texts[0]);
 			Assert.DoesNotContain("失败", texts[1]);
 			Assert.Equal(new[] { "101 300 0 提取现金 True", "102 0 300  True" }, Vouchers());
@@ -142,24 +116,24 @@ namespace StockSellStorageClient.Tests
 		public void VoucherQueryForApprovedVouchersShowsTheApprovedOneWithItsLines()
 		{
 			PostWithdrawal();
-			Form form = Open("menuItemAccountManageCredenceDetailQuery_Click");
+			Form form = Modal.Open<Form>(main, "menuItemAccountManageCredenceDetailQuery_Click");
 			Modal.Field<ComboBox>(form, "cboIsCheck").SelectedItem = "已审核";
-			Assert.Empty(Click(form, "tbAccountItemQuery", 0));
+			Assert.Empty(Modal.Click(form, "tbAccountItemQuery", 0));
 			Assert.Equal("已审核", Modal.Field<Label>(form, "lblMark").Text);
 			Assert.Equal("300.00", Modal.Field<TextBox>(form, "txtCredit").Text);
 			DataView lines = (DataView)Modal.Field<DataGrid>(form, "dgAccountItemQuery").DataSource;
-			Assert.Equal(new[] { "101 300", "102 0" }, lines.Cast<DataRowView>().Select(r => r["AccountId"] + " " + r["AccountItemDebit"]).OrderBy(s => s));
+			Assert.Equal(new[] { "101 300", "102 0" }, TestData.Rows(lines, "AccountId", "AccountItemDebit").OrderBy(s => s));
 		}
 
 		// Opens a report through frmMain's menu, picks chooser row 0 if it has an account chooser, searches
 		// (toolbar 0), closes it (toolbar 7) and returns what its grid showed.
 		DataView Report(string menuHandler, string name, bool chooseAccount)
 		{
-			Form form = Open(menuHandler);
-			if (chooseAccount) Choose(form, "btnAccountSearch_Click", 0);
-			Assert.Empty(Click(form, "tb" + name, 0));
+			Form form = Modal.Open<Form>(main, menuHandler);
+			if (chooseAccount) Assert.Empty(Modal.Choose(form, "btnAccountSearch_Click", 0));
+			Assert.Empty(Modal.Click(form, "tb" + name, 0));
 			DataView rows = (DataView)Modal.Field<DataGrid>(form, "dg" + name).DataSource;
-			Click(form, "tb" + name, 7);
+			Modal.Click(form, "tb" + name, 7);
 			return rows;
 		}
 
@@ -199,9 +173,9 @@ namespace StockSellStorageClient.Tests
 		public void HistoryReportsShowTheClosedMonthsApprovedVoucher()
 		{
 			PostWithdrawal();
-			Form turn = Open("menuItemAccountManageCredenceMonthTurn_Click");
-			Assert.DoesNotContain("失败", Click(turn, "tbAccountMonthTurn", 0, DialogResult.Yes).Last());
-			Click(turn, "tbAccountMonthTurn", 1);
+			Form turn = Modal.Open<Form>(main, "menuItemAccountManageCredenceMonthTurn_Click");
+			Assert.DoesNotContain("失败", Modal.Click(turn, "tbAccountMonthTurn", 0, DialogResult.Yes).Last());
+			Modal.Click(turn, "tbAccountMonthTurn", 1);
 			AssertReportsShowTheWithdrawal("History");
 		}
 	}

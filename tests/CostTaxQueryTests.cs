@@ -1,12 +1,10 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Bralatia.StockSellStorage.StockSellStorageBusiness;
 using Bralatia.StockSellStorage.StockSellStorageClient;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 using Xunit;
 
 namespace StockSellStorageClient.Tests
@@ -32,13 +30,6 @@ namespace StockSellStorageClient.Tests
 			main.Dispose();
 		}
 
-		T Open<T>(string menuHandler) where T : Form
-		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			Application.DoEvents();
-			return main.MdiChildren.OfType<T>().Single();
-		}
-
 		[Fact]
 		public void ExpenseSavedTodayIsFoundByTheExpenseQueryAndPrinted()
 		{
@@ -55,15 +46,12 @@ namespace StockSellStorageClient.Tests
 			row["OperationTime"] = DateTime.Now;
 			costItems.Tables["view_CostItems_CostModes"].Rows.Add(row);
 			Assert.DoesNotContain("失败", costItem.InsertCostItems(costItems, "view_CostItems_CostModes"));
-			Directory.CreateDirectory("CrystalReport");
-			File.WriteAllText("CrystalReport/crtCostItemQueryByDetail.rpt", "");
+			TestDatabase.AddReportFiles("crtCostItemQueryByDetail");
 
 			// 明细, from today to today: the query opens the report with the expense
-			frmCostItemQuery form = Open<frmCostItemQuery>("menuItemCostQuery_Click");
+			frmCostItemQuery form = Modal.Open<frmCostItemQuery>(main, "menuItemCostQuery_Click");
 			Modal.Field<CheckBox>(form, "chkDateIgnore").Checked = false;
-			ReportDocument report = null;
-			Assert.Empty(Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, "tbCostItemQuery"), 0, "tbCostItemQuery_ButtonClick"),
-				DialogResult.OK, f => report = (ReportDocument)Modal.Field<CrystalReportViewer>(f, "crvInput").ReportSource));
+			ReportDocument report = Modal.Report(form, "tbCostItemQuery");
 			Assert.Equal("CrystalReport/crtCostItemQueryByDetail.rpt", report.FileName);
 			Assert.Equal("示例科技有限公司费用明细列表", report.GetParameterValue("ReportHeader"));
 			Assert.Equal(42.5, report.DataSource.Tables["view_CostItems_CostModes"].Rows.Cast<DataRow>().Single()["CostItemSum"]);
@@ -78,11 +66,11 @@ namespace StockSellStorageClient.Tests
 			// not approved: left out
 			Assert.DoesNotContain("失败", item.InsertAccountItemByProc("00003", "0000", "P2", "101", 50, 0, false, DateTime.Today, "0001", "", 0, "借", "销售", "0001", DateTime.Now));
 
-			frmAccountItemQueryTotal form = Open<frmAccountItemQueryTotal>("menuItemAccountManageCredenceTotalQuery_Click");
-			Assert.Empty(Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, "tbAccountItemQueryTotal"), 0, "tbAccountItemQueryTotal_ButtonClick")));
+			frmAccountItemQueryTotal form = Modal.Open<frmAccountItemQueryTotal>(main, "menuItemAccountManageCredenceTotalQuery_Click");
+			Assert.Empty(Modal.Click(form, "tbAccountItemQueryTotal", 0));
 			DataTable totals = (DataTable)Modal.Field<DataGrid>(form, "dgAccountItemQueryTotal").DataSource;
 			Assert.Equal(new[] { "101 现金 300 0", "501 商品销售收入 0 300" },
-				totals.Rows.Cast<DataRow>().Select(r => r["AccountId"] + " " + r["AccountName"] + " " + r["AccountItemDebit"] + " " + r["AccountItemCredit"]));
+				TestData.Rows(totals, "AccountId", "AccountName", "AccountItemDebit", "AccountItemCredit"));
 		}
 	}
 }

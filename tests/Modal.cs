@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using Xunit;
 
 namespace StockSellStorageClient.Tests
 {
@@ -54,6 +57,48 @@ namespace StockSellStorageClient.Tests
 		public static void Click(Form form, ToolBar toolBar, int index, string handler)
 		{
 			Invoke(form, handler, toolBar, new ToolBarButtonClickEventArgs(toolBar.Buttons[index]));
+		}
+
+		/// <summary>
+		/// Clicks button number index of the form's toolbar field toolBar through its toolBar_ButtonClick handler
+		/// inside Run (MessageBoxes answered with answer, other modal forms handed to onForm); returns the texts.
+		/// </summary>
+		public static List<string> Click(Form form, string toolBar, int index, DialogResult answer = DialogResult.OK, Action<Form> onForm = null)
+		{
+			return Run(() => Click(form, Field<ToolBar>(form, toolBar), index, toolBar + "_ButtonClick"), answer, onForm);
+		}
+
+		/// <summary>
+		/// Runs the form's button handler that opens a chooser and double-clicks row number row of the chooser's
+		/// grid; returns the MessageBox texts.
+		/// </summary>
+		public static List<string> Choose(Form form, string handler, int row = 0)
+		{
+			return Run(() => Invoke(form, handler, form, EventArgs.Empty), onForm: chooser =>
+			{
+				DataGrid dg = chooser.Controls.OfType<DataGrid>().Single();
+				dg.CurrentCell = new DataGridCell(row, 0);
+				Invoke(chooser, dg.Name + "_DoubleClick", dg, EventArgs.Empty);
+			});
+		}
+
+		/// <summary>
+		/// Clicks toolbar button index, which must open a frmCrystalReport and show no MessageBox; returns the
+		/// report the viewer was given.
+		/// </summary>
+		public static ReportDocument Report(Form form, string toolBar, int index = 0)
+		{
+			ReportDocument report = null;
+			Assert.Empty(Click(form, toolBar, index, onForm: viewer => report = (ReportDocument)Field<CrystalReportViewer>(viewer, "crvInput").ReportSource));
+			return report;
+		}
+
+		/// <summary>Opens the MDI child T through main's menu handler, as a menu click does; returns it.</summary>
+		public static T Open<T>(Form main, string menuHandler) where T : Form
+		{
+			Invoke(main, menuHandler, main, EventArgs.Empty);
+			Application.DoEvents();
+			return main.MdiChildren.OfType<T>().Single();
 		}
 	}
 }

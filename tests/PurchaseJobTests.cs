@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Bralatia.StockSellStorage.StockSellStorageBusiness;
 using Bralatia.StockSellStorage.StockSellStorageClient;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 using Xunit;
 
 namespace StockSellStorageClient.Tests
@@ -29,7 +27,7 @@ namespace StockSellStorageClient.Tests
 			main = new frmMain(assist);
 			main.Show();
 			AddProvider("G001", "供货商甲");
-			AddProduct("P001", "商品甲");
+			TestData.AddProduct("P001", "商品甲");
 		}
 
 		public void Dispose()
@@ -37,7 +35,7 @@ namespace StockSellStorageClient.Tests
 			main.Dispose();
 		}
 
-		// as frmProviderInput / frmProductInput save a new row
+		// as frmProviderInput saves a new row
 		static void AddProvider(string id, string name)
 		{
 			Providers provider = new Providers();
@@ -53,23 +51,6 @@ namespace StockSellStorageClient.Tests
 			row["OperationTime"] = DateTime.Now;
 			providers.Tables["StockSellStorage_Providers"].Rows.Add(row);
 			Assert.DoesNotContain("失败", provider.UpdateProviders(providers.GetChanges()));
-		}
-
-		static void AddProduct(string id, string name)
-		{
-			Products product = new Products();
-			DataSet products = product.GetProducts("0000");
-			DataRow row = products.Tables["StockSellStorage_Products"].NewRow();
-			row["ProductId"] = id;
-			row["CompanyId"] = "0000";
-			row["ProductName"] = name;
-			foreach (string column in new[] { "ProductBatchPrice", "ProductGroceryPrice", "ProductPrice", "ProductQuantity", "ProductSum",
-				"ProductAlarmQuantity", "ProductQuantityInputTotal", "ProductSumInputTotal", "ProductQualityDate", "ProductWeight" })
-				row[column] = 0;
-			row["Operator"] = "0001";
-			row["OperationTime"] = DateTime.Now;
-			products.Tables["StockSellStorage_Products"].Rows.Add(row);
-			Assert.DoesNotContain("失败", product.UpdateProducts(products.GetChanges()));
 		}
 
 		// An order neither paid nor received, saved as frmStockAddNew saves one; returns its id.
@@ -109,65 +90,22 @@ namespace StockSellStorageClient.Tests
 			return stockId;
 		}
 
-		T Open<T>(string menuHandler) where T : Form
-		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			Application.DoEvents();
-			return main.MdiChildren.OfType<T>().Single();
-		}
-
-		// Clicks toolbar button index; returns the MessageBox texts (answered OK).
-		static List<string> Click(Form form, string toolBar, int index, Action<Form> onForm = null)
-		{
-			return Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, toolBar), index, toolBar + "_ButtonClick"), DialogResult.OK, onForm);
-		}
-
-		// Runs a picker button's handler and double-clicks the first row of the chooser it opens.
-		static void Choose(Form form, string buttonHandler)
-		{
-			Modal.Run(() => Modal.Invoke(form, buttonHandler, form, EventArgs.Empty), onForm: chooser =>
-			{
-				DataGrid dg = chooser.Controls.OfType<DataGrid>().Single();
-				dg.CurrentCell = new DataGridCell(0, 0);
-				Modal.Invoke(chooser, dg.Name + "_DoubleClick", dg, EventArgs.Empty);
-			});
-		}
-
 		static DataRow Order(string stockId)
 		{
 			return new Stocks().GetStocks(stockId, "", "", "", "-1", "-1", DateTime.Now, DateTime.Now, true, "0000").Tables[0].Rows.Cast<DataRow>().Single();
 		}
 
-		static DataRow Product()
-		{
-			return new Products().GetProducts("0000").Tables["StockSellStorage_Products"].Rows.Cast<DataRow>().Single(r => (string)r["ProductId"] == "P001");
-		}
-
-		static DataRow Movement()
-		{
-			return new ProductQuantitys().GetProductQuantitys("P001", "", DateTime.Now, DateTime.Now, true, "0000").Tables[0].Rows.Cast<DataRow>().Single();
-		}
-
-		// "account debit credit" of every voucher line
-		static string[] Vouchers()
-		{
-			DataSet items = new AccountItems().GetAccountItems("", "-1", DateTime.Now, DateTime.Now, true, "0000");
-			return items.Tables["view_AccountItems_Accounts"].Rows.Cast<DataRow>()
-				.Select(r => r["AccountId"] + " " + Math.Round(Convert.ToDouble(r["AccountItemDebit"]), 2) + " " + Math.Round(Convert.ToDouble(r["AccountItemCredit"]), 2))
-				.OrderBy(s => s).ToArray();
-		}
-
 		[Fact]
 		public void NewOrderPaidAndReceivedSavesItsLinesStockAndVouchers()
 		{
-			frmStockAddNew form = Open<frmStockAddNew>("menuItemStockNew_Click");
+			frmStockAddNew form = Modal.Open<frmStockAddNew>(main, "menuItemStockNew_Click");
 			string stockId = Modal.Field<TextBox>(form, "txtStockId").Text;
-			Choose(form, "btnProviderSearch_Click");
+			Modal.Choose(form, "btnProviderSearch_Click");
 			Modal.Field<CheckBox>(form, "chkIsPayMode").Checked = true;
-			Choose(form, "btnPayModeName_Click");
+			Modal.Choose(form, "btnPayModeName_Click");
 			Modal.Field<CheckBox>(form, "chkIsStoreHouse").Checked = true;
-			Choose(form, "btnStoreHouseSearch_Click");
-			Choose(form, "btnAddNewStockItem_Click");
+			Modal.Choose(form, "btnStoreHouseSearch_Click");
+			Modal.Choose(form, "btnAddNewStockItem_Click");
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgStockItemAddNew");
 			dg[0, 3] = 10;
 			dg[0, 5] = 117.0;
@@ -178,7 +116,7 @@ namespace StockSellStorageClient.Tests
 			});
 			Assert.Equal("117.00", Modal.Field<TextBox>(form, "txtStockSum").Text);
 
-			List<string> texts = Click(form, "tbStockAddNew", 1);
+			List<string> texts = Modal.Click(form, "tbStockAddNew", 1);
 			Assert.DoesNotContain("失败", texts.Single());
 			Assert.Equal("已保存", Modal.Field<Label>(form, "lblMark").Text);
 
@@ -190,25 +128,25 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(stockId, line["StockId"]);
 			Assert.Equal(10, Convert.ToInt32(line["StockItemQuantity"]));
 			// 10 received worth 117: average price 11.7, one movement into 总仓库
-			DataRow product = Product();
+			DataRow product = TestData.Product("P001");
 			Assert.Equal(10, Convert.ToInt32(product["ProductQuantity"]));
 			Assert.Equal(117.0, Convert.ToDouble(product["ProductSum"]));
 			Assert.Equal(11.7, Convert.ToDouble(product["ProductPrice"]), 6);
-			DataRow movement = Movement();
+			DataRow movement = TestData.ProductMovement("P001");
 			Assert.Equal("0001", movement["StoreHouseId"]);
 			Assert.Equal(10, Convert.ToInt32(movement["ProductQuantityInput"]));
 			// 117 with 17% input VAT inside, paid in cash
-			Assert.Equal(new[] { "101 0 117", "135 100 0", "22101001 17 0" }, Vouchers());
+			Assert.Equal(new[] { "101 0 117", "135 100 0", "22101001 17 0" }, TestData.Vouchers());
 		}
 
 		[Fact]
 		public void PaymentMarksTheOrderPaidAndSettlesThePayable()
 		{
 			string stockId = AddOrder("G001", "P001", 10, 117.0);
-			frmStockPaymentUpdate form = Open<frmStockPaymentUpdate>("menuItemStockPayCheck_Click");
-			Assert.Empty(Click(form, "tbStockPaymentUpdate", 0));
-			Choose(form, "btnPayModeNameSearch_Click");
-			List<string> texts = Click(form, "tbStockPaymentUpdate", 6);
+			frmStockPaymentUpdate form = Modal.Open<frmStockPaymentUpdate>(main, "menuItemStockPayCheck_Click");
+			Assert.Empty(Modal.Click(form, "tbStockPaymentUpdate", 0));
+			Modal.Choose(form, "btnPayModeNameSearch_Click");
+			List<string> texts = Modal.Click(form, "tbStockPaymentUpdate", 6);
 			Assert.Equal("你真的要确认付款吗？", texts[0]);
 			Assert.DoesNotContain("失败", texts[1]);
 
@@ -216,17 +154,17 @@ namespace StockSellStorageClient.Tests
 			Assert.True(Convert.ToBoolean(order["StockIsPayment"]));
 			Assert.Equal("现金", order["PayModeName"]);
 			Assert.False(Convert.ToBoolean(order["StockIsStoreHouse"]));
-			Assert.Equal(new[] { "101 0 117", "204 117 0" }, Vouchers());
+			Assert.Equal(new[] { "101 0 117", "204 117 0" }, TestData.Vouchers());
 		}
 
 		[Fact]
 		public void GoodsInRaisesTheStockWritesAMovementAndPostsTheGoods()
 		{
 			string stockId = AddOrder("G001", "P001", 10, 117.0);
-			frmStockStoreHouseUpdate form = Open<frmStockStoreHouseUpdate>("menuItemStockStoreCheck_Click");
-			Assert.Empty(Click(form, "tbStockStoreHouseUpdate", 0));
-			Choose(form, "btnStoreHouseSearch_Click");
-			List<string> texts = Click(form, "tbStockStoreHouseUpdate", 6);
+			frmStockStoreHouseUpdate form = Modal.Open<frmStockStoreHouseUpdate>(main, "menuItemStockStoreCheck_Click");
+			Assert.Empty(Modal.Click(form, "tbStockStoreHouseUpdate", 0));
+			Modal.Choose(form, "btnStoreHouseSearch_Click");
+			List<string> texts = Modal.Click(form, "tbStockStoreHouseUpdate", 6);
 			Assert.Equal("你真的要确认商品入库吗？", texts[0]);
 			Assert.DoesNotContain("失败", texts[1]);
 
@@ -234,13 +172,13 @@ namespace StockSellStorageClient.Tests
 			Assert.True(Convert.ToBoolean(order["StockIsStoreHouse"]));
 			Assert.Equal("总仓库", order["StoreHouseName"]);
 			Assert.False(Convert.ToBoolean(order["StockIsPayment"]));
-			DataRow product = Product();
+			DataRow product = TestData.Product("P001");
 			Assert.Equal(10, Convert.ToInt32(product["ProductQuantity"]));
 			Assert.Equal(117.0, Convert.ToDouble(product["ProductSum"]));
-			DataRow movement = Movement();
+			DataRow movement = TestData.ProductMovement("P001");
 			Assert.Equal("0001", movement["StoreHouseId"]);
 			Assert.Equal(10, Convert.ToInt32(movement["ProductQuantityInput"]));
-			Assert.Equal(new[] { "131 0 117", "135 117 0" }, Vouchers());
+			Assert.Equal(new[] { "131 0 117", "135 117 0" }, TestData.Vouchers());
 		}
 
 		[Fact]
@@ -250,18 +188,18 @@ namespace StockSellStorageClient.Tests
 			string stockId = AddOrder("G001", "P001", 10, 117.0);
 
 			// 进货订单查询: by order number, from today to today
-			frmStockQuery query = Open<frmStockQuery>("menuItemStockQuery_Click");
+			frmStockQuery query = Modal.Open<frmStockQuery>(main, "menuItemStockQuery_Click");
 			Modal.Field<TextBox>(query, "txtStockId").Text = stockId;
 			Modal.Field<CheckBox>(query, "chkDateIgnore").Checked = false;
-			Assert.Empty(Click(query, "tbStockQuery", 0));
+			Assert.Empty(Modal.Click(query, "tbStockQuery", 0));
 			DataView found = (DataView)Modal.Field<DataGrid>(query, "dgStockQuery").DataSource;
 			Assert.Equal(stockId, found.Cast<DataRowView>().Single()["StockId"]);
 			query.Dispose();
 
 			// 进货单据查询: the order with its line and its remark (frmRemark, read-only)
-			frmStockAndStockItemQuery document = Open<frmStockAndStockItemQuery>("menuItemStockItemQuery_Click");
+			frmStockAndStockItemQuery document = Modal.Open<frmStockAndStockItemQuery>(main, "menuItemStockItemQuery_Click");
 			Modal.Field<TextBox>(document, "txtStockId").Text = stockId;
-			Assert.Empty(Click(document, "tbStockAndStockItemQuery", 0));
+			Assert.Empty(Modal.Click(document, "tbStockAndStockItemQuery", 0));
 			Assert.Equal("供货商甲", Modal.Field<TextBox>(document, "txtProviderNameSearch").Text);
 			DataView lines = (DataView)Modal.Field<DataGrid>(document, "dgStockAndStockItemQuery").DataSource;
 			Assert.Equal(10, Convert.ToInt32(lines.Cast<DataRowView>().Single()["StockItemQuantity"]));
@@ -272,22 +210,20 @@ namespace StockSellStorageClient.Tests
 			document.Dispose();
 
 			// 进货明细查询: the product picked through frmProductChoose, both lines totalled
-			frmStockItemQueryDetail detail = Open<frmStockItemQueryDetail>("menuItemStockPayCheckDetail_Click");
-			Choose(detail, "btnProductCategoryNameSex_Click");
+			frmStockItemQueryDetail detail = Modal.Open<frmStockItemQueryDetail>(main, "menuItemStockPayCheckDetail_Click");
+			Modal.Choose(detail, "btnProductCategoryNameSex_Click");
 			Assert.Equal("商品甲", Modal.Field<TextBox>(detail, "txtProductName").Text);
-			Assert.Empty(Click(detail, "tbStockItemQueryDetail", 0));
+			Assert.Empty(Modal.Click(detail, "tbStockItemQueryDetail", 0));
 			Assert.Equal("14", Modal.Field<TextBox>(detail, "txtStockQuantity").Text);
 			Assert.Equal("167.00", Modal.Field<TextBox>(detail, "txtStockSum").Text);
 			detail.Dispose();
 
 			// 进货汇总查询 按订单: opens the report with the order's line
-			Directory.CreateDirectory("CrystalReport");
-			File.WriteAllText("CrystalReport/crtStockItemQueryByStock.rpt", "");
-			frmStockItemQuery summary = Open<frmStockItemQuery>("menuItemStockPayCheckQuery_Click");
+			TestDatabase.AddReportFiles("crtStockItemQueryByStock");
+			frmStockItemQuery summary = Modal.Open<frmStockItemQuery>(main, "menuItemStockPayCheckQuery_Click");
 			Modal.Field<TextBox>(summary, "txtStockId").Text = stockId;
 			Modal.Field<ComboBox>(summary, "cboChooseType").SelectedItem = "按订单";
-			ReportDocument report = null;
-			Assert.Empty(Click(summary, "tbStockItemQuery", 0, f => report = (ReportDocument)Modal.Field<CrystalReportViewer>(f, "crvInput").ReportSource));
+			ReportDocument report = Modal.Report(summary, "tbStockItemQuery");
 			Assert.Equal("示例科技有限公司进货订单按订单汇总列表", report.GetParameterValue("ReportHeader"));
 			DataRow reported = report.DataSource.Tables["view_StockItems_Stocks_Products_Providers"].Rows.Cast<DataRow>().Single();
 			Assert.Equal(new object[] { "商品甲", "供货商甲", 117.0 }, new[] { reported["ProductName"], reported["ProviderName"], reported["StockItemSum"] });
@@ -298,20 +234,20 @@ namespace StockSellStorageClient.Tests
 		public void Top10ListsRankByPurchaseSum()
 		{
 			AddProvider("G002", "供货商乙");
-			AddProduct("P002", "商品乙");
+			TestData.AddProduct("P002", "商品乙");
 			AddOrder("G001", "P001", 10, 117.0);
 			AddOrder("G002", "P002", 3, 300.0);
 			AddOrder("G001", "P001", 2, 23.4);
 
-			frmStockProductTop10 products = Open<frmStockProductTop10>("menuItemStockProductTop10_Click");
-			Assert.Empty(Click(products, "tbStockProductTop10", 0));
+			frmStockProductTop10 products = Modal.Open<frmStockProductTop10>(main, "menuItemStockProductTop10_Click");
+			Assert.Empty(Modal.Click(products, "tbStockProductTop10", 0));
 			DataView byProduct = (DataView)Modal.Field<DataGrid>(products, "dgStockProductTop10").DataSource;
 			Assert.Equal(new[] { "商品乙 3 300", "商品甲 12 140.4" },
 				byProduct.Cast<DataRowView>().Select(r => r["ProductName"] + " " + r["StockItemQuantity"] + " " + Math.Round(Convert.ToDouble(r["StockItemSum"]), 2)));
 			products.Dispose();
 
-			frmStockProviderTop10 providers = Open<frmStockProviderTop10>("menuItemStockProviderTop10_Click");
-			Assert.Empty(Click(providers, "tbStockProviderTop10", 0));
+			frmStockProviderTop10 providers = Modal.Open<frmStockProviderTop10>(main, "menuItemStockProviderTop10_Click");
+			Assert.Empty(Modal.Click(providers, "tbStockProviderTop10", 0));
 			DataView byProvider = (DataView)Modal.Field<DataGrid>(providers, "dgStockProviderTop10").DataSource;
 			Assert.Equal(new[] { "供货商乙 3 300", "供货商甲 12 140.4" },
 				byProvider.Cast<DataRowView>().Select(r => r["ProviderName"] + " " + r["StockQuantity"] + " " + Math.Round(Convert.ToDouble(r["StockSum"]), 2)));

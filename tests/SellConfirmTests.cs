@@ -27,20 +27,7 @@ namespace StockSellStorageClient.Tests
 			main.Show();
 
 			// 商品甲: 10 in stock worth 100 (average price 10)
-			Products product = new Products();
-			DataSet products = product.GetProducts("0000");
-			DataRow p = products.Tables["StockSellStorage_Products"].NewRow();
-			p["ProductId"] = "P001";
-			p["CompanyId"] = "0000";
-			p["ProductName"] = "商品甲";
-			p["ProductPrice"] = 10.0;
-			p["ProductQuantity"] = 10;
-			p["ProductSum"] = 100.0;
-			p["ProductQuantityInputTotal"] = 10;
-			p["ProductSumInputTotal"] = 100.0;
-			p["OperationTime"] = DateTime.Now;
-			products.Tables["StockSellStorage_Products"].Rows.Add(p);
-			Assert.DoesNotContain("失败", product.UpdateProducts(products.GetChanges()));
+			TestData.AddProduct("P001", "商品甲", 10, 10.0);
 
 			// 4 of them sold to 零售客户 for 60, neither paid nor shipped
 			Sells sell = new Sells();
@@ -85,31 +72,10 @@ namespace StockSellStorageClient.Tests
 		// that chooserHandler opens, and confirms (toolbar 6, answering OK); returns the MessageBox texts.
 		List<string> Confirm<T>(string menuHandler, string toolBar, string chooserHandler) where T : Form
 		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			T form = main.MdiChildren.OfType<T>().Single();
-			Application.DoEvents();
-			ToolBar tb = Modal.Field<ToolBar>(form, toolBar);
-			Assert.Empty(Modal.Run(() => Modal.Click(form, tb, 0, toolBar + "_ButtonClick")));
-			Modal.Run(() => Modal.Invoke(form, chooserHandler, form, EventArgs.Empty), onForm: chooser =>
-			{
-				DataGrid dg = chooser.Controls.OfType<DataGrid>().Single();
-				dg.CurrentCell = new DataGridCell(0, 0);
-				Modal.Invoke(chooser, dg.Name + "_DoubleClick", dg, EventArgs.Empty);
-			});
-			return Modal.Run(() => Modal.Click(form, tb, 6, toolBar + "_ButtonClick"));
-		}
-
-		DataRow Sale()
-		{
-			return new Sells().GetSells(sellId, "", DateTime.Now, DateTime.Now, true, "-1", "0000").Tables[0].Rows.Cast<DataRow>().Single();
-		}
-
-		// "account debit credit" of every voucher line
-		static string[] Vouchers()
-		{
-			DataSet items = new AccountItems().GetAccountItems("", "-1", DateTime.Now, DateTime.Now, true, "0000");
-			return items.Tables["view_AccountItems_Accounts"].Rows.Cast<DataRow>()
-				.Select(r => r["AccountId"] + " " + r["AccountItemDebit"] + " " + r["AccountItemCredit"]).OrderBy(s => s).ToArray();
+			T form = Modal.Open<T>(main, menuHandler);
+			Assert.Empty(Modal.Click(form, toolBar, 0));
+			Modal.Choose(form, chooserHandler);
+			return Modal.Click(form, toolBar, 6);
 		}
 
 		[Fact]
@@ -119,11 +85,11 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(new[] { "你真的要确认收款吗？" }, texts.Take(1));
 			Assert.DoesNotContain("失败", texts[1]);
 
-			DataRow sale = Sale();
+			DataRow sale = TestData.Sale(sellId);
 			Assert.True(Convert.ToBoolean(sale["SellIsPayment"]));
 			Assert.Equal("现金", sale["PayModeName"]);
 			Assert.False(Convert.ToBoolean(sale["SellIsStoreHouse"]));
-			Assert.Equal(new[] { "101 60 0", "122 0 60" }, Vouchers());
+			Assert.Equal(new[] { "101 60 0", "122 0 60" }, TestData.Vouchers());
 		}
 
 		[Fact]
@@ -133,19 +99,19 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(new[] { "你真的要确认商品出库吗？" }, texts.Take(1));
 			Assert.DoesNotContain("失败", texts[1]);
 
-			DataRow sale = Sale();
+			DataRow sale = TestData.Sale(sellId);
 			Assert.True(Convert.ToBoolean(sale["SellIsStoreHouse"]));
 			Assert.Equal("总仓库", sale["StoreHouseName"]);
 			Assert.False(Convert.ToBoolean(sale["SellIsPayment"]));
 			// 4 of 10 leave at the average price 10
-			DataRow product = new Products().GetProducts("0000").Tables["StockSellStorage_Products"].Rows.Cast<DataRow>().Single();
+			DataRow product = TestData.Product("P001");
 			Assert.Equal(6, Convert.ToInt32(product["ProductQuantity"]));
 			Assert.Equal(60.0, Convert.ToDouble(product["ProductSum"]));
-			DataRow movement = new ProductQuantitys().GetProductQuantitys("P001", "", DateTime.Now, DateTime.Now, true, "0000").Tables[0].Rows.Cast<DataRow>().Single();
+			DataRow movement = TestData.ProductMovement("P001");
 			Assert.Equal("0001", movement["StoreHouseId"]);
 			Assert.Equal(0, Convert.ToInt32(movement["ProductQuantityInput"]));
 			Assert.Equal(4, Convert.ToInt32(movement["ProductQuantityOutput"]));
-			Assert.Equal(new[] { "135 0 40", "511 40 0" }, Vouchers());
+			Assert.Equal(new[] { "135 0 40", "511 40 0" }, TestData.Vouchers());
 		}
 	}
 }

@@ -97,13 +97,12 @@ namespace StockSellStorageClient.Tests
 				Modal.Field<ComboBox>(form, "cboAccountYear").Text = "2025";
 				Modal.Field<ComboBox>(form, "cboAccountMonth").Text = "03";
 				DateTimePicker date = Modal.Field<DateTimePicker>(form, "dtpAccountMonthDate");
-				ToolBar toolBar = Modal.Field<ToolBar>(form, "tbAccountMonthInitial");
 				date.Value = new DateTime(2025, 4, 2);
-				Assert.Contains("不能晚于", Modal.Run(delegate { Modal.Click(form, toolBar, 0, "tbAccountMonthInitial_ButtonClick"); }).Single());
+				Assert.Contains("不能晚于", Modal.Click(form, "tbAccountMonthInitial", 0).Single());
 				Assert.Equal(ThisMonth, assist.CompanyAccountMonthDate);
 
 				date.Value = new DateTime(2025, 3, 15);
-				Modal.Run(delegate { Modal.Click(form, toolBar, 0, "tbAccountMonthInitial_ButtonClick"); });
+				Modal.Click(form, "tbAccountMonthInitial", 0);
 				Assert.Equal(new DateTime(2025, 3, 1), assist.CompanyAccountMonthDate);
 				Assert.Equal(new DateTime(2025, 3, 1), new Companys().GetCompanys("0000").Tables[0].Rows[0]["CompanyAccountMonthDate"]);
 				form.Dispose();

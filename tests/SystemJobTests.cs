@@ -29,18 +29,11 @@ namespace StockSellStorageClient.Tests
 
 		public void Dispose() { main.Dispose(); }
 
-		T Open<T>(string menuHandler) where T : Form
-		{
-			Modal.Invoke(main, menuHandler, main, EventArgs.Empty);
-			Application.DoEvents();
-			return main.MdiChildren.OfType<T>().Last();
-		}
-
 		// Clicks toolbar button 0 of a backup/restore form, answers its question with OK and hands its file
 		// dialog to Choose(path); returns the MessageBox texts.
 		static List<string> Run(Form form, string toolBar, string path = null)
 		{
-			return Modal.Run(() => Modal.Click(form, Modal.Field<ToolBar>(form, toolBar), 0, toolBar + "_ButtonClick"), DialogResult.OK, dialog => Choose(dialog, path));
+			return Modal.Click(form, toolBar, 0, onForm: dialog => Choose(dialog, path));
 		}
 
 		// Mono shows a FileDialog as a modal form: type the name and press its 保存/打开 button.
@@ -84,7 +77,7 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void PasswordChangeRefusesAWrongOldPasswordAndTheNewOneLogsIn()
 		{
-			frmEmployeePassword form = Open<frmEmployeePassword>("menuItemSystemPassword_Click");
+			frmEmployeePassword form = Modal.Open<frmEmployeePassword>(main, "menuItemSystemPassword_Click");
 			Func<string, List<string>> ok = old =>
 			{
 				Modal.Field<TextBox>(form, "txtOldEmployeePassword").Text = old;
@@ -104,11 +97,11 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void LocalRestoreBringsBackTheLocalBackup()
 		{
-			Assert.Equal("备份数据完毕", Run(Open<frmBackupLocal>("menuItemSystemBackupLocal_Click"), "tbBackupLocal").Last());
+			Assert.Equal("备份数据完毕", Run(Modal.Open<frmBackupLocal>(main, "menuItemSystemBackupLocal_Click"), "tbBackupLocal").Last());
 			Log("备份之后");
 			Assert.Contains("备份之后", Remarks());
 
-			Assert.Equal("恢复数据完毕", Run(Open<frmLoadLocal>("menuItemSystemLoadLocal_Click"), "tbLoadLocal").Last());
+			Assert.Equal("恢复数据完毕", Run(Modal.Open<frmLoadLocal>(main, "menuItemSystemLoadLocal_Click"), "tbLoadLocal").Last());
 			Assert.DoesNotContain("备份之后", Remarks());
 			Log("恢复之后");
 			Assert.Contains("恢复之后", Remarks());
@@ -119,12 +112,12 @@ namespace StockSellStorageClient.Tests
 		{
 			string elsewhere = Path.Combine(dir, "Elsewhere");
 			Directory.CreateDirectory(elsewhere);
-			Assert.Equal("备份数据完毕", Run(Open<frmBackupPath>("menuItemSystemBackupOther_Click"), "tbBackupPath", Path.Combine(elsewhere, "Copy.mdb")).Last());
+			Assert.Equal("备份数据完毕", Run(Modal.Open<frmBackupPath>(main, "menuItemSystemBackupOther_Click"), "tbBackupPath", Path.Combine(elsewhere, "Copy.mdb")).Last());
 			Assert.True(File.Exists(Path.Combine(elsewhere, "StockSellStorage.mdb")));
 			Log("备份之后");
 			File.Copy(Path.Combine(elsewhere, "StockSellStorage.mdb"), Path.Combine(elsewhere, "Other.mdb"));
 
-			frmLoadPath form = Open<frmLoadPath>("menuItemSystemLoadOther_Click");
+			frmLoadPath form = Modal.Open<frmLoadPath>(main, "menuItemSystemLoadOther_Click");
 			Assert.Contains("必须是", Run(form, "tbLoadPath", Path.Combine(elsewhere, "Other.mdb")).Last());
 			Assert.Contains("备份之后", Remarks());
 			Assert.Contains("完毕", Run(form, "tbLoadPath", Path.Combine(elsewhere, "StockSellStorage.mdb")).Last());
@@ -136,13 +129,12 @@ namespace StockSellStorageClient.Tests
 		public void LogQueryShowsTheEntriesAndClearEmptiesTheLog()
 		{
 			Log("进入进销存管理系统");
-			frmLogQuery form = Open<frmLogQuery>("menuItemSystemLog_Click");
-			ToolBar toolBar = Modal.Field<ToolBar>(form, "tbLogQuery");
-			Assert.Empty(Modal.Run(() => Modal.Click(form, toolBar, 0, "tbLogQuery_ButtonClick")));
+			frmLogQuery form = Modal.Open<frmLogQuery>(main, "menuItemSystemLog_Click");
+			Assert.Empty(Modal.Click(form, "tbLogQuery", 0));
 			DataView rows = (DataView)Modal.Field<DataGrid>(form, "dgLogQuery").DataSource;
 			Assert.Equal("进入进销存管理系统", rows.Cast<DataRowView>().Single()["Remark"]);
 
-			Assert.DoesNotContain("失败", Modal.Run(() => Modal.Click(form, toolBar, 2, "tbLogQuery_ButtonClick")).Last());
+			Assert.DoesNotContain("失败", Modal.Click(form, "tbLogQuery", 2).Last());
 			Assert.Empty(Remarks());
 			Assert.Empty(rows);
 		}
@@ -150,7 +142,7 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void AboutOpensAndItsOkButtonGivesBackTheMenu()
 		{
-			frmAbout form = Open<frmAbout>("menuItemHelpAbout_Click");
+			frmAbout form = Modal.Open<frmAbout>(main, "menuItemHelpAbout_Click");
 			Assert.True(form.Visible);
 			Assert.False(main.Menu.MenuItems[0].Enabled);
 			Modal.Invoke(form, "btnOk_Click", form, EventArgs.Empty);
