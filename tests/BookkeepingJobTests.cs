@@ -169,6 +169,30 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(CashLines, Journal(Report("menuItemAccountsCategoryNow_Click", "AccountItemAccountQuery", true)));
 		}
 
+		// 财务报表 › 总分类帐 › 总帐: the company's accounts with their debit and credit totals, paged and printed.
+		[Fact]
+		public void LedgerOpensFromItsMenuItemAndListsPagesAndPrintsTheAccounts()
+		{
+			DataSet accounts = new Accounts().GetAccounts("0000");
+			accounts.Tables[0].Select("AccountId = '101'")[0]["AccountDebit"] = 300.0;
+			accounts.Tables[0].Select("AccountId = '102'")[0]["AccountCredit"] = 120.0;
+			Assert.DoesNotContain("失败", new Accounts().UpdateAccounts(accounts));
+			TestDatabase.AddReportFiles("crtAccountQuery");
+
+			main.Menu.MenuItems[6].MenuItems[4].MenuItems[2].PerformClick();
+			Application.DoEvents();
+			Form form = main.MdiChildren.OfType<frmAccountQuery>().Single();
+			Assert.Empty(Modal.Click(form, "tbAccountQuery", 0));
+			DataView rows = (DataView)Modal.Field<DataGrid>(form, "dgAccountQuery").DataSource;
+			Assert.Equal(new[] { "101 现金 资产 300 0", "102 银行存款 资产 0 120" },
+				TestData.Rows(rows, "AccountId", "AccountName", "AccountTypeName", "AccountDebit", "AccountCredit").Take(2));
+			Assert.Equal("300.00", Modal.Field<TextBox>(form, "txtDebit").Text);
+			Assert.Equal("120.00", Modal.Field<TextBox>(form, "txtCredit").Text);
+			Modal.Click(form, "tbAccountQuery", 5);
+			Assert.Equal("第" + rows.Count + "/" + rows.Count + "个科目", Modal.Field<TextBox>(form, "txtNavigation").Text);
+			Assert.Equal(rows.Count, Modal.Report(form, "tbAccountQuery", 6).DataSource.Tables[0].Rows.Count);
+		}
+
 		[Fact]
 		public void HistoryReportsShowTheClosedMonthsApprovedVoucher()
 		{

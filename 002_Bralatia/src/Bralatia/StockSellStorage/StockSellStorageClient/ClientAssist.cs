@@ -133,6 +133,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[2] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[71];
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[3] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[72];
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[4] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[73];
+			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[4] as System.Windows.Forms.MenuItem).MenuItems[2].Enabled=(bool)iPowers[73];
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[6] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[74];
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[7] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[75];
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[6] as System.Windows.Forms.MenuItem).MenuItems[8] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[76];

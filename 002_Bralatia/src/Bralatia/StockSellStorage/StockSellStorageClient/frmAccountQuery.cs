@@ -240,6 +240,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			this.dgAccountQuery.Name = "dgAccountQuery";
 			this.dgAccountQuery.Size = new System.Drawing.Size(776, 368);
 			this.dgAccountQuery.TabIndex = 31;
+			this.dgAccountQuery.CurrentCellChanged += new System.EventHandler(this.dgAccountQuery_CurrentCellChanged);
 			// 
 			// txtCredit
 			// 
@@ -508,6 +509,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						try
 						{
+							accounts.Tables["StockSellStorage_Accounts"].TableName = "view_Accounts_AccountTypes";
 							accountsCount = accounts.Tables["view_Accounts_AccountTypes"].Rows.Count;
 							// On an empty result, search stays enabled so the user can query
 							// again.
@@ -699,6 +701,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				{
 					try
 					{
+						accounts.Tables["StockSellStorage_Accounts"].TableName = "view_Accounts_AccountTypes";
 						accountsCount = accounts.Tables["view_Accounts_AccountTypes"].Rows.Count;
 						if (accountsCount == 0)
 						{

@@ -167,6 +167,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		private System.Windows.Forms.MenuItem menuItemAccountsListHistory;
 		private System.Windows.Forms.MenuItem menuItemAccountsCountNow;
 		private System.Windows.Forms.MenuItem menuItemAccountsCountHistory;
+		private System.Windows.Forms.MenuItem menuItemAccountsCountAll;
 		private System.Windows.Forms.MenuItem menuItemAccountsProfitNow;
 		private System.Windows.Forms.MenuItem menuItemAccountsProfitHistory;
 		private System.Windows.Forms.MenuItem menuItemAccountsAnalyzeNow;
@@ -396,6 +397,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			this.menuItemAccountsCount = new System.Windows.Forms.MenuItem();
 			this.menuItemAccountsCountNow = new System.Windows.Forms.MenuItem();
 			this.menuItemAccountsCountHistory = new System.Windows.Forms.MenuItem();
+			this.menuItemAccountsCountAll = new System.Windows.Forms.MenuItem();
 			this.menuItemAccountsSept0 = new System.Windows.Forms.MenuItem();
 			this.menuItemAccountsProfit = new System.Windows.Forms.MenuItem();
 			this.menuItemAccountsProfitNow = new System.Windows.Forms.MenuItem();
@@ -1281,9 +1283,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			this.menuItemAccountsCount.Index = 4;
 			this.menuItemAccountsCount.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																								   this.menuItemAccountsCountNow,
-																								   this.menuItemAccountsCountHistory});
+																								   this.menuItemAccountsCountHistory,
+																								   this.menuItemAccountsCountAll});
 			this.menuItemAccountsCount.Text = "总分类帐";
-			this.menuItemAccountsCount.Click += new System.EventHandler(this.menuItemAccountsCount_Click);
 			// 
 			// menuItemAccountsCountNow
 			// 
@@ -1296,6 +1298,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			this.menuItemAccountsCountHistory.Index = 1;
 			this.menuItemAccountsCountHistory.Text = "历史总分类帐";
 			this.menuItemAccountsCountHistory.Click += new System.EventHandler(this.menuItemAccountsCountHistory_Click);
+			// 
+			// menuItemAccountsCountAll
+			// 
+			this.menuItemAccountsCountAll.Index = 2;
+			this.menuItemAccountsCountAll.Text = "总帐";
+			this.menuItemAccountsCountAll.Click += new System.EventHandler(this.menuItemAccountsCount_Click);
 			// 
 			// menuItemAccountsSept0
 			// 

@@ -172,6 +172,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			this.dgProductQuantityQueryAlarm.Name = "dgProductQuantityQueryAlarm";
 			this.dgProductQuantityQueryAlarm.Size = new System.Drawing.Size(472, 368);
 			this.dgProductQuantityQueryAlarm.TabIndex = 40;
+			this.dgProductQuantityQueryAlarm.CurrentCellChanged += new System.EventHandler(this.dgProductQuantityQueryAlarmAlarm_CurrentCellChanged);
 			// 
 			// frmProductQuantityQueryAlarm
 			// 
