@@ -25,6 +25,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		private System.ComponentModel.Container components = null;
 		private Bralatia.StockSellStorage.StockSellStorageBusiness.Assist assist = null; // 辅助信息变量
 		private Bralatia.StockSellStorage.StockSellStorageBusiness.Logs log = new Bralatia.StockSellStorage.StockSellStorageBusiness.Logs(); // 业务对象
+		private bool exiting = false; // 已在退出，Application.Exit 再次引发 Closing 时不再调用
 
 		public frmAccountMonthDateInitial(Bralatia.StockSellStorage.StockSellStorageBusiness.Assist iAssist)
 		{
@@ -228,13 +229,18 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		// 退出
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
+			exiting = true;
 			Application.Exit();
 		}
 
 		// 窗体关闭
 		private void frmAccountMonthDateInitial_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Closing this dialog in any way ends the program, since no main window exists yet.
+			// Closing this dialog in any way ends the program, since no main window exists yet. Once
+			// hidden (the main window is open) or once the exit is under way, the exit is not
+			// started again.
+			if (exiting || !this.Visible) return;
+			exiting = true;
 			Application.Exit();
 		}
 
