@@ -71,6 +71,9 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(300.0, Live("501")["AccountBeginCredit"]);
 			Assert.Equal(0.0, Live("101")["AccountDebit"]);
 			Assert.Equal(month.AddMonths(1), assist.CompanyAccountMonthDate);
+			// the session now books on the new month's first day at the time of day, not at 00:00
+			Assert.Equal(month.AddMonths(1), assist.CompanyAccountMonthDateToday.Date);
+			Assert.NotEqual(TimeSpan.Zero, assist.CompanyAccountMonthDateToday.TimeOfDay);
 			Assert.Equal(month.AddMonths(1), new Companys().GetCompanys("0000").Tables[0].Rows[0]["CompanyAccountMonthDate"]);
 
 			// the history ledger defaults to the closed month; choose 现金 in the chooser, then query

@@ -229,7 +229,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							if(flag.IndexOf("失败")==-1)
 							{
 								assist.CompanyAccountMonthDate=monthDate.AddMonths(1);
-								assist.CompanyAccountMonthDateToday=assist.CompanyAccountMonthDate;
+								assist.CompanyAccountMonthDateToday=assist.CompanyAccountMonthDate.Add(DateTime.Now.TimeOfDay);
 								txtAccountMonth.Text=assist.CompanyAccountMonthDate.ToString("yyyy-MM");
 								MessageBox.Show(flag,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 							}
