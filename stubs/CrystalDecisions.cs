@@ -104,7 +104,6 @@ namespace CrystalDecisions.Windows.Forms
 		public CrystalReportViewer()
 		{
 			lblHeader.Dock = DockStyle.Top;
-			lblHeader.Height = 60;
 			lblHeader.TextAlign = ContentAlignment.MiddleCenter;
 			dgReport.Dock = DockStyle.Fill;
 			dgReport.ReadOnly = true;
@@ -133,6 +132,8 @@ namespace CrystalDecisions.Windows.Forms
 					if (argument != null) text += "\n" + argument;
 				}
 				lblHeader.Text = text;
+				// One line of height for each header line, and one more as margin.
+				lblHeader.Height = (text.Split('\n').Length + 1) * lblHeader.Font.Height;
 				if (rd.DataSource == null) return;
 				if (rd.DataSource.Tables.Count == 1) dgReport.SetDataBinding(rd.DataSource, rd.DataSource.Tables[0].TableName);
 				else dgReport.DataSource = rd.DataSource;
