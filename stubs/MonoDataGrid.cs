@@ -9,6 +9,8 @@
 //     and the row never shows. Here the grid is bound afresh on that position change, before it moves.
 //   - deleting the row under the cursor leaves Mono's cursor on a row that is gone (the next move throws);
 //     .NET's follows the list. Here the cursor is put back on the list's position.
+//   - a key that moves the cursor (Tab) still sends its character to the text box it left, so that box counts
+//     as typed in and the grid writes its old text into the next row it edits in that column. Not here.
 extern alias SWF;
 
 using System.ComponentModel;
@@ -30,6 +32,19 @@ namespace System.Windows.Forms
 				if (!mono || ListManager != null && ListManager.Count + EditRow() > 0)
 					base.CurrentCell = value;
 			}
+		}
+
+		// The character of a key that moved the cursor reaches the box the grid has just closed (empty bounds);
+		// .NET's grid never sees it. Closed boxes are put back as not typed in, so no other row gets their text.
+		protected override void ColumnStartedEditing(Drawing.Rectangle bounds)
+		{
+			if (!mono || !bounds.IsEmpty)
+				base.ColumnStartedEditing(bounds);
+			else
+				foreach (DataGridTableStyle style in TableStyles)
+					foreach (DataGridColumnStyle column in style.GridColumnStyles)
+						if (column is DataGridTextBoxColumn text && !text.TextBox.Visible)
+							((DataGridTextBox)text.TextBox).IsInEditOrNavigateMode = true;
 		}
 
 		// 1 if the grid shows a row for new entries under the list's rows.

@@ -48,5 +48,46 @@ namespace StockSellStorageClient.Tests
 				main.Dispose();
 			}
 		}
+
+		// 职务资料设置 with the seed's 0001 经理: 新增, the code and Tab, the name, 保存. Under Mono Tab's character
+		// still reaches the code's text box after the cursor moved on; without the mend in stubs/MonoDataGrid.cs
+		// 保存 then writes P01 into 0001 (a false 不是新增的记录不能修改职务编号 box).
+		[Fact]
+		public void PositionInputTabThenSaveKeepsTheCodeInTheNewRow()
+		{
+			TestDatabase.Fresh();
+			Assist assist = new Assist();
+			assist.CompanyId = "0000";
+			assist.EmployeeId = "0001";
+			frmMain main = new frmMain(assist);
+			try
+			{
+				List<string> texts = Modal.Run(delegate
+				{
+					main.Show();
+					frmPositionInput form = Modal.Open<frmPositionInput>(main, "menuItemInformationSetPosition_Click");
+					ToolBar tb = Modal.Field<ToolBar>(form, "tbPositionInput");
+					DataGrid dg = Modal.Field<DataGrid>(form, "dgPositionInput");
+					Modal.Click(form, tb, 4, "tbPositionInput_ButtonClick");
+					dg.CurrentCell = new DataGridCell(1, 0);
+					DataGridTextBox code = (DataGridTextBox)((DataGridTextBoxColumn)dg.TableStyles[0].GridColumnStyles[0]).TextBox;
+					code.IsInEditOrNavigateMode = false;
+					code.Text = "P01";
+					// Tab as X11 delivers it under Mono: the key, then its character, both to the code's box.
+					Modal.Invoke(code, "WndProc", Message.Create(code.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero));
+					Modal.Invoke(code, "WndProc", Message.Create(code.Handle, 0x102, (IntPtr)'\t', IntPtr.Zero));
+					DataGridTextBox name = (DataGridTextBox)((DataGridTextBoxColumn)dg.TableStyles[0].GridColumnStyles[1]).TextBox;
+					name.IsInEditOrNavigateMode = false;
+					name.Text = "主管";
+					Modal.Click(form, tb, 6, "tbPositionInput_ButtonClick");
+				});
+				Assert.Equal(new[] { "插入成功，已插入1行。" }, texts);
+				Assert.Equal(new[] { "0001 经理", "P01 主管" }, TestData.Rows(new Positions().GetPositions("0000").Tables[0], "PositionId", "PositionName"));
+			}
+			finally
+			{
+				main.Dispose();
+			}
+		}
 	}
 }
