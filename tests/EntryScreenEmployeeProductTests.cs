@@ -55,10 +55,35 @@ namespace StockSellStorageClient.Tests
 			});
 		}
 
-		// Opens frmXxxInput as frmMain's menu does and hands the test a click on its toolbar and its grid.
-		private static void Run(string entity, Action<Action<int>, DataGrid, Form> test)
+		[Fact]
+		public void ProductInputSavesTheWeightUnitPickedWithTheMouse()
+		{
+			Run("Product", (click, dg, form) =>
+			{
+				click(4);
+				dg[dg.CurrentCell.RowNumber, 1] = "面粉";
+				// A mouse pick sets the list's value, then raises SelectionChangeCommitted.
+				ComboBox weightType = Modal.Field<ComboBox>(form, "cboWeightType");
+				weightType.SelectedIndex = 0;
+				Modal.Invoke(form, "cboWeightType_SelectionChangeCommitted", weightType, EventArgs.Empty);
+				Assert.Equal("千克", weightType.Text);
+				Assert.Contains("插入成功", string.Join("|", Modal.Run(() => click(6))));
+				Assert.Equal("01", new Products().GetProducts("0000").Tables["StockSellStorage_Products"].Select("ProductName = '面粉'")[0]["WeightTypeId"]);
+			}, () =>
+			{
+				WeightTypes weightTypes = new WeightTypes();
+				DataSet rows = weightTypes.GetWeightTypes("0000");
+				rows.Tables["StockSellStorage_WeightTypes"].Rows.Add("01", "0000", "千克");
+				Assert.Contains("插入成功", weightTypes.UpdateWeightTypes(rows));
+			});
+		}
+
+		// Opens frmXxxInput as frmMain's menu does (after setup, on a fresh database) and hands the test a click
+		// on its toolbar and its grid.
+		private static void Run(string entity, Action<Action<int>, DataGrid, Form> test, Action setup = null)
 		{
 			TestDatabase.Fresh();
+			if (setup != null) setup();
 			Assist assist = new Assist();
 			assist.CompanyId = "0000";
 			assist.EmployeeId = "0001";

@@ -677,7 +677,6 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				MoveCurrencyCell();
 				DataRow dr = CurrentRow();
 				if(dr != null && cboWeightType.SelectedValue != null)
 					dr["WeightTypeId"] = cboWeightType.SelectedValue.ToString();
