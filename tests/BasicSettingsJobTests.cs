@@ -152,6 +152,20 @@ namespace StockSellStorageClient.Tests
 		}
 
 		[Fact]
+		public void RolePowerAllOffAndAllOnAreSaved()
+		{
+			frmRolePowerInput form = Modal.Open<frmRolePowerInput>(main, "menuItemInformationSetRolePrivilege_Click");
+			// 全部不选 / 全部选中, then 保存; the powers are the 86 columns from 3 on
+			foreach (bool on in new[] { false, true })
+			{
+				Modal.Invoke(form, on ? "btnAllOk_Click" : "btnAllCancel_Click", form, EventArgs.Empty);
+				Assert.Contains("更新成功", Modal.Click(form, "tbRolePowerInput", 4).Single());
+				DataRow role = new Roles().GetRoles("0000").Tables["StockSellStorage_Roles"].Rows[0];
+				Assert.All(Enumerable.Range(3, 86), i => Assert.Equal(on, role[i]));
+			}
+		}
+
+		[Fact]
 		public void ChartOfAccountsAddsASubAccountUnderTheChosenAccount()
 		{
 			frmAccountInput form = Modal.Open<frmAccountInput>(main, "menuItemInformationSetAccount_Click");

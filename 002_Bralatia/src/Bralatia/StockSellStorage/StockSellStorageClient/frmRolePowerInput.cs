@@ -3061,6 +3061,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// reordering a column in the roles table changes which fields this touches.
 			for (int i = 3 ; i < 89 ; i++)
 				objRow[i] = true;
+			foreach (Binding binding in cmRole.Bindings) binding.ReadValue(); // Mono 不把直接写入记录的值显示到勾选框，保存前又会被写回
 		}
 	
 		/// <summary>
@@ -3076,6 +3077,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// kept in step with the table layout and with each other.
 			for (int i = 3 ; i < 89 ; i++)
 				objRow[i] = false;
+			foreach (Binding binding in cmRole.Bindings) binding.ReadValue(); // Mono 不把直接写入记录的值显示到勾选框，保存前又会被写回
 		}
 
 		private void btnReportAllOk_Click(object sender, System.EventArgs e)
