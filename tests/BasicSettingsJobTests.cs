@@ -166,6 +166,23 @@ namespace StockSellStorageClient.Tests
 		}
 
 		[Fact]
+		public void CompanyAndRolePowerAskOnExitOnlyAfterAnUnsavedEdit()
+		{
+			frmCompanyInput company = Modal.Open<frmCompanyInput>(main, "menuItemInformationSetCompany_Click");
+			Assert.Empty(Modal.Click(company, "tbCompanyInput", 3));
+			Assert.True(company.IsDisposed);
+
+			frmRolePowerInput role = Modal.Open<frmRolePowerInput>(main, "menuItemInformationSetRolePrivilege_Click");
+			CheckBox position = Modal.Field<CheckBox>(role, "chkPositionInput");
+			role.ActiveControl = position;
+			position.Checked = false;
+			Assert.Equal(new[] { "记录还未保存, 是否要保存" }, Modal.Click(role, "tbRolePowerInput", 6, DialogResult.Cancel));
+			Assert.DoesNotContain("失败", Modal.Click(role, "tbRolePowerInput", 4).Single());
+			Assert.Empty(Modal.Click(role, "tbRolePowerInput", 6));
+			Assert.True(role.IsDisposed);
+		}
+
+		[Fact]
 		public void ChartOfAccountsAddsASubAccountUnderTheChosenAccount()
 		{
 			frmAccountInput form = Modal.Open<frmAccountInput>(main, "menuItemInformationSetAccount_Click");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Bralatia.StockSellStorage.StockSellStorageBusiness;
 using Bralatia.StockSellStorage.StockSellStorageClient;
@@ -61,6 +62,29 @@ namespace StockSellStorageClient.Tests
 			DataRow row = new Providers().GetProviders("0000").Tables["StockSellStorage_Providers"].Select("ProviderName = '南方电子'")[0];
 			Assert.Equal("0001", row["Operator"]);
 			Assert.True((bool)row["ProviderStatus"]);
+		}
+
+		[Fact]
+		public void PartnerInputsExitWithoutAskingAfterTheStatusTickIsSaved()
+		{
+			foreach (string entity in new[] { "StoreHouse", "Customer", "Provider" })
+			{
+				List<string> texts = Drive("menuItemInformationSet" + entity + "Input_Click", entity, delegate(DataGrid dg, Action<int> click)
+				{
+					click(4);
+					dg[dg.CurrentCell.RowNumber, 1] = "新单位";
+					// 是否启用 (column 2) clicked off with the mouse
+					dg.CurrentCell = new DataGridCell(dg.CurrentCell.RowNumber, 2);
+					Rectangle cell = dg.GetCellBounds(dg.CurrentCell.RowNumber, 2);
+					MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+					Modal.Invoke(dg, "OnMouseDown", mouse);
+					Modal.Invoke(dg, "OnMouseUp", mouse);
+					click(6);
+					Assert.Equal(false, dg[dg.CurrentCell.RowNumber, 2]);
+					click(9);
+				});
+				Assert.Equal(new[] { "插入成功，已插入1行。" }, texts);
+			}
 		}
 
 		// Opens the screen as the menu does on a fresh database and runs the steps; returns the messages shown.

@@ -753,7 +753,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				this.BindingContext[companys,"StockSellStorage_Companys"].EndCurrentEdit();
 				// Bound controls hold edits until EndCurrentEdit on the line above pushes them
 				// into the row. Without it HasChanges misses text still being typed.
-				return companys.HasChanges();
+				return ClientAssist.HasChanges(companys);
 			}
 			catch( Exception error)
 			{

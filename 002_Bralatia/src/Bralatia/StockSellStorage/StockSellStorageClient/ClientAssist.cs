@@ -147,5 +147,25 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[8] as System.Windows.Forms.MenuItem).MenuItems[4] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[84];
 			((((System.Windows.Forms.Menu)oFormParent.Menu).MenuItems[8] as System.Windows.Forms.MenuItem).MenuItems[6] as System.Windows.Forms.MenuItem).Enabled=(bool)iPowers[85];			
 		}
+		/// <summary>
+		/// DataSet.HasChanges, except that a modified row whose values all read as before does not count. Under Mono
+		/// the bindings and the grid write values back whether they changed or not (a control on losing focus, the
+		/// write-back loops before saving, a grid check box column on leaving its cell), and any write marks the row
+		/// Modified; a text box writes "" where the row held null.
+		/// </summary>
+		public static bool HasChanges(System.Data.DataSet iDataSet)
+		{
+			foreach (System.Data.DataTable table in iDataSet.Tables)
+				foreach (System.Data.DataRow row in table.Rows)
+				{
+					if (row.RowState == System.Data.DataRowState.Added || row.RowState == System.Data.DataRowState.Deleted)
+						return true;
+					if (row.RowState == System.Data.DataRowState.Modified)
+						foreach (System.Data.DataColumn column in table.Columns)
+							if (System.Convert.ToString(row[column, System.Data.DataRowVersion.Original]) != System.Convert.ToString(row[column]))
+								return true;
+				}
+			return false;
+		}
 	}
 }

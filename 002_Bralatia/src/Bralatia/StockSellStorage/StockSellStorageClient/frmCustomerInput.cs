@@ -367,7 +367,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				return customers.HasChanges();
+				return ClientAssist.HasChanges(customers);
 			}
 			catch(Exception ex)
 			{

@@ -367,7 +367,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				return providers.HasChanges();
+				return ClientAssist.HasChanges(providers);
 			}
 			catch(Exception ex)
 			{

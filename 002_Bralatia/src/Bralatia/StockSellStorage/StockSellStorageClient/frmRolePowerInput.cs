@@ -2166,7 +2166,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				// and Save, Cancel and Exit would act as if nothing had changed.
 				foreach (Binding binding in this.BindingContext[roles, "StockSellStorage_Roles"].Bindings) binding.WriteValue(); // Mono 的 EndCurrentEdit 不取回控件的值
 				this.BindingContext[roles, "StockSellStorage_Roles"].EndCurrentEdit();
-				return roles.HasChanges();
+				return ClientAssist.HasChanges(roles);
 			}
 			catch (Exception eChanged)
 			{

@@ -367,7 +367,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				return storeHouses.HasChanges();
+				return ClientAssist.HasChanges(storeHouses);
 			}
 			catch(Exception ex)
 			{
