@@ -3,6 +3,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 	/// <summary>
 	/// Menu helpers for the main form. Every member reaches menu items by position, so inserting,
 	/// removing or reordering an item in frmMain's menu changes which item each line affects.
+	/// HasChanges, the one data helper, serves the input forms' unsaved-changes checks.
 	/// </summary>
 	public class ClientAssist
 	{

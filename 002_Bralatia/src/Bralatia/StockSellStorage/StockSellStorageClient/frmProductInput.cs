@@ -826,6 +826,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								if(updateResult.IndexOf("失败") == -1)
 								{
 									products.AcceptChanges();
+									ShowWeightType();	// AcceptChanges 也重置了重量单位表，下拉框随之清空
 									MessageBox.Show(updateResult,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);	
 								}
 								else
