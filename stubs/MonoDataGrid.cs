@@ -11,6 +11,8 @@
 //     .NET's follows the list. Here the cursor is put back on the list's position.
 //   - a key that moves the cursor (Tab) still sends its character to the text box it left, so that box counts
 //     as typed in and the grid writes its old text into the next row it edits in that column. Not here.
+//   - a DataGridBoolColumn draws row 0 from an edit that never began (an empty box, whatever the value) until
+//     that row is edited. Here each binding ends that edit first.
 extern alias SWF;
 
 using System.ComponentModel;
@@ -70,6 +72,13 @@ namespace System.Windows.Forms
 					cm.PositionChanged += ListPositionChanged;
 					cm.ListChanged += ListChanged;
 					position = cm.Position;
+					// Mono's bool columns start as if editing row 0 with no value, so that row's box is drawn empty
+					// until it is edited; ended unedited, they draw the list's values (Mono has just ended all editing).
+					if (cm.Count + EditRow() > 0)
+						foreach (DataGridTableStyle style in TableStyles)
+							foreach (DataGridColumnStyle column in style.GridColumnStyles)
+								if (column is DataGridBoolColumn)
+									EndEdit(column, 0, true);
 					// Bound again, the grid hooks its own handlers after these.
 					Rebind(false);
 				}

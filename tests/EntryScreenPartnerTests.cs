@@ -87,6 +87,27 @@ namespace StockSellStorageClient.Tests
 			}
 		}
 
+		[Fact]
+		public void StoreHouseInputDrawsTheFirstRowsStatusTick()
+		{
+			// The seed's 总仓库 is in use: row 0's 是否启用 box is drawn ticked (dark pixels inside it) on opening.
+			int dark = 0;
+			Drive("menuItemInformationSetStoreHouseInput_Click", "StoreHouse", delegate(DataGrid dg, Action<int> click)
+			{
+				Assert.Equal(true, dg[0, 2]);
+				Rectangle cell = dg.GetCellBounds(0, 2);
+				using (Bitmap bitmap = new Bitmap(dg.Width, dg.Height))
+				{
+					dg.DrawToBitmap(bitmap, new Rectangle(Point.Empty, dg.Size));
+					for (int x = -3; x <= 3; x++)
+						for (int y = -3; y <= 3; y++)
+							if (bitmap.GetPixel(cell.X + cell.Width / 2 + x, cell.Y + cell.Height / 2 + y).GetBrightness() < 0.5f)
+								dark++;
+				}
+			});
+			Assert.True(dark > 0);
+		}
+
 		// Opens the screen as the menu does on a fresh database and runs the steps; returns the messages shown.
 		private static List<string> Drive(string menuHandler, string entity, Action<DataGrid, Action<int>> steps)
 		{
