@@ -43,10 +43,17 @@ namespace System.Windows.Forms
 			if (!mono || !bounds.IsEmpty)
 				base.ColumnStartedEditing(bounds);
 			else
-				foreach (DataGridTableStyle style in TableStyles)
-					foreach (DataGridColumnStyle column in style.GridColumnStyles)
-						if (column is DataGridTextBoxColumn text && !text.TextBox.Visible)
-							((DataGridTextBox)text.TextBox).IsInEditOrNavigateMode = true;
+				foreach (DataGridColumnStyle column in Columns())
+					if (column is DataGridTextBoxColumn text && !text.TextBox.Visible)
+						((DataGridTextBox)text.TextBox).IsInEditOrNavigateMode = true;
+		}
+
+		// The column styles of every table style.
+		Collections.Generic.IEnumerable<DataGridColumnStyle> Columns()
+		{
+			foreach (DataGridTableStyle style in TableStyles)
+				foreach (DataGridColumnStyle column in style.GridColumnStyles)
+					yield return column;
 		}
 
 		// 1 if the grid shows a row for new entries under the list's rows.
@@ -75,10 +82,9 @@ namespace System.Windows.Forms
 					// Mono's bool columns start as if editing row 0 with no value, so that row's box is drawn empty
 					// until it is edited; ended unedited, they draw the list's values (Mono has just ended all editing).
 					if (cm.Count + EditRow() > 0)
-						foreach (DataGridTableStyle style in TableStyles)
-							foreach (DataGridColumnStyle column in style.GridColumnStyles)
-								if (column is DataGridBoolColumn)
-									EndEdit(column, 0, true);
+						foreach (DataGridColumnStyle column in Columns())
+							if (column is DataGridBoolColumn)
+								EndEdit(column, 0, true);
 					// Bound again, the grid hooks its own handlers after these.
 					Rebind(false);
 				}
