@@ -125,12 +125,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
         private bool isNT = true;
      
 
+        private static readonly System.Random ranNum = new System.Random();
+
         // 按年月日时分秒生成主键
         public string GetPrimaryKeyByDate()
         {
-            System.Random ranNum = new System.Random();
-
-            return System.DateTime.Now.ToString("yyMMddHHmmss") + ranNum.Next(10) + ranNum.Next(10) + ranNum.Next(10) + ranNum.Next(10);
+            lock (ranNum)
+            {
+                return System.DateTime.Now.ToString("yyMMddHHmmss") + ranNum.Next(10) + ranNum.Next(10) + ranNum.Next(10) + ranNum.Next(10);
+            }
             
         }
 
