@@ -968,8 +968,17 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			assist.CompanyIsUseAccount = chkIsUseAccount.Checked ;
 			assist.CompanyReportHeader = txtCompanyReportHeader.Text ;
 			// The text must parse as a whole number, e.g. "17" gives 17. Empty text or "17.5"
-			// throws here.
-			assist.CompanyTaxPercent = Convert.ToInt32(txtCompanyTaxPercent.Text);
+			// keeps the previous value.
+			try
+			{
+				assist.CompanyTaxPercent = Convert.ToInt32(txtCompanyTaxPercent.Text);
+			}
+			catch( FormatException )
+			{
+			}
+			catch( OverflowException )
+			{
+			}
 		}
 
 		//选择增值税率
