@@ -445,9 +445,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						this.CreateStyles(this.dgAccountInitial);
 					
 						dv=new DataView(accounts.Tables["StockSellStorage_Accounts"]);
-						// Users cannot add rows. Only balances of accounts returned by GetAccounts
+						// Users cannot add or delete rows. Only balances of accounts returned by GetAccounts
 						// are edited.
 						dv.AllowNew=false;
+						dv.AllowDelete=false;
 						dgAccountInitial.DataSource=dv;
 						
 						recordCount=accounts.Tables["StockSellStorage_Accounts"].Rows.Count;
@@ -547,7 +548,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int intColumn=dgAccountInitial.CurrentCell.ColumnNumber;
 					dgAccountInitial.CurrentCell=new DataGridCell(-1,-1);
 					dgAccountInitial.CurrentCell=new DataGridCell(intRow,intColumn);
-					this.BindingContext[accounts,"StockSellStorage_Accounts"].EndCurrentEdit();
+					if(dv!=null)
+						this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception error)
@@ -782,7 +784,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				}
 				
 				// Checks that assets equal liabilities plus equity, using the same rounded texts.
-				if(Convert.ToDouble(txtCapital.Text)!=Convert.ToDouble(txtOwe.Text)+Convert.ToDouble(txtProfit.Text))
+				if(Convert.ToDecimal(txtCapital.Text)!=Convert.ToDecimal(txtOwe.Text)+Convert.ToDecimal(txtProfit.Text))
 				{
 					MessageBox.Show("\"资产\" 不等于 \"负债\" 加 \"所有者权益\"！","错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					return false;
