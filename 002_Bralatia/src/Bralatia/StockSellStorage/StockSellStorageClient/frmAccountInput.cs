@@ -349,7 +349,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// HasChanges, the save and the exit prompt.
 					this.dgAccountInput.CurrentCell = new DataGridCell(-1, -1);
 					this.dgAccountInput.CurrentCell = new DataGridCell(currentRow, currentColumn); 				
-					this.BindingContext[this.accounts, "StockSellStorage_Accounts"].EndCurrentEdit(); 
+					if(this.dv != null)
+						this.BindingContext[this.dv].EndCurrentEdit(); 
 				}
 			}
 			catch(Exception err)
@@ -608,7 +609,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						{
 							// Grid row numbers follow the sorted view, not the table, so the
 							// selected row is found in the table by its AccountId.
-							if(this.accounts.Tables["StockSellStorage_Accounts"].Rows[i]["AccountId"].ToString() == this.dgAccountInput[this.dgAccountInput.CurrentCell.RowNumber,0].ToString())
+							if(this.accounts.Tables["StockSellStorage_Accounts"].Rows[i].RowState != DataRowState.Deleted && this.accounts.Tables["StockSellStorage_Accounts"].Rows[i]["AccountId"].ToString() == this.dgAccountInput[this.dgAccountInput.CurrentCell.RowNumber,0].ToString())
 							{
 								drCurrent = this.accounts.Tables["StockSellStorage_Accounts"].Rows[i];
 								break;
@@ -892,7 +893,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				DataRow drCurrent = null;
 				for(int i=0;i<this.accounts.Tables["StockSellStorage_Accounts"].Rows.Count;i++ )
 				{
-					if(this.accounts.Tables["StockSellStorage_Accounts"].Rows[i]["AccountId"].ToString() == this.dgAccountInput[this.dgAccountInput.CurrentCell.RowNumber,0].ToString())
+					if(this.accounts.Tables["StockSellStorage_Accounts"].Rows[i].RowState != DataRowState.Deleted && this.accounts.Tables["StockSellStorage_Accounts"].Rows[i]["AccountId"].ToString() == this.dgAccountInput[this.dgAccountInput.CurrentCell.RowNumber,0].ToString())
 					{
 						drCurrent = this.accounts.Tables["StockSellStorage_Accounts"].Rows[i];
 						break;
