@@ -581,7 +581,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 			string stockSellId =  dataRow["StockSellId"].ToString();
 			// Limits the entries grid to the current voucher's rows.
-			dv.RowFilter = "StockSellId =" + stockSellId;
+			dv.RowFilter = "StockSellId = '" + stockSellId.Replace("'", "''") + "'";
 			CaluSum( stockSellId );
 		}
 
