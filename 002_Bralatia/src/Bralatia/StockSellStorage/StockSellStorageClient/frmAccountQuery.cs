@@ -458,11 +458,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
+				debitCount = 0.0d;
+				creditCount = 0.0d;
 				for(int i = 0; i < accounts.Tables["view_Accounts_AccountTypes"].Rows.Count; i++)
 				{
 					DataRow dr = accounts.Tables["view_Accounts_AccountTypes"].Rows[i];
-					debitCount += Convert.ToDouble(dr["AccountDebit"]);
-					creditCount += Convert.ToDouble(dr["AccountCredit"]);
+					if (dr["AccountDebit"] != DBNull.Value)
+						debitCount += Convert.ToDouble(dr["AccountDebit"]);
+					if (dr["AccountCredit"] != DBNull.Value)
+						creditCount += Convert.ToDouble(dr["AccountCredit"]);
 				}		
 				txtDebit.Text = String.Format("{0:N2}", debitCount);
 				txtCredit.Text = String.Format("{0:N2}", creditCount);
