@@ -423,7 +423,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int iColumnCount = this.dgCostModeInput.CurrentCell.ColumnNumber;	//刷新前的列数
 					this.dgCostModeInput.CurrentCell	= new DataGridCell(-1,-1);
 					this.dgCostModeInput.CurrentCell	= new DataGridCell(iRowCount,iColumnCount);
-					this.BindingContext[costModes, "StockSellStorage_CostModes"].EndCurrentEdit();
+					this.BindingContext[this.dgCostModeInput.DataSource, this.dgCostModeInput.DataMember].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)
