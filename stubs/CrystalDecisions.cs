@@ -76,6 +76,14 @@ namespace CrystalDecisions.CrystalReports.Engine
 			parameterValues[name] = val;
 		}
 
+		/// <summary>Forgets the loaded report, its data and its parameters.</summary>
+		public void Close()
+		{
+			fileName = "";
+			dataSource = null;
+			parameterValues.Clear();
+		}
+
 		public string FileName { get { return fileName; } }
 		public DataSet DataSource { get { return dataSource; } }
 		public object GetParameterValue(string name) { return parameterValues[name]; }

@@ -138,6 +138,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				{
 					components.Dispose();
 				}
+				if (rd != null)
+				{
+					rd.Close();
+					rd.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
