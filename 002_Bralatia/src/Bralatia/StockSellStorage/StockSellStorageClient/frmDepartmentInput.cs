@@ -400,7 +400,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// calls this first.
 					dgDepartmentInput.CurrentCell = new DataGridCell(-1,-1);
 					dgDepartmentInput.CurrentCell = new DataGridCell(rowIndex,colIndex);
-					this.BindingContext[departments,"StockSellStorage_Departments"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)
