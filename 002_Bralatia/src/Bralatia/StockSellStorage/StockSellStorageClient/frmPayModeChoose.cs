@@ -192,7 +192,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// The sentinel row leaves the document row without a payment method.
 					if(dgPayMode[dgPayMode.CurrentCell.RowNumber,0].ToString()=="-1")
 					{
-						dr["PayModeId"]=null;  
+						dr["PayModeId"]=DBNull.Value;  
 						Assist.payModeName=dgPayMode[dgPayMode.CurrentCell.RowNumber,1].ToString();
 					}
 					else
