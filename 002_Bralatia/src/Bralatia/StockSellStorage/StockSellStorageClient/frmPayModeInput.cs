@@ -400,7 +400,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int tempj = dgPayModeInput.CurrentCell.ColumnNumber;
 					dgPayModeInput.CurrentCell = new DataGridCell(-1,-1);
 					dgPayModeInput.CurrentCell = new DataGridCell(tempi,tempj);
-					this.BindingContext[payModes,"StockSellStorage_PayModes"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)
