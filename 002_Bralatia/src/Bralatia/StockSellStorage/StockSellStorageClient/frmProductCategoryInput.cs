@@ -392,7 +392,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// Delete, Save, Cancel, Print and Exit all see what is on screen.
 					dgProductCategoryInput.CurrentCell=new DataGridCell(-1,-1);
 					dgProductCategoryInput.CurrentCell=new DataGridCell(rowNum,colNum);
-					this.BindingContext[this.productCategorys,"StockSellStorage_ProductCategorys"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)
