@@ -3049,6 +3049,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// </summary>
 		private void btnAllOk_Click(object sender, System.EventArgs e)
 		{
+			if ((roles == null) || (roles.Tables["StockSellStorage_Roles"].Rows.Count == 0))
+				return;
 			CurrencyManager cmRole = (CurrencyManager) this.BindingContext[roles, "StockSellStorage_Roles"];
 			int index = cmRole.Position;
 			// The binding position is used directly as an index into Rows. The row edited here is
@@ -3070,6 +3072,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// </summary>
 		private void btnAllCancel_Click(object sender, System.EventArgs e)
 		{
+			if ((roles == null) || (roles.Tables["StockSellStorage_Roles"].Rows.Count == 0))
+				return;
 			CurrencyManager cmRole = (CurrencyManager) this.BindingContext[roles, "StockSellStorage_Roles"];
 			int index = cmRole.Position;
 			DataRow objRow = roles.Tables["StockSellStorage_Roles"].Rows[index];
