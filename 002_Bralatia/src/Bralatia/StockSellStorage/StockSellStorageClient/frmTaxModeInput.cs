@@ -399,7 +399,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// first.
 					dgTaxModeInput.CurrentCell = new DataGridCell(-1,-1);
 					dgTaxModeInput.CurrentCell = new DataGridCell(rowNumber,columnNumber);
-					this.BindingContext[taxModes,"StockSellStorage_TaxModes"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch (Exception ex)
