@@ -435,7 +435,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int colNumber = dgWeightTypeInput.CurrentCell.ColumnNumber;
 					dgWeightTypeInput.CurrentCell = new DataGridCell(-1, -1);
 					dgWeightTypeInput.CurrentCell = new DataGridCell(rowNumber, colNumber);
-					this.BindingContext[weightTypes, "StockSellStorage_WeightTypes"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch (Exception ex)
