@@ -419,7 +419,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					dgAreaInput.CurrentCell=new DataGridCell(-1,-1);
 					dgAreaInput.CurrentCell=new DataGridCell(rowNumber,columnNumber);
 
-					this.BindingContext[areas,"StockSellStorage_Areas"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)
