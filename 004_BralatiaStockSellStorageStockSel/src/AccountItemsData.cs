@@ -260,14 +260,14 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
             // describe the same set of documents.
             if (iIgnoreDate == false)
             {
-                // ToShortDateString uses the current culture, and the text between # marks is read
-                // by the database, so the client's date format decides how the dates are
-                // interpreted. Between includes both ends of the range.
-                vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToShortDateString();
-                vQueryString += "# And #" + iStartDate2.ToShortDateString() + "#)";
+                // The dates are written month-first with the invariant culture, the order the
+                // database reads between # marks, so the client's date format does not change how
+                // they are interpreted. Between includes both ends of the range.
+                vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 
-                vQueryString1 += " AND (AccountItemDate Between #" + iStartDate1.ToShortDateString();
-                vQueryString1 += "# And #" + iStartDate2.ToShortDateString() + "#)";
+                vQueryString1 += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                vQueryString1 += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
             }
             vQueryString += " ORDER BY StockSellId, AccountItemCredit, AccountItemDebit ";
 
