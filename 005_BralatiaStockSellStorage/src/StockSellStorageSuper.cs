@@ -365,14 +365,20 @@ namespace Bralatia.StockSellStorage
                 // This method catches nothing, so exceptions reach the caller.
                 connection.Open();
                 int result;
-                OleDbCommand command = GetReturnOleDbCommand(iStoredProcName, iParameters);
-                // The row count comes from the provider. It is -1 when the statement reports no
-                // count.
-                iRowsAffected = command.ExecuteNonQuery();
-                // Return values are filled in only after execution, so this read must follow
-                // ExecuteNonQuery. A null or non-integer value throws here.
-                result = (int)command.Parameters["ReturnValue"].Value;
-                connection.Close();
+                try
+                {
+                    OleDbCommand command = GetReturnOleDbCommand(iStoredProcName, iParameters);
+                    // The row count comes from the provider. It is -1 when the statement reports no
+                    // count.
+                    iRowsAffected = command.ExecuteNonQuery();
+                    // Return values are filled in only after execution, so this read must follow
+                    // ExecuteNonQuery. A null or non-integer value throws here.
+                    result = (int)command.Parameters["ReturnValue"].Value;
+                }
+                finally
+                {
+                    connection.Close();
+                }
 
                 return result;
             }
