@@ -561,7 +561,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// typed amount would be missed by totals, checks and saving.
 					dgAccountItemAddNew.CurrentCell=new DataGridCell(-1,-1);
 					dgAccountItemAddNew.CurrentCell=new DataGridCell(currentRow,currentCell);
-					this.BindingContext[accountItems,"view_AccountItems_Accounts"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

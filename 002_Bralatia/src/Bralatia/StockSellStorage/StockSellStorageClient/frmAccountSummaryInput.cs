@@ -356,7 +356,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     int currentCol = dgAccountSummaryInput.CurrentCell.ColumnNumber;
                     dgAccountSummaryInput.CurrentCell = new DataGridCell(-1, -1);
                     dgAccountSummaryInput.CurrentCell = new DataGridCell(currentRow, currentCol);
-                    this.BindingContext[accountSummarys, "StockSellStorage_AccountSummarys"].EndCurrentEdit();
+                    this.BindingContext[dv].EndCurrentEdit();
                 }
             }
             catch (Exception exc)

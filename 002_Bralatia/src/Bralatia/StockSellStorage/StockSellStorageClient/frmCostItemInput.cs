@@ -512,7 +512,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// checks, the total and the save.
 					dgCostItemInput.CurrentCell=new DataGridCell(-1,-1);
 					dgCostItemInput.CurrentCell=new DataGridCell(currentRownumber,currentColumnnumber);
-					this.BindingContext[costItems,"view_CostItems_CostModes"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

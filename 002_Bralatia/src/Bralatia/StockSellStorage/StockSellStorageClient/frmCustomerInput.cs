@@ -387,7 +387,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int colIndex = dgCustomerInput.CurrentCell.ColumnNumber;
 					dgCustomerInput.CurrentCell = new DataGridCell(-1,-1);
 					dgCustomerInput.CurrentCell = new DataGridCell(rowIndex,colIndex);
-					this.BindingContext[customers,"StockSellStorage_Customers"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -448,7 +448,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// calls this first.
 					dgEmployeeInput.CurrentCell = new DataGridCell(-1,-1);
 					dgEmployeeInput.CurrentCell = new DataGridCell(rowIndex,colIndex);
-					this.BindingContext[employees,"StockSellStorage_Employees"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -434,7 +434,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int columnNumber = dgPositionInput.CurrentCell.ColumnNumber;
 					dgPositionInput.CurrentCell = new DataGridCell(-1, -1);
 					dgPositionInput.CurrentCell = new DataGridCell(rowNumber, columnNumber);
-					this.BindingContext[positions,"StockSellStorage_Positions"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -518,7 +518,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					//再把表格的光标定位在原来值
 					this.dgProductExchangeStoreHouse.CurrentCell = new DataGridCell(row,column);
 					//对光标所在单元格的值更新，确保数据库里的值为所输入的最新值
-					this.BindingContext[this.storeHouseMoveItems,"view_StoreHouseMoveItems_StoreHouses_Products"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -473,7 +473,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// calls this first.
 					dgProductInput.CurrentCell = new DataGridCell(-1,-1);
 					dgProductInput.CurrentCell = new DataGridCell(rowIndex,colIndex);
-					this.BindingContext[products,"StockSellStorage_Products"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

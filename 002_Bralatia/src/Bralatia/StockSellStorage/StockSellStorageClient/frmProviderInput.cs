@@ -387,7 +387,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int colIndex = dgProviderInput.CurrentCell.ColumnNumber;
 					dgProviderInput.CurrentCell = new DataGridCell(-1,-1);
 					dgProviderInput.CurrentCell = new DataGridCell(rowIndex,colIndex);
-					this.BindingContext[providers,"StockSellStorage_Providers"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -412,7 +412,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int j=dgRoleInput.CurrentCell.ColumnNumber;
 					dgRoleInput.CurrentCell=new DataGridCell(-1,-1);
 					dgRoleInput.CurrentCell=new DataGridCell(i,j);
-					this.BindingContext[roles,"StockSellStorage_Roles"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception error)

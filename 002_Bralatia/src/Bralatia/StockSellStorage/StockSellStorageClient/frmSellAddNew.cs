@@ -760,7 +760,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     int iColumn = dgSellItemAddNew.CurrentCell.ColumnNumber;
                     dgSellItemAddNew.CurrentCell = new DataGridCell(-1, -1);
                     dgSellItemAddNew.CurrentCell = new DataGridCell(iRow, iColumn);
-                    this.BindingContext[sells, "StockSellStorage_SellItems"].EndCurrentEdit();
+                    this.BindingContext[dv].EndCurrentEdit();
                 }
             }
             catch (Exception e)

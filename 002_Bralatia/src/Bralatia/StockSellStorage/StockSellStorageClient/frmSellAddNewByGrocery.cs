@@ -698,7 +698,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// ColumnChanged totals and the save.
 					dgSellItemAddNewByGrocery.CurrentCell = new DataGridCell(-1, -1);
 					dgSellItemAddNewByGrocery.CurrentCell = new DataGridCell(currentRow, currentColumn);
-					this.BindingContext[sells, "StockSellStorage_SellItems"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -659,7 +659,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				
 					dgStockItemAddNew.CurrentCell =new DataGridCell( -1 , -1 );
 					dgStockItemAddNew.CurrentCell =new DataGridCell( row , col );
-					this.BindingContext[stocks,"StockSellStorage_StockItems" ].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -387,7 +387,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					int colIndex = dgStoreHouseInput.CurrentCell.ColumnNumber;
 					dgStoreHouseInput.CurrentCell = new DataGridCell(-1,-1);
 					dgStoreHouseInput.CurrentCell = new DataGridCell(rowIndex,colIndex);
-					this.BindingContext[storeHouses,"StockSellStorage_StoreHouses"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)

@@ -516,7 +516,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// DataRow, so totals and checks see the latest amount.
 					dgTaxItemInput.CurrentCell=new DataGridCell(-1,-1); 
 					dgTaxItemInput.CurrentCell=new DataGridCell(rowIndex,colIndex); 
-					this.BindingContext[taxItems,"view_TaxItems_TaxModes"].EndCurrentEdit();
+					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}		
 			catch(Exception err)

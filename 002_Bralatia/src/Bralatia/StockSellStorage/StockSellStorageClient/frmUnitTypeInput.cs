@@ -436,7 +436,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// GetChanges see what the user typed.
 					dgUnitTypeInput.CurrentCell=new DataGridCell(-1,-1);
 					dgUnitTypeInput.CurrentCell=new DataGridCell(row,column);
-					BindingContext[unitTypes,"StockSellStorage_UnitTypes"].EndCurrentEdit();
+					BindingContext[dv].EndCurrentEdit();
 				}
 			}
 			catch(Exception ex)
