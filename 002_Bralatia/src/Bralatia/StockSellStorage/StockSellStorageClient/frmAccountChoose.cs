@@ -183,10 +183,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			try
 			{
 				DataView myDataView=new DataView(stockSellStorage_Accounts);
-				// An empty accountId lists every account. Otherwise it is joined into the filter
-				// without quotes, so it must read as a literal comparable to AccountId1.
+				// An empty accountId lists every account. Otherwise it is compared as text with
+				// AccountId1.
 				if(accountId!="")
-					myDataView.RowFilter="AccountId1 ="+accountId;
+					myDataView.RowFilter="AccountId1 ='"+accountId+"'";
 
 				//创建数据表格题头
 				this.CreateStyles(this.dgAccount);

@@ -671,7 +671,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 			string iStockSellId=dr["StockSellId"].ToString();
 			// Narrows the grid to the entry lines of the current voucher only.
-			dv.RowFilter = "StockSellId =" + iStockSellId;
+			dv.RowFilter = "StockSellId ='" + iStockSellId + "'";
 			CaluSum(iStockSellId);
 		}
 

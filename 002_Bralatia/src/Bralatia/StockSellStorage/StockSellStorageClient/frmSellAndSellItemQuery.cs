@@ -1212,7 +1212,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			string sellId = row["SellId"].ToString();
 			// Narrows the item grid to the lines of the order now shown. The filter is rebuilt on
 			// every move, so dv must already exist before ShowInfo runs.
-			dv.RowFilter = "SellId =" + sellId;
+			dv.RowFilter = "SellId ='" + sellId + "'";
 		}
 
 		/// <summary>

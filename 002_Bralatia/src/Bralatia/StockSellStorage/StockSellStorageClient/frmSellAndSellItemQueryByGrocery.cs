@@ -919,7 +919,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// Limits the item grid to the lines of the current order. dv must already exist here,
 			// and it is only built when a search returns rows. Every caller of ShowInfo runs after
 			// such a search.
-			dv.RowFilter="SellId =" + sellInfoRowFilter;
+			dv.RowFilter="SellId ='" + sellInfoRowFilter + "'";
 		}
 		#endregion
 		

@@ -1133,7 +1133,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 			// Limits the item grid to the current order's lines. The filter has to be reset on
 			// every move, so each navigation case calls ShowInfo.
-			dv.RowFilter="StockId ="+ tmp;  
+			dv.RowFilter="StockId ='"+ tmp + "'";  
 		}
 
 		//重新查询

@@ -989,7 +989,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			string stockId=drGeneral["StockId"].ToString();
 			// Limits the line-item grid to the items of the current order. This runs on every
 			// navigation step, so the grid follows the header.
-			dv.RowFilter="StockId ="+stockId;
+			dv.RowFilter="StockId ='"+stockId+"'";
 		}
 		#endregion
 

@@ -945,7 +945,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 			string id=stockRow["StockId"].ToString();
 			// Without this filter the grid shows every fetched item line. It must be rerun after
 			// each move so the grid follows the order in view.
-			dv.RowFilter="StockId =" + id;
+			dv.RowFilter="StockId ='" + id + "'";
 		}
 		/// <summary>
 		/// 重新刷新客户端界面

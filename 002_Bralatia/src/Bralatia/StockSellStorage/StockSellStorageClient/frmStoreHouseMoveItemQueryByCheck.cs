@@ -555,7 +555,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 			// Narrows the detail grid to the current slip's lines; the grid's DataSource is this
 			// view.
-			dv.RowFilter="StoreHouseMoveId ="+StoreHouseMoveId;
+			dv.RowFilter="StoreHouseMoveId ='"+StoreHouseMoveId+"'";
 
 			CaluSum(StoreHouseMoveId);
 		}
