@@ -6,7 +6,7 @@
 // What Jet does for the given SQL is done here, the SQL itself stays as written:
 //   - saved queries called by name (CommandType.StoredProcedure): the SQL text is kept inside the database
 //     (table Jet_SavedQueries), parameters bind by position (@p1 = first parameter, @p2 = second, ...);
-//   - #date# literals (DateTime.ToShortDateString in the current culture) become 'yyyy-MM-dd HH:mm:ss';
+//   - #date# literals (month-first, as Jet reads them) become 'yyyy-MM-dd HH:mm:ss';
 //   - Table.Column against a saved query that names its column "Table.Column" (as Jet names columns two
 //     joined tables share) becomes "Table.Column"; Table.Column against a saved query with a plain Column
 //     becomes Column; a bare Column the saved query only has as "Table.Column" becomes the first such column.
@@ -429,12 +429,11 @@ namespace System.Data.OleDb
 			return token;
 		}
 
-		// The text comes from DateTime.ToShortDateString() in the current culture.
+		// Jet reads the text month-first whatever the client's culture.
 		private static DateTime ParseJetDate(string text)
 		{
 			DateTime value;
-			if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out value)
-				|| DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
+			if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
 				return value;
 			throw new FormatException("日期格式错误：#" + text + "#");
 		}

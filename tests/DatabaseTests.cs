@@ -82,7 +82,7 @@ namespace StockSellStorageClient.Tests
 		{
 			Quiet(() =>
 			{
-				// the #date# literals come from ToShortDateString in the current culture
+				// the client's culture must not change how the #date# literals are read
 				CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 				Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
 				try

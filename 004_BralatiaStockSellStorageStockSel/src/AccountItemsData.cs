@@ -303,8 +303,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
                 vQueryString += " AND AccountId ='" + ToSqlText(iAccountId) + "'";
             }
 
-            vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToShortDateString();
-            vQueryString += "# And #" + iStartDate2.ToShortDateString() + "#)";
+            vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 
             vQueryString += " AND AccountItemIsCheck = true";
 
@@ -331,8 +331,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
             {
                 vQueryString += " AND AccountId ='" + ToSqlText(iAccountId) + "'";
             }
-            vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToShortDateString();
-            vQueryString += "# And #" + iStartDate2.ToShortDateString() + "#)";
+            vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 
             vQueryString += " AND AccountItemIsCheck = true";
 

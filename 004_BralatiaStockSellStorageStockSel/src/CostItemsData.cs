@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 using Bralatia.StockSellStorage.StockSellStorageSuper;
 using Bralatia.StockSellStorage.StockSellStorageData;
@@ -95,8 +96,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
             {
                 // This filters on OperationTime, the time the row was entered, not on a separate
                 // date of the expense.
-                vQueryString += " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-                vQueryString += "# And #" + iStartDate2.ToShortDateString() + "#)";
+                vQueryString += " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
             }
             vQueryString += " ORDER BY OperationTime";
 
@@ -116,8 +117,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 
             if (iIgnoreDate == false)
             {
-                vQueryString += " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-                vQueryString += "# And #" + iStartDate2.ToShortDateString() + "#)";
+                vQueryString += " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
             }
             // No space comes before GROUP BY here; it still joins properly only because the
             // preceding text ends in a space or a ')'.

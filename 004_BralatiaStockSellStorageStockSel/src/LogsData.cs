@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -68,12 +69,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			// When iIgnoreDate is true, both dates are ignored.
 			if( !iIgnoreDate )
 			{
-				// Dates are written with ToShortDateString, so the current culture's short format
-				// ends up inside the Access # delimiters.
-				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
+				// Dates are written month-first with the invariant culture, the order Access reads
+				// inside its # delimiters.
+				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 				// Both bounds carry no time, so Between ends at midnight of the second date. An
 				// entry later that day falls outside.
-				xSql = xSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				xSql = xSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}	
 
 			xSql = xSql + " ORDER BY OperationTime ";

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -99,8 +100,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			// time, records later on that day are not returned.
 			if( !iIgnoreDate )
 			{
-				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				xSql = xSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				xSql = xSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			
 			xSql = xSql + " ORDER BY OperationTime";
@@ -129,8 +130,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			// The date filter is applied before grouping, so only records in the range are summed.
 			if( !iIgnoreDate )
 			{
-				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				xSql = xSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				xSql = xSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			// ProductName is in the GROUP BY because every column that is not summed must be
 			// listed there.

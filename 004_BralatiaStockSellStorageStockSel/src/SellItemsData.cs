@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -48,11 +49,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			// When the date is ignored, only the company and optional customer limit the sells.
 			if (!iIgnoreDate) 
 			{
-				// The dates are written between # delimiters and formatted with the current
-				// culture's short date pattern. A culture whose format the database reads
-				// differently can shift or reject the range.
-				querySQLSub = querySQLSub + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				querySQLSub = querySQLSub + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				// The dates are written between # delimiters, month-first with the invariant
+				// culture, the order the database reads.
+				querySQLSub = querySQLSub + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				querySQLSub = querySQLSub + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 
 			// 添加排序条件。

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 using Bralatia.StockSellStorage.StockSellStorageSuper;
 
@@ -35,8 +36,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				sql = sql + " AND ProductId ='" + EscapeSql(iProductId) + "'";
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				sql = sql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			// Ordered by time so the product's movements read in sequence.
 			sql = sql + " ORDER BY OperationTime ";

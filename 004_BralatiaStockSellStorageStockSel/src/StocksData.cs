@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -101,12 +102,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsPayment != "-1") vSql = vSql + " AND StockIsPayment =" + SqlFlag(iIsPayment);
 			if(!iIgnoreDate)
 			{
-				// Dates are written as #...# literals with ToShortDateString, so the text follows
-				// the current culture's short date format, and the database has to read it the
-				// same way. Only the date part is kept, so times on the end date count only if
+				// Dates are written as #...# literals month-first with the invariant culture, the
+				// order the database reads. Only the date part is kept, so times on the end date count only if
 				// they are at midnight.
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " GROUP BY ProviderId, ProviderName";			
 			string vTable = "view_Stocks_Providers_PayModes_StoreHouses";			
@@ -126,8 +126,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " GROUP BY ProductId, ProductName";          
 			string vTable = "view_StockItems_Stocks_Products_Providers";			
@@ -147,8 +147,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " GROUP BY ProductId, ProductName";
 			vSql += " ORDER BY ProductId ";
@@ -169,8 +169,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " GROUP BY StockSellStorage_Stocks.ProviderId, ProviderName, ProductId, ProductName";
 			vSql += " ORDER BY StockSellStorage_Stocks.ProviderId ";
@@ -189,8 +189,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " ORDER BY StockSellStorage_StockItems.StockId "; 
 			string vTable = "view_StockItems_Stocks_Products_Providers";			
@@ -208,8 +208,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " ORDER BY StockId ";			
 			string vTable = "view_Stocks_Providers_PayModes_StoreHouses";						
@@ -260,11 +260,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 
 			vSql += " ORDER BY StockId ";			
@@ -305,10 +305,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			if(iIsPayment != "-1") 
 			{
@@ -355,10 +355,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			if(iIsStoreHouse != "-1") 
 			{

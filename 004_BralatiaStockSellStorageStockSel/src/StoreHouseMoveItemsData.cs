@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -44,12 +45,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				// Dates go into #...# literals through ToShortDateString, so they follow the
-				// current culture, and only the date part is kept.
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				// Dates go into #...# literals month-first with the invariant culture, the order the
+				// database reads, and only the date part is kept.
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			// Within one move, rows are sorted by output quantity and then input quantity, which
 			// separates the outgoing and incoming lines.
@@ -73,8 +74,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseId != "") vSql = vSql + " AND StoreHouseId ='" + SqlText(iStoreHouseId) + "'";			
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " ORDER BY StoreHouseMoveId, StoreHouseMoveItemQuantityOutput, StoreHouseMoveItemQuantityInput";			
 			string vTable = "view_StoreHouseMoveItems_StoreHouses_Products";			
@@ -112,8 +113,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseMoveId != "") vSql = vSql + " AND StoreHouseMoveId ='" + SqlText(iStoreHouseMoveId) + "'";
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " ORDER BY StoreHouseMoveId, StoreHouseMoveItemQuantityOutput, StoreHouseMoveItemQuantityInput";			
 			string vTable = "view_StoreHouseMoveItems_StoreHouses_Products";			
@@ -128,8 +129,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseMoveId != "") vSql = vSql + " AND StoreHouseMoveId ='" + SqlText(iStoreHouseMoveId) + "'";
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " GROUP BY ProductId, ProductName";
 			vSql += " ORDER BY ProductId";			
@@ -145,8 +146,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseMoveId != "") vSql = vSql + " AND StoreHouseMoveId ='" + SqlText(iStoreHouseMoveId) + "'";
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToShortDateString();
-				vSql = vSql + "# And #" + iStartDate2.ToShortDateString() + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
 			}
 			vSql += " GROUP BY StoreHouseId, StoreHouseName, ProductId, ProductName";
 			vSql += " ORDER BY StoreHouseId";			
