@@ -182,18 +182,24 @@ namespace StockSellStorageClient.Tests
 			Assert.True(role.IsDisposed);
 		}
 
+		// 新增 under the account with the given id, taking the first free code
+		static void AddUnder(frmAccountInput form, DataGrid dg, string id, string name)
+		{
+			dg.CurrentCell = new DataGridCell(RowOf(dg, id), 0);
+			Modal.Click(form, "tbAccountInput", 4, onForm: add =>
+			{
+				Modal.Field<ComboBox>(add, "cboAccountIdNext").SelectedIndex = 0;
+				Modal.Field<TextBox>(add, "txtAccountNameNext").Text = name;
+				Modal.Invoke(add, "btnOk_Click", add, EventArgs.Empty);
+			});
+		}
+
 		[Fact]
 		public void ChartOfAccountsAddsASubAccountUnderTheChosenAccount()
 		{
 			frmAccountInput form = Modal.Open<frmAccountInput>(main, "menuItemInformationSetAccount_Click");
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgAccountInput");
-			dg.CurrentCell = new DataGridCell(RowOf(dg, "102"), 0);
-			Modal.Click(form, "tbAccountInput", 4, onForm: add =>
-			{
-				Modal.Field<ComboBox>(add, "cboAccountIdNext").SelectedIndex = 0;
-				Modal.Field<TextBox>(add, "txtAccountNameNext").Text = "工商银行";
-				Modal.Invoke(add, "btnOk_Click", add, EventArgs.Empty);
-			});
+			AddUnder(form, dg, "102", "工商银行");
 			Assert.Contains("插入成功", Modal.Click(form, "tbAccountInput", 6).Single());
 
 			DataRow row = new Accounts().GetAccounts("0000").Tables["StockSellStorage_Accounts"].Select("AccountId = '10201'").Single();
@@ -203,6 +209,15 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal("102", row["AccountId1"]);
 			Assert.Equal("01", row["AccountId2"]);
 			Assert.False(Convert.ToBoolean(row["AccountIsSystem"]));
+
+			// 新增 20401 under 204, 删除 10201, then 新增 under 20401, which lies after the deleted row
+			AddUnder(form, dg, "204", "甲公司");
+			dg.CurrentCell = new DataGridCell(RowOf(dg, "10201"), 0);
+			Assert.Empty(Modal.Click(form, "tbAccountInput", 5));
+			AddUnder(form, dg, "20401", "一部");
+			Assert.Equal("插入成功，已插入2行。删除成功，已删除1行。", Modal.Click(form, "tbAccountInput", 6).Single());
+			Assert.Equal(new[] { "20401", "20401001" }, new Accounts().GetAccounts("0000").Tables["StockSellStorage_Accounts"]
+				.Select("AccountId IN ('10201', '20401', '20401001')", "AccountId").Select(r => r["AccountId"]));
 		}
 
 		[Fact]
