@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -44,9 +45,9 @@ namespace StockSellStorageClient.Tests
 			typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
 		}
 
-		static void Log(string remark)
+		static void Log(string remark, DateTime? time = null)
 		{
-			Assert.DoesNotContain("失败", new Logs().InsertLog("0001" + new Assist().GetPrimaryKeyByDate(), "0000", remark, "0001", DateTime.Now));
+			Assert.DoesNotContain("失败", new Logs().InsertLog("0001" + new Assist().GetPrimaryKeyByDate(), "0000", remark, "0001", time ?? DateTime.Now));
 		}
 
 		static List<string> Remarks()
@@ -137,6 +138,23 @@ namespace StockSellStorageClient.Tests
 			Assert.DoesNotContain("失败", Modal.Click(form, "tbLogQuery", 2).Last());
 			Assert.Empty(Remarks());
 			Assert.Empty(rows);
+		}
+
+		// 5 March picked in a day-first culture (05/03/2026) still finds the entry of 5 March
+		[Fact]
+		public void LogQueryByDateFindsTheDayPickedInADayFirstCulture()
+		{
+			Log("三月五日", new DateTime(2026, 3, 5, 10, 0, 0));
+			frmLogQuery form = Modal.Open<frmLogQuery>(main, "menuItemSystemLog_Click");
+			Modal.Field<CheckBox>(form, "chkDateIgnore").Checked = false;
+			Modal.Field<DateTimePicker>(form, "dtpStartDate1").Value = new DateTime(2026, 3, 5);
+			Modal.Field<DateTimePicker>(form, "dtpStartDate2").Value = new DateTime(2026, 3, 5);
+			CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+			try { Assert.Empty(Modal.Click(form, "tbLogQuery", 0)); }
+			finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+			DataView rows = (DataView)Modal.Field<DataGrid>(form, "dgLogQuery").DataSource;
+			Assert.Equal("三月五日", rows.Cast<DataRowView>().Single()["Remark"]);
 		}
 
 		[Fact]
