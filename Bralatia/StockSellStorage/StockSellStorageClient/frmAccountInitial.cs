@@ -565,16 +565,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				for(int i=0;i<accounts.Tables["StockSellStorage_Accounts"].Rows.Count;i++)
 				{
-					DataRow partyDataRow=accounts.Tables["StockSellStorage_Accounts"].Rows[i];
+					DataRow accountRow=accounts.Tables["StockSellStorage_Accounts"].Rows[i];
             
 					//判断行是否被删除的最简单的方法,除了行状态为Deleted
-					if(partyDataRow.RowState!=DataRowState.Deleted)
+					if(accountRow.RowState!=DataRowState.Deleted)
 					{
 						//如果行状态是Modified这行被修改了
-						if(partyDataRow.RowState==DataRowState.Modified)
+						if(accountRow.RowState==DataRowState.Modified)
 						{				
-							partyDataRow["Operator"]=assist.EmployeeId;
-							partyDataRow["OperationTime"]=DateTime.Now;
+							accountRow["Operator"]=assist.EmployeeId;
+							accountRow["OperationTime"]=DateTime.Now;
 						}
 					}
 				}
@@ -596,10 +596,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				for(int i=0;i<accounts.Tables["StockSellStorage_Accounts"].Rows.Count;i++)
 				{
-					DataRow partyDataRow=accounts.Tables["StockSellStorage_Accounts"].Rows[i];
+					DataRow accountRow=accounts.Tables["StockSellStorage_Accounts"].Rows[i];
             
 					//判断行是否被删除的最简单的方法,除了行状态为Deleted
-					if(partyDataRow.RowState!=DataRowState.Deleted)
+					if(accountRow.RowState!=DataRowState.Deleted)
 					{
 						totRow++;
 					}
@@ -734,33 +734,33 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				// debit 1000 = credit 1000 and assets 1000 = 400 + 600.
 				MoveCurrencyCell();
 
-				double datum1=0,datum2=0,datum3=0,datum4=0,datum5=0;	
+				double beginYearDebitTotal=0,beginYearCreditTotal=0,assetTotal=0,liabilityTotal=0,equityTotal=0;	
 
 				for(int i=0;i<accounts.Tables["StockSellStorage_Accounts"].Rows.Count;i++)
 				{
-					DataRow equpDataRow=accounts.Tables["StockSellStorage_Accounts"].Rows[i];
+					DataRow accountRow=accounts.Tables["StockSellStorage_Accounts"].Rows[i];
 					
 					// Every row must already hold numbers in both year-opening columns. A DBNull
 					// loaded from the database makes this throw, and the catch then leaves the
 					// boxes showing their old totals.
-					datum1+=Convert.ToDouble(equpDataRow["AccountBeginYearDebit"]);
-					datum2+=Convert.ToDouble(equpDataRow["AccountBeginYearCredit"]);
-					if(equpDataRow["AccountTypeName"].ToString()=="资产")
-						datum3+=Convert.ToDouble(equpDataRow["AccountBeginYearDebit"])-Convert.ToDouble(equpDataRow["AccountBeginYearCredit"]);
-					else if(equpDataRow["AccountTypeName"].ToString()=="所有者权益")
-						datum5+=Convert.ToDouble(equpDataRow["AccountBeginYearCredit"])-Convert.ToDouble(equpDataRow["AccountBeginYearDebit"]);
+					beginYearDebitTotal+=Convert.ToDouble(accountRow["AccountBeginYearDebit"]);
+					beginYearCreditTotal+=Convert.ToDouble(accountRow["AccountBeginYearCredit"]);
+					if(accountRow["AccountTypeName"].ToString()=="资产")
+						assetTotal+=Convert.ToDouble(accountRow["AccountBeginYearDebit"])-Convert.ToDouble(accountRow["AccountBeginYearCredit"]);
+					else if(accountRow["AccountTypeName"].ToString()=="所有者权益")
+						equityTotal+=Convert.ToDouble(accountRow["AccountBeginYearCredit"])-Convert.ToDouble(accountRow["AccountBeginYearDebit"]);
 					else
-						datum4+=Convert.ToDouble(equpDataRow["AccountBeginYearCredit"])-Convert.ToDouble(equpDataRow["AccountBeginYearDebit"]);
+						liabilityTotal+=Convert.ToDouble(accountRow["AccountBeginYearCredit"])-Convert.ToDouble(accountRow["AccountBeginYearDebit"]);
 				}
 
 				// The boxes hold N2 text, and CheckSum parses this text back. The balance test
 				// therefore compares values rounded to two places, not raw double sums that can
 				// differ by tiny fractions.
-				txtDebit.Text=String.Format("{0:N2}",datum1);
-				txtCredit.Text=String.Format("{0:N2}",datum2);
-				txtCapital.Text=String.Format("{0:N2}",datum3);
-				txtOwe.Text=String.Format("{0:N2}",datum4);
-				txtProfit.Text=String.Format("{0:N2}",datum5);
+				txtDebit.Text=String.Format("{0:N2}",beginYearDebitTotal);
+				txtCredit.Text=String.Format("{0:N2}",beginYearCreditTotal);
+				txtCapital.Text=String.Format("{0:N2}",assetTotal);
+				txtOwe.Text=String.Format("{0:N2}",liabilityTotal);
+				txtProfit.Text=String.Format("{0:N2}",equityTotal);
 			}
 			catch(Exception error)
 			{
@@ -1056,7 +1056,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					MoveCurrencyCell();
 
 					//保存当前目录
-					string AppPath=System.IO.Directory.GetCurrentDirectory();
+					string savedDirectory=System.IO.Directory.GetCurrentDirectory();
 
 					try
 					{
@@ -1094,7 +1094,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					finally
 					{
 						//恢复原有路径
-						System.IO.Directory.SetCurrentDirectory(AppPath);
+						System.IO.Directory.SetCurrentDirectory(savedDirectory);
 					}
 					#endregion
 

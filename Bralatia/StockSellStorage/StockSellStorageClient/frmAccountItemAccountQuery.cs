@@ -437,61 +437,61 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			ts.MappingName= "view_AccountItems_Accounts";
 			ts.HeaderBackColor =Color.Ivory;
 
-			DataGridTextBoxColumn col0=new DataGridTextBoxColumn();
-			col0.HeaderText="记帐日期";
-			col0.MappingName="AccountItemDate";
-			col0.Width=80;
-			col0.NullText="";
-            col0.Alignment=HorizontalAlignment.Left;
-			col0.Format="yyyy-MM-dd";
+			DataGridTextBoxColumn colAccountItemDate=new DataGridTextBoxColumn();
+			colAccountItemDate.HeaderText="记帐日期";
+			colAccountItemDate.MappingName="AccountItemDate";
+			colAccountItemDate.Width=80;
+			colAccountItemDate.NullText="";
+            colAccountItemDate.Alignment=HorizontalAlignment.Left;
+			colAccountItemDate.Format="yyyy-MM-dd";
 
-			DataGridTextBoxColumn col4=new DataGridTextBoxColumn();
-			col4.HeaderText="凭证编号";
-			col4.MappingName="StockSellId";
-			col4.Width=140;
-			col4.NullText="";
-			col4.Alignment=HorizontalAlignment.Left;
+			DataGridTextBoxColumn colStockSellId=new DataGridTextBoxColumn();
+			colStockSellId.HeaderText="凭证编号";
+			colStockSellId.MappingName="StockSellId";
+			colStockSellId.Width=140;
+			colStockSellId.NullText="";
+			colStockSellId.Alignment=HorizontalAlignment.Left;
 
-			DataGridTextBoxColumn col1=new DataGridTextBoxColumn();
-			col1.HeaderText="摘要";
-			col1.MappingName="Remark";
-			col1.Width=180;
-			col1.NullText="";
-			col1.Alignment=HorizontalAlignment.Left;
+			DataGridTextBoxColumn colRemark=new DataGridTextBoxColumn();
+			colRemark.HeaderText="摘要";
+			colRemark.MappingName="Remark";
+			colRemark.Width=180;
+			colRemark.NullText="";
+			colRemark.Alignment=HorizontalAlignment.Left;
 
-			DataGridTextBoxColumn col5=new DataGridTextBoxColumn();
-			col5.HeaderText="本期借方";
-			col5.MappingName="AccountItemDebit";
-			col5.Width=80;
-			col5.NullText="";
-			col5.Alignment=HorizontalAlignment.Right;
-			col5.Format="N2";
+			DataGridTextBoxColumn colAccountItemDebit=new DataGridTextBoxColumn();
+			colAccountItemDebit.HeaderText="本期借方";
+			colAccountItemDebit.MappingName="AccountItemDebit";
+			colAccountItemDebit.Width=80;
+			colAccountItemDebit.NullText="";
+			colAccountItemDebit.Alignment=HorizontalAlignment.Right;
+			colAccountItemDebit.Format="N2";
 
-			DataGridTextBoxColumn col2=new DataGridTextBoxColumn();
-			col2.HeaderText="本期贷方";
-			col2.MappingName="AccountItemCredit";
-			col2.Width=80;
-			col2.NullText="";
-			col2.Alignment=HorizontalAlignment.Right;
-			col2.Format="N2";
+			DataGridTextBoxColumn colAccountItemCredit=new DataGridTextBoxColumn();
+			colAccountItemCredit.HeaderText="本期贷方";
+			colAccountItemCredit.MappingName="AccountItemCredit";
+			colAccountItemCredit.Width=80;
+			colAccountItemCredit.NullText="";
+			colAccountItemCredit.Alignment=HorizontalAlignment.Right;
+			colAccountItemCredit.Format="N2";
 
-            DataGridTextBoxColumn col6=new DataGridTextBoxColumn();
-            col6.HeaderText="借贷方向";
-            col6.MappingName="AccountItemMark";
-            col6.Width=65;
-            col6.NullText="";
-            col6.Alignment=HorizontalAlignment.Center;
+            DataGridTextBoxColumn colAccountItemMark=new DataGridTextBoxColumn();
+            colAccountItemMark.HeaderText="借贷方向";
+            colAccountItemMark.MappingName="AccountItemMark";
+            colAccountItemMark.Width=65;
+            colAccountItemMark.NullText="";
+            colAccountItemMark.Alignment=HorizontalAlignment.Center;
 
-			DataGridTextBoxColumn col3=new DataGridTextBoxColumn();
-			col3.HeaderText="借贷余额";
-			col3.MappingName="AccountItemBalance";
-			col3.Width=80;
-			col3.NullText="";
-			col3.Alignment=HorizontalAlignment.Right;
-			col3.Format="N2";
+			DataGridTextBoxColumn colAccountItemBalance=new DataGridTextBoxColumn();
+			colAccountItemBalance.HeaderText="借贷余额";
+			colAccountItemBalance.MappingName="AccountItemBalance";
+			colAccountItemBalance.Width=80;
+			colAccountItemBalance.NullText="";
+			colAccountItemBalance.Alignment=HorizontalAlignment.Right;
+			colAccountItemBalance.Format="N2";
 			
 			ts.GridColumnStyles.AddRange(new
-				DataGridColumnStyle[]{col0,col4,col1,col5,col2,col6,col3});
+				DataGridColumnStyle[]{colAccountItemDate,colStockSellId,colRemark,colAccountItemDebit,colAccountItemCredit,colAccountItemMark,colAccountItemBalance});
 			
 			dg.TableStyles.Add(ts);
 		}

@@ -554,13 +554,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				if(accountItems!=null)
 				{
 					int currentRow=dgAccountItemAddNew.CurrentCell.RowNumber;
-					int currentCell=dgAccountItemAddNew.CurrentCell.ColumnNumber;
+					int currentColumn=dgAccountItemAddNew.CurrentCell.ColumnNumber;
 					// Moving the current cell off the grid and back forces the DataGrid to commit
 					// the cell being typed in, and EndCurrentEdit then pushes it into the DataRow.
 					// Every action that reads or changes the rows calls this first, or the last
 					// typed amount would be missed by totals, checks and saving.
 					dgAccountItemAddNew.CurrentCell=new DataGridCell(-1,-1);
-					dgAccountItemAddNew.CurrentCell=new DataGridCell(currentRow,currentCell);
+					dgAccountItemAddNew.CurrentCell=new DataGridCell(currentRow,currentColumn);
 					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}
@@ -944,7 +944,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		private string UpdateAccountItems()
 		{
 			string strResult="";
-			string strE="";
+			string debitCreditMark="";
 			for(int i=0;i<accountItems.Tables["view_AccountItems_Accounts"].Rows.Count;i++)
 			{
 				DataRow dr=accountItems.Tables["view_AccountItems_Accounts"].Rows[i];
@@ -952,10 +952,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				// exactly one. Each line gets its own freshly generated key, not the AccountItemId
 				// shown in the grid.
 				if(Convert.ToDouble(dr["AccountItemDebit"])!=0)
-					strE="借";
+					debitCreditMark="借";
 				else
-					strE="贷";
-				strResult=strResult+accountItem.InsertAccountItemByProc(assist.CompanyId+assist.GetPrimaryKeyByDate(),assist.CompanyId,this.txtStockSellId.Text,dr["AccountId"].ToString(),Convert.ToDouble(dr["AccountItemDebit"]),Convert.ToDouble(dr["AccountItemCredit"]),false,assist.CompanyAccountMonthDateToday,assist.EmployeeId,"",0,strE,dr["Remark"].ToString(),assist.EmployeeId,DateTime.Now);
+					debitCreditMark="贷";
+				strResult=strResult+accountItem.InsertAccountItemByProc(assist.CompanyId+assist.GetPrimaryKeyByDate(),assist.CompanyId,this.txtStockSellId.Text,dr["AccountId"].ToString(),Convert.ToDouble(dr["AccountItemDebit"]),Convert.ToDouble(dr["AccountItemCredit"]),false,assist.CompanyAccountMonthDateToday,assist.EmployeeId,"",0,debitCreditMark,dr["Remark"].ToString(),assist.EmployeeId,DateTime.Now);
 			}
 			return strResult;		
 		}

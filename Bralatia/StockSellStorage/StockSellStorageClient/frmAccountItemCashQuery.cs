@@ -512,10 +512,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			string sMark = "";
 			for(int i=0;i<this.accountItems.Tables["view_AccountItems_Accounts"].Rows.Count;i++)
 			{
-				DataRow addRow;
-				addRow=this.accountItems.Tables["view_AccountItems_Accounts"].Rows[i];
-				sumDebit += Convert.ToDouble(addRow["AccountItemDebit"]);
-				sumCredit += Convert.ToDouble(addRow["AccountItemCredit"]);
+				DataRow row;
+				row=this.accountItems.Tables["view_AccountItems_Accounts"].Rows[i];
+				sumDebit += Convert.ToDouble(row["AccountItemDebit"]);
+				sumCredit += Convert.ToDouble(row["AccountItemCredit"]);
 			}
 			this.txtDebit.Text = string.Format("{0:N2}",sumDebit);
 			this.txtCredit.Text = string.Format("{0:N2}",sumCredit);

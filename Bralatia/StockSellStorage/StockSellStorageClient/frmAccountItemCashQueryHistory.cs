@@ -60,7 +60,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			base.MdiParent = (frmMain)parent;
+			base.MdiParent = parent;
 			assist = iAssist;
 		}
 
@@ -438,61 +438,61 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			ts1.MappingName = "view_AccountItems_Accounts";
 			ts1.HeaderBackColor = Color.Ivory;
 
-			DataGridTextBoxColumn dtc1 = new DataGridTextBoxColumn();
-			dtc1.HeaderText = "记帐日期";
-			dtc1.MappingName = "AccountItemDate";
-			dtc1.Width = 80;
-			dtc1.NullText = "";
-			dtc1.Alignment = HorizontalAlignment.Left;
-			dtc1.Format = "yyyy-MM-dd";
+			DataGridTextBoxColumn colAccountItemDate = new DataGridTextBoxColumn();
+			colAccountItemDate.HeaderText = "记帐日期";
+			colAccountItemDate.MappingName = "AccountItemDate";
+			colAccountItemDate.Width = 80;
+			colAccountItemDate.NullText = "";
+			colAccountItemDate.Alignment = HorizontalAlignment.Left;
+			colAccountItemDate.Format = "yyyy-MM-dd";
 
-			DataGridTextBoxColumn dtc1_1 = new DataGridTextBoxColumn();
-			dtc1_1.HeaderText = "凭证编号";
-			dtc1_1.MappingName = "StockSellId";
-			dtc1_1.Width = 140;
-			dtc1_1.NullText = "";
-			dtc1_1.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn colStockSellId = new DataGridTextBoxColumn();
+			colStockSellId.HeaderText = "凭证编号";
+			colStockSellId.MappingName = "StockSellId";
+			colStockSellId.Width = 140;
+			colStockSellId.NullText = "";
+			colStockSellId.Alignment = HorizontalAlignment.Left;
 
-			DataGridTextBoxColumn dtc2 = new DataGridTextBoxColumn();
-			dtc2.HeaderText = "摘要";
-			dtc2.MappingName = "Remark";
-			dtc2.Width = 180;
-			dtc2.NullText = "";
-			dtc2.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn colRemark = new DataGridTextBoxColumn();
+			colRemark.HeaderText = "摘要";
+			colRemark.MappingName = "Remark";
+			colRemark.Width = 180;
+			colRemark.NullText = "";
+			colRemark.Alignment = HorizontalAlignment.Left;
 
 
-			DataGridTextBoxColumn dtc7 = new DataGridTextBoxColumn();
-			dtc7.HeaderText = "本期借方";
-			dtc7.MappingName = "AccountItemDebit";
-			dtc7.Width = 80;
-			dtc7.NullText = "";
-			dtc7.Alignment = HorizontalAlignment.Right;
-			dtc7.Format = "N2";
+			DataGridTextBoxColumn colAccountItemDebit = new DataGridTextBoxColumn();
+			colAccountItemDebit.HeaderText = "本期借方";
+			colAccountItemDebit.MappingName = "AccountItemDebit";
+			colAccountItemDebit.Width = 80;
+			colAccountItemDebit.NullText = "";
+			colAccountItemDebit.Alignment = HorizontalAlignment.Right;
+			colAccountItemDebit.Format = "N2";
 
-			DataGridTextBoxColumn dtc8 = new DataGridTextBoxColumn();
-			dtc8.HeaderText = "本期贷方";
-			dtc8.MappingName = "AccountItemCredit";
-			dtc8.Width = 80;
-			dtc8.NullText = "";
-			dtc8.Alignment = HorizontalAlignment.Right;
-			dtc8.Format = "N2";
+			DataGridTextBoxColumn colAccountItemCredit = new DataGridTextBoxColumn();
+			colAccountItemCredit.HeaderText = "本期贷方";
+			colAccountItemCredit.MappingName = "AccountItemCredit";
+			colAccountItemCredit.Width = 80;
+			colAccountItemCredit.NullText = "";
+			colAccountItemCredit.Alignment = HorizontalAlignment.Right;
+			colAccountItemCredit.Format = "N2";
 
-			DataGridTextBoxColumn dtc9 = new DataGridTextBoxColumn();
-			dtc9.HeaderText = "借贷方向";
-			dtc9.MappingName = "AccountItemMark";
-			dtc9.Width = 65;
-			dtc9.NullText = "";
-			dtc9.Alignment = HorizontalAlignment.Center;
+			DataGridTextBoxColumn colAccountItemMark = new DataGridTextBoxColumn();
+			colAccountItemMark.HeaderText = "借贷方向";
+			colAccountItemMark.MappingName = "AccountItemMark";
+			colAccountItemMark.Width = 65;
+			colAccountItemMark.NullText = "";
+			colAccountItemMark.Alignment = HorizontalAlignment.Center;
 
-			DataGridTextBoxColumn dtc10 = new DataGridTextBoxColumn();
-			dtc10.HeaderText = "借贷余额";
-			dtc10.MappingName = "AccountItemBalance";
-			dtc10.Width = 80;
-			dtc10.NullText = "";
-			dtc10.Alignment = HorizontalAlignment.Right;
-			dtc10.Format = "N2";
+			DataGridTextBoxColumn colAccountItemBalance = new DataGridTextBoxColumn();
+			colAccountItemBalance.HeaderText = "借贷余额";
+			colAccountItemBalance.MappingName = "AccountItemBalance";
+			colAccountItemBalance.Width = 80;
+			colAccountItemBalance.NullText = "";
+			colAccountItemBalance.Alignment = HorizontalAlignment.Right;
+			colAccountItemBalance.Format = "N2";
 
-			ts1.GridColumnStyles.AddRange(new DataGridColumnStyle[] {dtc1,dtc1_1,dtc2,dtc7,dtc8,dtc9,dtc10});
+			ts1.GridColumnStyles.AddRange(new DataGridColumnStyle[] {colAccountItemDate,colStockSellId,colRemark,colAccountItemDebit,colAccountItemCredit,colAccountItemMark,colAccountItemBalance});
 			dg.TableStyles.Add(ts1);
 			return;
 		}
@@ -545,7 +545,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			double debit = 0;
 			double credit = 0;
-			string balance = "";
+			string mark = "";
 
 			for(int i=0;i<accountItems.Tables["view_AccountItems_Accounts"].Rows.Count;i++)
 			{
@@ -558,12 +558,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// The prefix carries the sign and Math.Abs gives the amount. Debit 500 and credit 800
 			// show "(贷) 300.00", and equal sums show "(平) 0.00".
 			if(debit - credit >0)
-				balance = "(借) ";
+				mark = "(借) ";
 			else if(debit - credit <0)
-				balance = "(贷) ";
+				mark = "(贷) ";
 			else
-				balance = "(平) ";
-			txtBalance.Text = balance + string.Format("{0:N2}",Math.Abs(debit - credit));
+				mark = "(平) ";
+			txtBalance.Text = mark + string.Format("{0:N2}",Math.Abs(debit - credit));
 		}
 		#endregion
 

@@ -667,22 +667,22 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							this.Cursor = Cursors.WaitCursor;
 							// The current employee is passed twice. The voucher id comes from the
 							// box bound to the current voucher.
-							string isSuccess = accountItem.UpdateIsCheck( txtStockSellId.Text, assist.CompanyId, assist.EmployeeId, assist.EmployeeId, DateTime .Now );
+							string resultMessage = accountItem.UpdateIsCheck( txtStockSellId.Text, assist.CompanyId, assist.EmployeeId, assist.EmployeeId, DateTime .Now );
 							this.Cursor = Cursors.Default;
 
 							// Success is judged only by the returned message: any text without
 							// "失败" counts as approved, and that text is shown to the user.
-							if( isSuccess.IndexOf("失败") == -1 )
+							if( resultMessage.IndexOf("失败") == -1 )
 							{								
 								// The local row is updated only after the server reports success.
 								// AcceptChanges keeps the flag from staying as a pending change,
 								// and ShowInfo then relabels the voucher and disables approval.
 								AcceptDataSet();
-								MessageBox.Show( isSuccess, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information );
+								MessageBox.Show( resultMessage, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information );
 							}
 							else
 							{					
-								MessageBox.Show( isSuccess, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error );
+								MessageBox.Show( resultMessage, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error );
 								return;
 							}
 						}

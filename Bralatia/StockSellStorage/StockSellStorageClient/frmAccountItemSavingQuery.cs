@@ -419,61 +419,61 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             ts.MappingName = "view_AccountItems_Accounts";
 			ts.HeaderBackColor=(Color.Ivory);
 			
-			DataGridTextBoxColumn dgt1=new DataGridTextBoxColumn();
-            dgt1.HeaderText = "记帐日期";
-            dgt1.MappingName = "AccountItemDate";
-            dgt1.Width = 80;
-            dgt1.NullText = "";
-            dgt1.Alignment = HorizontalAlignment.Left;
-            dgt1.Format="yyyy-MM-dd";
+			DataGridTextBoxColumn colAccountItemDate=new DataGridTextBoxColumn();
+            colAccountItemDate.HeaderText = "记帐日期";
+            colAccountItemDate.MappingName = "AccountItemDate";
+            colAccountItemDate.Width = 80;
+            colAccountItemDate.NullText = "";
+            colAccountItemDate.Alignment = HorizontalAlignment.Left;
+            colAccountItemDate.Format="yyyy-MM-dd";
 
-			DataGridTextBoxColumn dgt2=new DataGridTextBoxColumn();
-            dgt2.HeaderText = "凭证编号";
-            dgt2.MappingName = "StockSellId";
-            dgt2.Width = 140;
-            dgt2.NullText = "";
-            dgt2.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn colStockSellId=new DataGridTextBoxColumn();
+            colStockSellId.HeaderText = "凭证编号";
+            colStockSellId.MappingName = "StockSellId";
+            colStockSellId.Width = 140;
+            colStockSellId.NullText = "";
+            colStockSellId.Alignment = HorizontalAlignment.Left;
 
-			DataGridTextBoxColumn dgt3=new DataGridTextBoxColumn();
-            dgt3.HeaderText = "摘要";
-            dgt3.MappingName = "Remark";
-            dgt3.Width = 180;
-            dgt3.NullText = "";
-            dgt3.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn colRemark=new DataGridTextBoxColumn();
+            colRemark.HeaderText = "摘要";
+            colRemark.MappingName = "Remark";
+            colRemark.Width = 180;
+            colRemark.NullText = "";
+            colRemark.Alignment = HorizontalAlignment.Left;
 
 
-			DataGridTextBoxColumn dgt6=new DataGridTextBoxColumn();
-            dgt6.HeaderText = "本期借方";
-            dgt6.MappingName = "AccountItemDebit";
-            dgt6.Width = 80;
-            dgt6.NullText = "";
-            dgt6.Alignment = HorizontalAlignment.Right;
-            dgt6.Format="N2";
+			DataGridTextBoxColumn colAccountItemDebit=new DataGridTextBoxColumn();
+            colAccountItemDebit.HeaderText = "本期借方";
+            colAccountItemDebit.MappingName = "AccountItemDebit";
+            colAccountItemDebit.Width = 80;
+            colAccountItemDebit.NullText = "";
+            colAccountItemDebit.Alignment = HorizontalAlignment.Right;
+            colAccountItemDebit.Format="N2";
 
-			DataGridTextBoxColumn dgt7=new DataGridTextBoxColumn();
-            dgt7.HeaderText = "本期贷方";
-            dgt7.MappingName = "AccountItemCredit";
-            dgt7.Width = 80;
-            dgt7.NullText = "";
-            dgt7.Alignment = HorizontalAlignment.Right;
-            dgt7.Format="N2";
+			DataGridTextBoxColumn colAccountItemCredit=new DataGridTextBoxColumn();
+            colAccountItemCredit.HeaderText = "本期贷方";
+            colAccountItemCredit.MappingName = "AccountItemCredit";
+            colAccountItemCredit.Width = 80;
+            colAccountItemCredit.NullText = "";
+            colAccountItemCredit.Alignment = HorizontalAlignment.Right;
+            colAccountItemCredit.Format="N2";
 
-			DataGridTextBoxColumn dgt8=new DataGridTextBoxColumn();
-            dgt8.HeaderText = "借贷方向";
-            dgt8.MappingName = "AccountItemMark";
-            dgt8.Width = 65;
-            dgt8.NullText = "";
-            dgt8.Alignment = HorizontalAlignment.Center;
+			DataGridTextBoxColumn colAccountItemMark=new DataGridTextBoxColumn();
+            colAccountItemMark.HeaderText = "借贷方向";
+            colAccountItemMark.MappingName = "AccountItemMark";
+            colAccountItemMark.Width = 65;
+            colAccountItemMark.NullText = "";
+            colAccountItemMark.Alignment = HorizontalAlignment.Center;
             
-			DataGridTextBoxColumn dgt9=new DataGridTextBoxColumn();
-            dgt9.HeaderText = "借贷余额";
-            dgt9.MappingName = "AccountItemBalance";
-            dgt9.Width = 80;
-            dgt9.NullText = "";
-            dgt9.Alignment = HorizontalAlignment.Right;
-            dgt9.Format = "N2";
+			DataGridTextBoxColumn colAccountItemBalance=new DataGridTextBoxColumn();
+            colAccountItemBalance.HeaderText = "借贷余额";
+            colAccountItemBalance.MappingName = "AccountItemBalance";
+            colAccountItemBalance.Width = 80;
+            colAccountItemBalance.NullText = "";
+            colAccountItemBalance.Alignment = HorizontalAlignment.Right;
+            colAccountItemBalance.Format = "N2";
 		 
-			ts.GridColumnStyles.AddRange(new DataGridColumnStyle[] {dgt1,dgt2,dgt3,dgt6,dgt7,dgt8,dgt9});
+			ts.GridColumnStyles.AddRange(new DataGridColumnStyle[] {colAccountItemDate,colStockSellId,colRemark,colAccountItemDebit,colAccountItemCredit,colAccountItemMark,colAccountItemBalance});
 			dg.TableStyles.Add(ts);
 		}
 		/// <summary>
@@ -567,9 +567,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 else
                     MessageBox.Show("暂无数据可以选择！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            catch (Exception xw)
+            catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(xw.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void ClearText()

@@ -43,8 +43,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// Rows moved per previous or next step.
 		/// </summary>
 		private int pageCount = 17;
-		private double debitCount = 0.0d;
-		private double creditCount = 0.0d;
+		private double debitTotal = 0.0d;
+		private double creditTotal = 0.0d;
 		public frmAccountQuery(frmMain parent, Assist iAssist)
 		{
 			//
@@ -458,22 +458,22 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
-				debitCount = 0.0d;
-				creditCount = 0.0d;
+				debitTotal = 0.0d;
+				creditTotal = 0.0d;
 				for(int i = 0; i < accounts.Tables["view_Accounts_AccountTypes"].Rows.Count; i++)
 				{
 					DataRow dr = accounts.Tables["view_Accounts_AccountTypes"].Rows[i];
 					if (dr["AccountDebit"] != DBNull.Value)
-						debitCount += Convert.ToDouble(dr["AccountDebit"]);
+						debitTotal += Convert.ToDouble(dr["AccountDebit"]);
 					if (dr["AccountCredit"] != DBNull.Value)
-						creditCount += Convert.ToDouble(dr["AccountCredit"]);
+						creditTotal += Convert.ToDouble(dr["AccountCredit"]);
 				}		
-				txtDebit.Text = String.Format("{0:N2}", debitCount);
-				txtCredit.Text = String.Format("{0:N2}", creditCount);
+				txtDebit.Text = String.Format("{0:N2}", debitTotal);
+				txtCredit.Text = String.Format("{0:N2}", creditTotal);
 				// The totals are fields, so they are reset after display. Without this, a second
 				// query would add its sums to the first.
-				debitCount = 0.0d;
-				creditCount = 0.0d;
+				debitTotal = 0.0d;
+				creditTotal = 0.0d;
 			}
 			catch (Exception ex)
 			{

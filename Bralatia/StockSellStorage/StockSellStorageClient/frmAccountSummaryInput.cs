@@ -446,25 +446,25 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             dataGridTableStyle.HeaderBackColor = Color.Ivory;
 
             //record ID
-            DataGridTextBoxColumn recordIDTextBoxColumn = new DataGridTextBoxColumn();
-            recordIDTextBoxColumn.HeaderText = "记帐凭证编号";
-            recordIDTextBoxColumn.MappingName = "AccountSummaryId";
-            recordIDTextBoxColumn.Width = 105;
-            recordIDTextBoxColumn.NullText = "";
-            recordIDTextBoxColumn.Alignment = HorizontalAlignment.Left;
+            DataGridTextBoxColumn accountSummaryIdColumn = new DataGridTextBoxColumn();
+            accountSummaryIdColumn.HeaderText = "记帐凭证编号";
+            accountSummaryIdColumn.MappingName = "AccountSummaryId";
+            accountSummaryIdColumn.Width = 105;
+            accountSummaryIdColumn.NullText = "";
+            accountSummaryIdColumn.Alignment = HorizontalAlignment.Left;
             // IDs are assigned by the Add button and are not typed by the user.
-            recordIDTextBoxColumn.ReadOnly = true;
+            accountSummaryIdColumn.ReadOnly = true;
 
             //Description
-            DataGridTextBoxColumn endTimeTextBoxColumn = new DataGridTextBoxColumn();
-            endTimeTextBoxColumn.HeaderText = "记帐凭证摘要";
-            endTimeTextBoxColumn.MappingName = "Remark";
-            endTimeTextBoxColumn.Width = 317;
-            endTimeTextBoxColumn.NullText = "";
-            endTimeTextBoxColumn.Alignment = HorizontalAlignment.Left;
+            DataGridTextBoxColumn remarkColumn = new DataGridTextBoxColumn();
+            remarkColumn.HeaderText = "记帐凭证摘要";
+            remarkColumn.MappingName = "Remark";
+            remarkColumn.Width = 317;
+            remarkColumn.NullText = "";
+            remarkColumn.Alignment = HorizontalAlignment.Left;
 
             dataGridTableStyle.GridColumnStyles.AddRange(new DataGridColumnStyle[] {
-				recordIDTextBoxColumn,endTimeTextBoxColumn});
+				accountSummaryIdColumn,remarkColumn});
 
             dg.TableStyles.Add(dataGridTableStyle);
 

@@ -734,7 +734,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     break;                  
                     case 6:
                      //打印 
-                     System.String strAssemblyDir=System.IO.Directory.GetCurrentDirectory();
+                     System.String savedDirectory=System.IO.Directory.GetCurrentDirectory();
                      try
                      {
                           System.String report="";
@@ -766,7 +766,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                      }
                      finally
                      {
-                         System.IO.Directory.SetCurrentDirectory(strAssemblyDir);
+                         System.IO.Directory.SetCurrentDirectory(savedDirectory);
                      }
                     break;  
                   case 7:

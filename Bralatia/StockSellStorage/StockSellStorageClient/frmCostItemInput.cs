@@ -1028,16 +1028,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					String CurrentDirectory=Directory.GetCurrentDirectory();
 					try
 					{
-						string temp="";
+						string reportPath="";
 						// The report is looked for first under the current directory, then two
 						// levels up.
 						if(File.Exists("CrystalReport/crtCostItemInput.rpt"))
-							temp="CrystalReport/crtCostItemInput.rpt";
+							reportPath="CrystalReport/crtCostItemInput.rpt";
 						else if(File.Exists("../../CrystalReport/crtCostItemInput.rpt"))
-							temp="../../CrystalReport/crtCostItemInput.rpt";
+							reportPath="../../CrystalReport/crtCostItemInput.rpt";
 						else
 						{
-							temp="";
+							reportPath="";
 							MessageBox.Show("报表文件找不到","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							break;
 						}
@@ -1048,7 +1048,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							break;
 						}
 
-						frmCrystalReport frmcr=new frmCrystalReport(costItems,temp,assist.CompanyReportHeader+"费用列表");
+						frmCrystalReport frmcr=new frmCrystalReport(costItems,reportPath,assist.CompanyReportHeader+"费用列表");
 						frmcr.ShowDialog();
 					}
 					catch (Exception ex)

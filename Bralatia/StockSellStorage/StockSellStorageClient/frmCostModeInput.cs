@@ -419,10 +419,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				if(costModes != null)
 				{
-					int iRowCount = this.dgCostModeInput.CurrentCell.RowNumber;			//刷新前的行数
-					int iColumnCount = this.dgCostModeInput.CurrentCell.ColumnNumber;	//刷新前的列数
+					int currentRow = this.dgCostModeInput.CurrentCell.RowNumber;			//刷新前的行数
+					int currentColumn = this.dgCostModeInput.CurrentCell.ColumnNumber;	//刷新前的列数
 					this.dgCostModeInput.CurrentCell	= new DataGridCell(-1,-1);
-					this.dgCostModeInput.CurrentCell	= new DataGridCell(iRowCount,iColumnCount);
+					this.dgCostModeInput.CurrentCell	= new DataGridCell(currentRow,currentColumn);
 					this.BindingContext[this.dgCostModeInput.DataSource, this.dgCostModeInput.DataMember].EndCurrentEdit();
 				}
 			}
