@@ -153,7 +153,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             // relative Data paths used here and elsewhere; the directory is saved here and put
             // back in finally on every exit path.
             string curDirectory=Directory.GetCurrentDirectory();
-            string ansFile="";
+            string backupFile="";
             string currentFileUrl="";
             try
             {
@@ -182,10 +182,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
               //显示打开文件对话格
               if(OpenFileDialog1.ShowDialog()==DialogResult.OK)
               {
-                ansFile=OpenFileDialog1.FileName;
+                backupFile=OpenFileDialog1.FileName;
                 // This is a case-sensitive suffix match: "stocksellstorage.mdb" is refused, while
                 // a name such as "OldStockSellStorage.mdb" passes.
-                if(!ansFile.EndsWith("StockSellStorage.mdb"))
+                if(!backupFile.EndsWith("StockSellStorage.mdb"))
                 {
                   MessageBox.Show("数据库文件名必须是\"StockSellStorage.mdb\"！","提示",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
                   Directory.SetCurrentDirectory(curDirectory);
@@ -195,7 +195,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 // ticked; ticks are never cleared between runs.
                 this.clstProcess.SetItemChecked(0,true);
                 // The chosen file overwrites the live database in place.
-                File.Copy(ansFile,currentFileUrl,true);
+                File.Copy(backupFile,currentFileUrl,true);
                 this.clstProcess.SetItemChecked(1,true);
                 this.clstProcess.SetItemChecked(2,true);
                 MessageBox.Show("恢复数据完毕","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);

@@ -444,10 +444,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						try
 						{
-							string isSuccess=log.DeleteLogs(this.assist.CompanyId);
+							string resultMessage=log.DeleteLogs(this.assist.CompanyId);
 							// Success is judged only by the returned message not containing "失败".
 							// The same message is then shown as information or as an error.
-							if(isSuccess.IndexOf("失败")==-1)
+							if(resultMessage.IndexOf("失败")==-1)
 							{
 								ClearText();
 								this.txtNavigation.Text="";
@@ -455,11 +455,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								this.dgLogQuery.Refresh();
 								UnableButton();
 								this.tbLogQuery.Buttons[0].Enabled=true;
-								MessageBox.Show(isSuccess,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+								MessageBox.Show(resultMessage,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 							}
 							else
 							{
-								MessageBox.Show(isSuccess,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
+								MessageBox.Show(resultMessage,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
 							}
 						}
 						catch(Exception ex)

@@ -2308,7 +2308,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// GetBackgroundImageUrl, the Load fallbacks and the help file search. The directory
 			// saved here is put back in the finally block, so it is restored after OK, after
 			// Cancel and after an exception.
-			string oldurl =System.IO.Directory.GetCurrentDirectory();
+			string savedDirectory =System.IO.Directory.GetCurrentDirectory();
 			try
 			{
 				OpenFileDialog iDialog = new OpenFileDialog();     
@@ -2337,7 +2337,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				// Keep this in finally. If it sat only in the OK branch, a cancelled dialog could
 				// leave the working directory changed, and later relative lookups would then miss
 				// their files.
-				System.IO.Directory.SetCurrentDirectory(oldurl);
+				System.IO.Directory.SetCurrentDirectory(savedDirectory);
 			}
 		}
 

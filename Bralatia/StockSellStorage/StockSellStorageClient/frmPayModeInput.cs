@@ -396,10 +396,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				if(payModes != null)
 				{
-					int tempi = dgPayModeInput.CurrentCell.RowNumber;
-					int tempj = dgPayModeInput.CurrentCell.ColumnNumber;
+					int rowNumber = dgPayModeInput.CurrentCell.RowNumber;
+					int columnNumber = dgPayModeInput.CurrentCell.ColumnNumber;
 					dgPayModeInput.CurrentCell = new DataGridCell(-1,-1);
-					dgPayModeInput.CurrentCell = new DataGridCell(tempi,tempj);
+					dgPayModeInput.CurrentCell = new DataGridCell(rowNumber,columnNumber);
 					this.BindingContext[dv].EndCurrentEdit();
 				}
 			}

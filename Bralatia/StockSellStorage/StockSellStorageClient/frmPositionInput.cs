@@ -724,16 +724,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								// Only the changed rows are sent. A reply containing 失败 means
 								// failure. AcceptChanges runs only on success, so failed changes
 								// stay pending and can be saved again.
-								string rights = position.UpdatePositions(positions.GetChanges());
+								string result = position.UpdatePositions(positions.GetChanges());
 								this.Cursor = Cursors.Default;
-								if(rights.IndexOf("失败")==-1)
+								if(result.IndexOf("失败")==-1)
 								{
 									positions.AcceptChanges();
-									MessageBox.Show(rights, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+									MessageBox.Show(result, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 								}
 								else
 								{
-									MessageBox.Show(rights,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
+									MessageBox.Show(result,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
 									// On failure the navigator is not updated and the edits are
 									// kept.
 									break;
@@ -787,15 +787,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					string currentDirectory = System.IO.Directory.GetCurrentDirectory();
 					try
 					{
-						string iExePathAndName;
+						string reportFile;
 
 						if(System.IO.File.Exists("CrystalReport/crtPositionInput.rpt" ))
-							iExePathAndName = "CrystalReport/crtPositionInput.rpt";
+							reportFile = "CrystalReport/crtPositionInput.rpt";
 						else if(System.IO.File.Exists("../../CrystalReport/crtPositionInput.rpt" ))
-							iExePathAndName = "../../CrystalReport/crtPositionInput.rpt";
+							reportFile = "../../CrystalReport/crtPositionInput.rpt";
 						else
 						{
-							iExePathAndName = "";
+							reportFile = "";
 							MessageBox.Show("报表文件找不到", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							break;
 						}
@@ -804,7 +804,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							MessageBox.Show("请先查询数据！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							break;
 						}
-						frmCrystalReport newfrmCrystalReport = new frmCrystalReport(positions, iExePathAndName, assist.CompanyReportHeader + "职务列表");
+						frmCrystalReport newfrmCrystalReport = new frmCrystalReport(positions, reportFile, assist.CompanyReportHeader + "职务列表");
 						newfrmCrystalReport.ShowDialog();
 					}
 					catch(Exception ex)
@@ -836,12 +836,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								{
 									this.Cursor = Cursors.WaitCursor;
 									//调用自定义函数UpdatePositions进行修改, 并返回操作状态等信息
-									string rights = position.UpdatePositions(positions.GetChanges());
+									string saveResult = position.UpdatePositions(positions.GetChanges());
 									this.Cursor = Cursors.Default;
-									if(rights.IndexOf("失败")==-1)
+									if(saveResult.IndexOf("失败")==-1)
 									{
 										positions.AcceptChanges();
-										MessageBox.Show(rights, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+										MessageBox.Show(saveResult, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 										// Each close path re-enables the parent menu that the Load
 										// handler disabled.
 										ClientAssist.EnableMenu(this.MdiParent);
@@ -851,7 +851,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									{
 										// If the save fails, the form stays open so the changes
 										// are not lost.
-										MessageBox.Show(rights,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
+										MessageBox.Show(saveResult,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
 									}
 								}
 								catch(Exception ex)

@@ -751,12 +751,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								try
 								{
 									this.Cursor=Cursors.WaitCursor;
-									string curesult=productCategory.UpdateProductCategorys(productCategorys.GetChanges());
+									string saveResult=productCategory.UpdateProductCategorys(productCategorys.GetChanges());
 									this.Cursor=Cursors.Default;
-									if(curesult.IndexOf("失败")==-1)
+									if(saveResult.IndexOf("失败")==-1)
 									{
 										productCategorys.AcceptChanges();
-										MessageBox.Show(curesult,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+										MessageBox.Show(saveResult,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 										// The menu disabled on load must be re-enabled on every
 										// path that closes the form.
 										ClientAssist.EnableMenu(this.MdiParent);
@@ -764,7 +764,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 									}
 									else
 									{
-										MessageBox.Show(curesult,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
+										MessageBox.Show(saveResult,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
 										break;
 									}
 								}

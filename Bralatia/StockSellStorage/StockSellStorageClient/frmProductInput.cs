@@ -876,7 +876,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					break;
 				case 8:				//打印	
 					MoveCurrencyCell();
-					string filePath = Directory.GetCurrentDirectory();
+					string savedDirectory = Directory.GetCurrentDirectory();
 					try
 					{
 						string fileName = "";
@@ -910,7 +910,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					{
 						// Relative report paths depend on the current directory, so it is restored
 						// here whatever the print form does.
-						Directory.SetCurrentDirectory(filePath);
+						Directory.SetCurrentDirectory(savedDirectory);
 					}
 					break;
 				case 9:				//退出

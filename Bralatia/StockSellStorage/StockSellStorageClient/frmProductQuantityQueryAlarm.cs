@@ -274,37 +274,37 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			myDataGridStyle.MappingName="StockSellStorage_Products";
 				myDataGridStyle.HeaderBackColor=Color.Ivory;
 			//DataGridTextBoxColumn 控制 DataGrid 的一列
-			DataGridTextBoxColumn fatherIdColumn=new DataGridTextBoxColumn();
-			fatherIdColumn.HeaderText="商品编号";	//列的标题
-			fatherIdColumn.MappingName="ProductId";	//表中定义的字段名
-			fatherIdColumn.Width=105;
-			fatherIdColumn.NullText="";
-			fatherIdColumn.Alignment=HorizontalAlignment.Left;
-			DataGridTextBoxColumn sonIdColumn=new DataGridTextBoxColumn();
-			sonIdColumn.HeaderText="商品名称";
-			sonIdColumn.MappingName="ProductName";
-			sonIdColumn.Width=135;
-			sonIdColumn.NullText="";
-			sonIdColumn.Alignment=HorizontalAlignment.Left;
-			DataGridTextBoxColumn startTimeColumn=new DataGridTextBoxColumn();
-			startTimeColumn.HeaderText="预警数量";
-			startTimeColumn.MappingName="ProductAlarmQuantity";
-			startTimeColumn.Width=80;
-			startTimeColumn.NullText="";
-			startTimeColumn.Alignment=HorizontalAlignment.Right;
-			DataGridTextBoxColumn endTimeColumn=new DataGridTextBoxColumn();
-			endTimeColumn.HeaderText="库存数量";
-			endTimeColumn.MappingName="ProductQuantity";
-			endTimeColumn.Width=80;
-			endTimeColumn.NullText="";
-			endTimeColumn.Alignment=HorizontalAlignment.Right;
+			DataGridTextBoxColumn productIdColumn=new DataGridTextBoxColumn();
+			productIdColumn.HeaderText="商品编号";	//列的标题
+			productIdColumn.MappingName="ProductId";	//表中定义的字段名
+			productIdColumn.Width=105;
+			productIdColumn.NullText="";
+			productIdColumn.Alignment=HorizontalAlignment.Left;
+			DataGridTextBoxColumn productNameColumn=new DataGridTextBoxColumn();
+			productNameColumn.HeaderText="商品名称";
+			productNameColumn.MappingName="ProductName";
+			productNameColumn.Width=135;
+			productNameColumn.NullText="";
+			productNameColumn.Alignment=HorizontalAlignment.Left;
+			DataGridTextBoxColumn alarmQuantityColumn=new DataGridTextBoxColumn();
+			alarmQuantityColumn.HeaderText="预警数量";
+			alarmQuantityColumn.MappingName="ProductAlarmQuantity";
+			alarmQuantityColumn.Width=80;
+			alarmQuantityColumn.NullText="";
+			alarmQuantityColumn.Alignment=HorizontalAlignment.Right;
+			DataGridTextBoxColumn quantityColumn=new DataGridTextBoxColumn();
+			quantityColumn.HeaderText="库存数量";
+			quantityColumn.MappingName="ProductQuantity";
+			quantityColumn.Width=80;
+			quantityColumn.NullText="";
+			quantityColumn.Alignment=HorizontalAlignment.Right;
 			//Add Columns
 				myDataGridStyle.GridColumnStyles.AddRange(
 					new DataGridColumnStyle[]{
-											fatherIdColumn,
-											sonIdColumn,
-											startTimeColumn,
-											endTimeColumn});
+											productIdColumn,
+											productNameColumn,
+											alarmQuantityColumn,
+											quantityColumn});
 				dg.TableStyles.Add(myDataGridStyle);
 		}
 		//失能工具条按钮

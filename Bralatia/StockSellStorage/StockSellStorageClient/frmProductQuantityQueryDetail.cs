@@ -752,8 +752,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				case 0:
 					string productId = "";
 					string storeHouseId = "";
-					System.DateTime dataFrom = System.DateTime.Now;
-					System.DateTime dataTo = System.DateTime.Now;
+					System.DateTime dateFrom = System.DateTime.Now;
+					System.DateTime dateTo = System.DateTime.Now;
 
 					// The name boxes are read-only, so a non-empty name means the chooser set the
 					// matching id.
@@ -762,16 +762,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					if(txtStoreHouseName.Text!="")
 						storeHouseId = storeHouseIdFromChoose;
 					
-					dataFrom = dtpStartDate1.Value;
+					dateFrom = dtpStartDate1.Value;
 					// The upper bound is one day after the picked end date, so movements later on
 					// the end day still fall below it. Picking the 3rd sends the 4th.
-					dataTo = dtpStartDate2.Value.AddDays(1);
+					dateTo = dtpStartDate2.Value.AddDays(1);
 
 					try
 					{
 						this.Cursor = Cursors.WaitCursor;
 						productQuantitys = productQuantity.GetProductQuantitys(productId,
-							storeHouseId,dataFrom,dataTo,chkDateIgnore.Checked,assist.CompanyId);
+							storeHouseId,dateFrom,dateTo,chkDateIgnore.Checked,assist.CompanyId);
 						this.Cursor = Cursors.Default;
 					}
 					catch(Exception serverEx)
@@ -991,22 +991,22 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				string productId = "";
 				string storeHouseId = "";
-				System.DateTime dataFrom = System.DateTime.Now;
-				System.DateTime dataTo = System.DateTime.Now;
+				System.DateTime dateFrom = System.DateTime.Now;
+				System.DateTime dateTo = System.DateTime.Now;
 
 				if(txtProductName.Text!="")
 					productId = productIdFromChoose;
 				if(txtStoreHouseName.Text!="")
 					storeHouseId = storeHouseIdFromChoose;
 					
-				dataFrom = dtpStartDate1.Value;
-				dataTo = dtpStartDate2.Value.AddDays(1);
+				dateFrom = dtpStartDate1.Value;
+				dateTo = dtpStartDate2.Value.AddDays(1);
 
 				try
 				{
 					this.Cursor = Cursors.WaitCursor;
 					productQuantitys = productQuantity.GetProductQuantitys(productId,
-						storeHouseId,dataFrom,dataTo,chkDateIgnore.Checked,assist.CompanyId);
+						storeHouseId,dateFrom,dateTo,chkDateIgnore.Checked,assist.CompanyId);
 					this.Cursor = Cursors.Default;
 				}
 				catch(Exception serverEx)

@@ -429,11 +429,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// <param name="dg">数据表网格</param>
 		private void CreateStyles(DataGrid dg)
 		{
-			DataGridTableStyle cmr = new DataGridTableStyle();
+			DataGridTableStyle productsTableStyle = new DataGridTableStyle();
 			// MappingName must equal the result table's name. The grid applies a table style only
 			// to a list with that name, and a DataView reports its table's name.
-			cmr.MappingName = "view_Products_Areas_ProductCategorys_UnitTypes_WeightTypes";
-			cmr.HeaderBackColor = Color.Ivory;
+			productsTableStyle.MappingName = "view_Products_Areas_ProductCategorys_UnitTypes_WeightTypes";
+			productsTableStyle.HeaderBackColor = Color.Ivory;
 			
 			//创建样式的实例，并指定每个列样式实例的列名、表头覆盖文本、宽度、列显示值三种属性
 			DataGridTextBoxColumn dctlsProductId = new DataGridTextBoxColumn();
@@ -561,7 +561,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			dctlsRemark.Alignment = HorizontalAlignment.Left;
 			
 			//压入表格集合中（此句一定要，将样式压入表格中）
-			cmr.GridColumnStyles.AddRange(new DataGridColumnStyle[]{dctlsProductId,dctlsProductName,
+			productsTableStyle.GridColumnStyles.AddRange(new DataGridColumnStyle[]{dctlsProductId,dctlsProductName,
 																	dctlsProductCategoryName,
 																	dctlsProductBatchPrice,dctlsProductGroceryPrice,dctlsProductQuantity,
 																	dctlsProductPrice,dctlsProductSum,dctlsProductAlarmQuantity,
@@ -571,7 +571,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 																	dctlsAreaName,
 																	dctlsRemark});
 			
-			dg.TableStyles.Add(cmr);
+			dg.TableStyles.Add(productsTableStyle);
 		}
 		#endregion
 
@@ -852,7 +852,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// directory. The directory is saved here and restored in finally, which also
 					// runs on the early breaks. Lookups after the report dialog therefore start
 					// from the same place.
-					string close = System.IO.Directory.GetCurrentDirectory();
+					string savedDirectory = System.IO.Directory.GetCurrentDirectory();
 					try
 					{
 						// The working directory is tried first, then two levels up.
@@ -884,7 +884,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					}
 					finally
 					{
-						System.IO.Directory.SetCurrentDirectory(close);
+						System.IO.Directory.SetCurrentDirectory(savedDirectory);
 					}
 					break;
 				}

@@ -135,11 +135,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// <param name="dg"></param>
 		private void CreateStyles(DataGrid dg)
 		{
-			DataGridTableStyle dgProviders=new DataGridTableStyle();
+			DataGridTableStyle dgtsProviders=new DataGridTableStyle();
 			// This must match the bound table's TableName, or the style is ignored. Column order
 			// fixes indexes 0 = id and 1 = name, which the double-click reads.
-			dgProviders.MappingName="StockSellStorage_Providers";
-			dgProviders.HeaderBackColor=Color.Ivory;
+			dgtsProviders.MappingName="StockSellStorage_Providers";
+			dgtsProviders.HeaderBackColor=Color.Ivory;
 			
 			DataGridTextBoxColumn dgProviders_ProviderId_Col=new DataGridTextBoxColumn();
 			dgProviders_ProviderId_Col.HeaderText="供货商编号";
@@ -155,9 +155,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			dgProviders_ProviderName_Col.NullText="";
 			dgProviders_ProviderName_Col.Alignment=HorizontalAlignment.Left;
 			
-			dgProviders.GridColumnStyles.AddRange(new DataGridColumnStyle[]{dgProviders_ProviderId_Col,dgProviders_ProviderName_Col});
+			dgtsProviders.GridColumnStyles.AddRange(new DataGridColumnStyle[]{dgProviders_ProviderId_Col,dgProviders_ProviderName_Col});
 
-			dg.TableStyles.Add(dgProviders);
+			dg.TableStyles.Add(dgtsProviders);
 		}
 		/// <summary>
 		/// 导入数据

@@ -692,7 +692,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					break;
 				case 8:				//打印
 					MoveCurrencyCell();
-					string filePath = Directory.GetCurrentDirectory();
+					string savedDirectory = Directory.GetCurrentDirectory();
 					try
 					{
 						string fileName = "";
@@ -725,7 +725,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					}
 					finally
 					{
-						Directory.SetCurrentDirectory(filePath);
+						Directory.SetCurrentDirectory(savedDirectory);
 					}
 					break;
 				case 9:				//退出

@@ -384,11 +384,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 		private void CreateStyles(DataGrid dg)
 		{
-			DataGridTableStyle dFState = new DataGridTableStyle();
+			DataGridTableStyle providersTableStyle = new DataGridTableStyle();
 
 			//Ivory
-			dFState.MappingName = "StockSellStorage_Providers";
-			dFState.HeaderBackColor = Color.Ivory;
+			providersTableStyle.MappingName = "StockSellStorage_Providers";
+			providersTableStyle.HeaderBackColor = Color.Ivory;
 
 			DataGridTextBoxColumn providerId = new DataGridTextBoxColumn();
 			providerId.HeaderText = "货商编号";
@@ -536,14 +536,14 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			remark.NullText = "";
 			remark.Alignment = HorizontalAlignment.Left;
 
-			dFState.GridColumnStyles.AddRange(new DataGridColumnStyle[]{providerId,providerName,
+			providersTableStyle.GridColumnStyles.AddRange(new DataGridColumnStyle[]{providerId,providerName,
 																	providerStatus,providerLinkman,providerLinkmanPhone,
 																	providerMan,providerPhone,providerFax,providerZipcode,
 																	providerShortName,providerEmail,providerWebSite,
 																	providerAddress,providerBank,providerBankAccounts,
 																	providerTaxAccounts,providerRegistCount,providerStartDate,
 																	providerEndDate,remark});
-			dg.TableStyles.Add(dFState);
+			dg.TableStyles.Add(providersTableStyle);
 
 		}
 

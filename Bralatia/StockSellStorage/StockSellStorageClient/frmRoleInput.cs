@@ -758,17 +758,17 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					string dir=System.IO.Directory.GetCurrentDirectory();
 					try
 					{
-						string crystalReport=@"";
+						string reportFile=@"";
 						// Report paths are relative to the current directory: CrystalReport first,
 						// then ..\..\CrystalReport.
 						if(System.IO.File.Exists("CrystalReport/crtRoleInput.rpt"))
-							crystalReport=@"CrystalReport/crtRoleInput.rpt";
+							reportFile=@"CrystalReport/crtRoleInput.rpt";
 						else
 							if(System.IO.File.Exists(@"../../CrystalReport/crtRoleInput.rpt"))
-							crystalReport=@"../../CrystalReport/crtRoleInput.rpt";
+							reportFile=@"../../CrystalReport/crtRoleInput.rpt";
 						else
 							{
-								crystalReport=@"";
+								reportFile=@"";
 								MessageBox.Show("报表文件找不到","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 								break;
 							}
@@ -777,7 +777,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							MessageBox.Show("请先查询数据！","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							break;
 						}
-						frmCrystalReport frmShow=new frmCrystalReport(roles,crystalReport,assist.CompanyReportHeader+"角色列表");
+						frmCrystalReport frmShow=new frmCrystalReport(roles,reportFile,assist.CompanyReportHeader+"角色列表");
 						frmShow.ShowDialog();
 					}
 					catch(Exception error)
