@@ -733,7 +733,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 // 将原来的数值清空
                 for (int i = 0; i < sells.Tables["StockSellStorage_SellItems"].Rows.Count; i++)
                 {
-                    DataRow aRow = (DataRow)sells.Tables["StockSellStorage_SellItems"].Rows[i];
+                    DataRow aRow = sells.Tables["StockSellStorage_SellItems"].Rows[i];
                     sellQuantity = sellQuantity + Convert.ToInt32(aRow["SellItemQuantity"]);
                     sellSum = sellSum + Convert.ToDouble(aRow["SellItemSum"]);
                 }
@@ -804,7 +804,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     }
                     for (int i = 0; i < sells.Tables["StockSellStorage_SellItems"].Rows.Count; i++)
                     {
-                        DataRow dr = (DataRow)sells.Tables["StockSellStorage_SellItems"].Rows[i];
+                        DataRow dr = sells.Tables["StockSellStorage_SellItems"].Rows[i];
                         // A row with quantity 0 blocks the save. A sum of 0 is allowed.
                         if (Convert.ToInt32(dr["SellItemQuantity"]) == 0)
                         {
@@ -830,7 +830,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             {
                 for (int i = 0; i < sells.Tables["StockSellStorage_SellItems"].Rows.Count; i++)
                 {
-                    DataRow dr = (DataRow)sells.Tables["StockSellStorage_SellItems"].Rows[i];
+                    DataRow dr = sells.Tables["StockSellStorage_SellItems"].Rows[i];
                     if (dr.RowState != DataRowState.Deleted)
                         count++;
                 }
@@ -1149,7 +1149,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             {
                 for (int i = 0; i < sells.Tables["StockSellStorage_SellItems"].Rows.Count; i++)
                 {
-                    DataRow dr = (DataRow)sells.Tables["StockSellStorage_SellItems"].Rows[i];
+                    DataRow dr = sells.Tables["StockSellStorage_SellItems"].Rows[i];
                     if (dr["ProductId"].ToString() == iProductId)
                     {
                         MessageBox.Show("已存在该商品！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1318,16 +1318,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                             break;
                         }
                         string paymentStatus = "";
-                        string stockStatus = "";
+                        string storeHouseStatus = "";
                         if (chkIsPayment.Checked)
                             paymentStatus = "是";
                         else
                             paymentStatus = "否";
                         if (chkIsStoreHouse.Checked)
-                            stockStatus = "是";
+                            storeHouseStatus = "是";
                         else
-                            stockStatus = "否";
-                        frmCrystalReport frmCrystalReport = new frmCrystalReport(sells, iPath, assist.CompanyReportHeader + "销售订单详细资料", txtSellId.Text, txtCustomerName.Text, txtPayModeName.Text, txtStoreHouseName.Text, paymentStatus, stockStatus);
+                            storeHouseStatus = "否";
+                        frmCrystalReport frmCrystalReport = new frmCrystalReport(sells, iPath, assist.CompanyReportHeader + "销售订单详细资料", txtSellId.Text, txtCustomerName.Text, txtPayModeName.Text, txtStoreHouseName.Text, paymentStatus, storeHouseStatus);
                         frmCrystalReport.ShowDialog();
                     }
                     catch (Exception ex)
@@ -1492,7 +1492,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             cost = 0;
             for (int i = 0; i < sells.Tables["StockSellStorage_SellItems"].Rows.Count; i++)
             {
-                DataRow dr = (DataRow)sells.Tables["StockSellStorage_SellItems"].Rows[i];
+                DataRow dr = sells.Tables["StockSellStorage_SellItems"].Rows[i];
                 // A line costs quantity times ProductCostPrice unless it sells exactly the
                 // quantity that came with the product from the chooser. In that case the stored
                 // ProductCost is taken unchanged. For example, 3 sold at 12.5 gives 37.5.
@@ -1516,20 +1516,20 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             // because it fills ProductCostCurrent on each row and sets cost.
             AddAnSell();
             CaluProductCost();
-            string iSql = "";
+            string result = "";
             // 更新sells表和sellitems表
-            iSql = iSql + sell.UpdateSells(sells.GetChanges());
-            iSql = iSql + sellItem.InsertSellItems(sells);
+            result = result + sell.UpdateSells(sells.GetChanges());
+            result = result + sellItem.InsertSellItems(sells);
             // 更新Products表和ProductSell表
             if (chkIsStoreHouse.Checked)
             {
                 // Stock records are written only when goods are ticked as gone out. Each item row
                 // gets its own record, with 0 and the sold quantity.
-                iSql = iSql + product.UpdateProductsQuantityBySells(sells);
+                result = result + product.UpdateProductsQuantityBySells(sells);
                 for (int i = 0; i < sells.Tables["StockSellStorage_SellItems"].Rows.Count; i++)
                 {
-                    DataRow dr = (DataRow)sells.Tables["StockSellStorage_SellItems"].Rows[i];
-                    iSql = iSql + productQuantity.InsertProductQuantity(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, dr["ProductId"].ToString(), storeHouseIdFromChoose, 0, Convert.ToInt32(dr["SellItemQuantity"]), "向" + txtCustomerName.Text + "销售", assist.EmployeeId, DateTime.Now);
+                    DataRow dr = sells.Tables["StockSellStorage_SellItems"].Rows[i];
+                    result = result + productQuantity.InsertProductQuantity(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, dr["ProductId"].ToString(), storeHouseIdFromChoose, 0, Convert.ToInt32(dr["SellItemQuantity"]), "向" + txtCustomerName.Text + "销售", assist.EmployeeId, DateTime.Now);
                 }
             }
             // 更新账目
@@ -1544,9 +1544,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 // tax entry.
                 if (txtTaxPercent.Text == "" || Convert.ToInt32(txtTaxPercent.Text) == 0)
                 {
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, payModeAccount, sellSum, 0, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, payModeAccount, sellSum, 0, true,
                         assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "借", "用" + txtPayModeName.Text + "收取货款", assist.EmployeeId, System.DateTime.Now);
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "501", 0, sellSum, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "501", 0, sellSum, true,
                         assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "贷", "向" + txtCustomerName.Text + "销售", assist.EmployeeId, System.DateTime.Now);
                 }
                 else
@@ -1557,11 +1557,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                     // debit below then equals the two credits (1000 + 170).
                     double sellSumWithoutTax = sellSum / (1 + taxPercent / 100);
                     double sellTax = sellSum - sellSumWithoutTax;
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, payModeAccount, sellSum, 0, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, payModeAccount, sellSum, 0, true,
                         assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "借", "用" + txtPayModeName.Text + "收取货款", assist.EmployeeId, System.DateTime.Now);
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "501", 0, sellSumWithoutTax, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "501", 0, sellSumWithoutTax, true,
                         assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "贷", "向" + txtCustomerName.Text + "销售", assist.EmployeeId, System.DateTime.Now);
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "22101002", 0, sellTax, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "22101002", 0, sellTax, true,
                         assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "贷", "向" + txtCustomerName.Text + "销售的销项税额", assist.EmployeeId, System.DateTime.Now);
                 }
                 // The cost entries are posted only when goods leave the warehouse. They debit and
@@ -1569,13 +1569,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 accountDetailId = assist.CompanyId + assist.GetPrimaryKeyByDate();
                 if (chkIsStoreHouse.Checked)
                 {
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "511", cost, 0, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "511", cost, 0, true,
                           assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "借", "销售结转成本", assist.EmployeeId, System.DateTime.Now);
-                    iSql = iSql + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "135", 0, cost, true,
+                    result = result + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(), assist.CompanyId, accountDetailId, "135", 0, cost, true,
                         assist.CompanyAccountMonthDateToday, assist.EmployeeId, assist.EmployeeId, 0, "贷", "销售结转成本", assist.EmployeeId, System.DateTime.Now);
                 }
             }
-            return iSql;
+            return result;
         }
         
         private void btnTaxPercentSearch_Click(object sender, EventArgs e)

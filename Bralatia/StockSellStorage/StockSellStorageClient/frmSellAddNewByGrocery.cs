@@ -761,7 +761,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		/// <returns>未删除记录的个数</returns>
 		private int CountUnDeletedRecord()
 		{
-			int iRdr = 0;
+			int undeletedCount = 0;
 			try
 			{
 				for(int i=0 ; i< sells.Tables["StockSellStorage_SellItems"].Rows.Count ; i++)
@@ -770,15 +770,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// Rows.Count still includes rows marked Deleted until AcceptChanges. This
 					// count only covers those still shown. It returns 0 if anything throws.
 					if(row.RowState != DataRowState.Deleted)
-						iRdr ++;
+						undeletedCount ++;
 				}
 			}
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK, MessageBoxIcon.Error);
-				iRdr = 0;
+				undeletedCount = 0;
 			}
-			return iRdr;
+			return undeletedCount;
 		}
 		/// <summary>
 		/// 更新结果导航部分
@@ -1306,11 +1306,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						}
 						// On a successful save this is reached after AcceptChanges, and when the
 						// order was already saved it is reached directly.
-						int rdr = sells.Tables["StockSellStorage_SellItems"].Rows.Count;
-						if(rdr == 0)
-							UpdateNavigator(0,rdr);
+						int rowCount = sells.Tables["StockSellStorage_SellItems"].Rows.Count;
+						if(rowCount == 0)
+							UpdateNavigator(0,rowCount);
 						else
-							UpdateNavigator(dgSellItemAddNewByGrocery.CurrentCell.RowNumber+1,rdr);
+							UpdateNavigator(dgSellItemAddNewByGrocery.CurrentCell.RowNumber+1,rowCount);
 					}
 					catch(Exception ex)
 					{
@@ -1487,13 +1487,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				{
 					double taxPercent = Convert.ToDouble(txtTaxPercent.Text);
 					// The entered sales total is treated as VAT-inclusive and split into net and
-					// tax. For example, sellSum 117 at 17% gives sum 117 / 1.17 = 100 and tax 17.
+					// tax. For example, sellSum 117 at 17% gives netSellSum 117 / 1.17 = 100 and tax 17.
 					// The three entries then balance: debit 117 against credits of 100 and 17.
-					double sum = sellSum/(1+taxPercent/100);
-					double taxPercentSum = sellSum - sum;
+					double netSellSum = sellSum/(1+taxPercent/100);
+					double outputTaxAmount = sellSum - netSellSum;
 					result += accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,voucherId,payModeAccount,sellSum,0,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"借","用"+txtPayModeName.Text+"收取货款",assist.EmployeeId,DateTime.Now);
-					result += accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,voucherId,"501",0,sum,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"贷","零售",assist.EmployeeId,DateTime.Now);
-					result += accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,voucherId,"22101002",0,taxPercentSum,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"贷","零售的销项税额",assist.EmployeeId,DateTime.Now);
+					result += accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,voucherId,"501",0,netSellSum,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"贷","零售",assist.EmployeeId,DateTime.Now);
+					result += accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,voucherId,"22101002",0,outputTaxAmount,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"贷","零售的销项税额",assist.EmployeeId,DateTime.Now);
 				}
 				// The cost transfer is booked under a new voucher id. It is separate from the
 				// receipt voucher above, and both sides carry the cost total from CaluProductCost.

@@ -889,11 +889,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		private void CreateStyles(DataGrid dg)
 		{
 			//定义一个DataGridTableStyle
-            DataGridTableStyle stScore = new DataGridTableStyle();
+            DataGridTableStyle dgtsSellItems = new DataGridTableStyle();
             // Must equal the item table name, or the grid ignores this style and shows default
             // columns.
-            stScore.MappingName = "view_SellItems_Products";
-			stScore.HeaderBackColor = Color.Ivory;
+            dgtsSellItems.MappingName = "view_SellItems_Products";
+			dgtsSellItems.HeaderBackColor = Color.Ivory;
 
 			//产生第一个文本列
 			DataGridTextBoxColumn tbColumnSellItemId = new DataGridTextBoxColumn();
@@ -956,11 +956,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			tbColumnRemark.Alignment = HorizontalAlignment.Left;
 
 			//向列风格集合加入文本列
-			stScore.GridColumnStyles.AddRange(new DataGridColumnStyle[]{tbColumnSellItemId,
+			dgtsSellItems.GridColumnStyles.AddRange(new DataGridColumnStyle[]{tbColumnSellItemId,
 				tbColumnProId,tbColumnProName,tbColumnQuantity,tbColumnPrice,tbColumnSum,tbColumnRemark});
 
-			//向表风格集合加入对象stScore
-			dg.TableStyles.Add(stScore);
+			//向表风格集合加入对象dgtsSellItems
+			dg.TableStyles.Add(dgtsSellItems);
 		}
 
 		/// <summary>

@@ -975,8 +975,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				case 0:
 					string sellId="";
-					string payModeName="";
-					string storeHouseName="";
+					string payModeId="";
+					string storeHouseId="";
 					System.DateTime startDate1=System.DateTime.Now;
 					System.DateTime startDate2=System.DateTime.Now;
 					
@@ -986,12 +986,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// The id from the choose dialog is sent, not the displayed name. An empty text
 					// box means no pay mode filter. ClearText empties the box and the id together.
 					if(this.txtPayModeName.Text!="")
-						payModeName=this.payModeIdFromChoose;
+						payModeId=this.payModeIdFromChoose;
 
 					// An empty text box means no warehouse filter, and the chosen warehouse id is
 					// sent.
 					if(this.txtStoreHouseName.Text!="")
-						storeHouseName=this.storeHouseIdFromChoose;
+						storeHouseId=this.storeHouseIdFromChoose;
 
 					startDate1=dtpStartDate1.Value;
 					// The end picker is moved one day later before it is sent. Both pickers keep
@@ -1002,7 +1002,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					try
 					{
 						Cursor=Cursors.WaitCursor;
-						sells=sell.GetSellsAndSellItems(sellId,"0001",payModeName,storeHouseName,"-1","-1",
+						sells=sell.GetSellsAndSellItems(sellId,"0001",payModeId,storeHouseId,"-1","-1",
 							startDate1,startDate2,this.chkDateIgnore.Checked,assist.CompanyId);
 						Cursor=Cursors.Default;
 					}
@@ -1118,17 +1118,17 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					try
 					{
 						//报表地址
-						string result="";
+						string reportPath="";
 
 						// The first location that exists is used. If neither exists, the method
 						// returns without a report.
 						if(System.IO.File.Exists("CrystalReport/crtSellAndSellItemsByGrocery.rpt"))
-							result="CrystalReport/crtSellAndSellItemsByGrocery.rpt";
+							reportPath="CrystalReport/crtSellAndSellItemsByGrocery.rpt";
 						else if(System.IO.File.Exists("../../CrystalReport/crtSellAndSellItemsByGrocery.rpt"))
-							result="../../CrystalReport/crtSellAndSellItemsByGrocery.rpt";
+							reportPath="../../CrystalReport/crtSellAndSellItemsByGrocery.rpt";
 						else									
 						{
-							result="";
+							reportPath="";
 							MessageBox.Show("报表文件找不到","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							// return leaves the whole handler; the finally still restores the
 							// directory.
@@ -1150,7 +1150,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						// report values, together with the whole data set.
 						System.Data.DataRow drPrint=sells.Tables["view_Sells_Customers_PayModes_StoreHouses"].Rows[cpPrint];
 
-						frmCrystalReport frmCrystalReportView=new frmCrystalReport(sells,result,
+						frmCrystalReport frmCrystalReportView=new frmCrystalReport(sells,reportPath,
 							assist.CompanyReportHeader + "零售订单详细资料",
 							drPrint["SellId"].ToString(),
 							"",
@@ -1185,8 +1185,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			if(this.tbSellAndSellItemQueryByGrocery.Buttons[0].Enabled==true)
 			{			
 				string sellId="";
-				string payModeName="";
-				string storeHouseName="";
+				string payModeId="";
+				string storeHouseId="";
 				System.DateTime startDate1=System.DateTime.Now;
 				System.DateTime startDate2=System.DateTime.Now;
 					
@@ -1194,10 +1194,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					sellId=this.txtSellId.Text;
 
 				if(this.txtPayModeName.Text!="")
-					payModeName=this.payModeIdFromChoose;
+					payModeId=this.payModeIdFromChoose;
 
 				if(this.txtStoreHouseName.Text!="")
-					storeHouseName=this.storeHouseIdFromChoose;
+					storeHouseId=this.storeHouseIdFromChoose;
 
 				startDate1=dtpStartDate1.Value;
 				// Same one-day shift of the end date as the toolbar search. Keep the two in step.
@@ -1206,7 +1206,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				try
 				{
 					Cursor=Cursors.WaitCursor;
-					sells=sell.GetSellsAndSellItems(sellId,"0001",payModeName,storeHouseName,"-1","-1",
+					sells=sell.GetSellsAndSellItems(sellId,"0001",payModeId,storeHouseId,"-1","-1",
 						startDate1,startDate2,this.chkDateIgnore.Checked,assist.CompanyId);
 					Cursor=Cursors.Default;
 				}

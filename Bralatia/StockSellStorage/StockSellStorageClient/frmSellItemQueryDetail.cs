@@ -654,22 +654,22 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			switch(this.tbSellItemQueryDetail.Buttons.IndexOf(e.Button))
 			{
 				case 0://查询
-					string sellSearch = "";
-					DateTime dtpStart1 = System.DateTime.Now;
-					DateTime dtpStart2 = System.DateTime.Now;
+					string productId = "";
+					DateTime startDate = System.DateTime.Now;
+					DateTime endDate = System.DateTime.Now;
 					// The product id is sent only while a name is shown. ClearText empties the
 					// name and productIdFromChoose together, which keeps the two in step.
 					if(this.txtProductName.Text!="")
-						sellSearch = this.productIdFromChoose;
-					dtpStart1 = this.dtpStartDate1.Value;
+						productId = this.productIdFromChoose;
+					startDate = this.dtpStartDate1.Value;
 					// The upper bound sent is one day past the picked end date, so the range
 					// reaches past the end date itself. The picker's value also carries a time of
 					// day, so neither bound falls at midnight.
-					dtpStart2 = this.dtpStartDate2.Value.AddDays(1);
+					endDate = this.dtpStartDate2.Value.AddDays(1);
 					try
 					{
 						this.Cursor = Cursors.WaitCursor;
-						sellItems = sellItem.GetSellItemsByProduct(sellSearch,"",dtpStart1,dtpStart2,this.chkDateIgnore.Checked,assist.CompanyId);
+						sellItems = sellItem.GetSellItemsByProduct(productId,"",startDate,endDate,this.chkDateIgnore.Checked,assist.CompanyId);
 						this.Cursor = Cursors.Default;
 					}
 					catch(Exception ex)
@@ -861,17 +861,17 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// successful query disables Search.
 			if(tbSellItemQueryDetail.Buttons[0].Enabled == true)
 			{
-				string sellSearch = "";
-				DateTime dtpStart1 = System.DateTime.Now;
-				DateTime dtpStart2 = System.DateTime.Now;
+				string productId = "";
+				DateTime startDate = System.DateTime.Now;
+				DateTime endDate = System.DateTime.Now;
 				if(this.txtProductName.Text!="")
-					sellSearch = this.productIdFromChoose;
-				dtpStart1 = this.dtpStartDate1.Value;
-				dtpStart2 = this.dtpStartDate2.Value.AddDays(1);
+					productId = this.productIdFromChoose;
+				startDate = this.dtpStartDate1.Value;
+				endDate = this.dtpStartDate2.Value.AddDays(1);
 				try
 				{
 					this.Cursor = Cursors.WaitCursor;
-					sellItems = sellItem.GetSellItemsByProduct(sellSearch,"",dtpStart1,dtpStart2,this.chkDateIgnore.Checked,assist.CompanyId);
+					sellItems = sellItem.GetSellItemsByProduct(productId,"",startDate,endDate,this.chkDateIgnore.Checked,assist.CompanyId);
 					this.Cursor = Cursors.Default;
 				}
 				catch(Exception ex)

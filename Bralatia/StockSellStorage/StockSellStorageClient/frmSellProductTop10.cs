@@ -483,8 +483,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		            // "false".
 		            string iIsPayment = "-1";
 		            string iIsStoreHouse = "-1";
-		            DateTime dsStart1 = DateTime.Now;
-		            DateTime dsEnd2 = DateTime.Now;
+		            DateTime startDate = DateTime.Now;
+		            DateTime endDate = DateTime.Now;
 		            if (cboIsPayment.SelectedItem.ToString() == "未收款") 
 		            {
 		                iIsPayment = "false";
@@ -502,15 +502,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		            {
 		                iIsStoreHouse = "true";
 		            }
-		            dsStart1 = dtpStartDate1.Value;
+		            startDate = dtpStartDate1.Value;
 		            // The upper bound is the day after the chosen end date, so picking the 5th
 		            // sends the 6th and the end day's sales fall inside the range.
-		            dsEnd2 = dtpStartDate2.Value.AddDays(1);
+		            endDate = dtpStartDate2.Value.AddDays(1);
 
 					try
 					{
 						this.Cursor = Cursors.WaitCursor;
-                        sells = sell.GetSellsByProductTop10(iIsPayment, iIsStoreHouse, dsStart1, dsEnd2, chkDateIgnore.Checked, this.assist.CompanyId);
+                        sells = sell.GetSellsByProductTop10(iIsPayment, iIsStoreHouse, startDate, endDate, chkDateIgnore.Checked, this.assist.CompanyId);
 						this.Cursor = Cursors.Default;
 					}
 					catch(Exception ex)
@@ -694,8 +694,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
                 string iIsPayment = "-1";
                 string iIsStoreHouse = "-1";
-                DateTime dsStart1 = DateTime.Now;
-                DateTime dsEnd2 = DateTime.Now;
+                DateTime startDate = DateTime.Now;
+                DateTime endDate = DateTime.Now;
                 if (cboIsPayment.SelectedItem.ToString() == "未收款")
                 {
                     iIsPayment = "false";
@@ -713,13 +713,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 {
                     iIsStoreHouse = "true";
                 }
-                dsStart1 = dtpStartDate1.Value;
-                dsEnd2 = dtpStartDate2.Value.AddDays(1);
+                startDate = dtpStartDate1.Value;
+                endDate = dtpStartDate2.Value.AddDays(1);
 
 				try
 				{
 					this.Cursor = Cursors.WaitCursor;
-                    sells = sell.GetSellsByProductTop10(iIsPayment, iIsStoreHouse, dsStart1, dsEnd2, chkDateIgnore.Checked, this.assist.CompanyId);
+                    sells = sell.GetSellsByProductTop10(iIsPayment, iIsStoreHouse, startDate, endDate, chkDateIgnore.Checked, this.assist.CompanyId);
 					this.Cursor = Cursors.Default;
 				}
 				catch(Exception ex)

@@ -1027,7 +1027,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// The working directory is saved and restored in finally so the relative
 					// report paths resolve the same way on every print, whatever the report dialog
 					// does to it.
-					string unableText = Directory.GetCurrentDirectory();
+					string originalDirectory = Directory.GetCurrentDirectory();
 					try 
 					{ 
 						string fileName = "";
@@ -1057,7 +1057,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					}
 					finally
 					{
-						Directory.SetCurrentDirectory(unableText);
+						Directory.SetCurrentDirectory(originalDirectory);
 					}
 					break;
 				// The form has no control box, so this button is the only place the parent menu

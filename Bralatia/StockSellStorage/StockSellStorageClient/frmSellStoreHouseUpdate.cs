@@ -939,18 +939,18 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 		private void SearchSells() {
 			string sellid="";
 			string customerid="";
-			string ishouse="-1";
+			string isStoreHouse="-1";
 			DateTime startdate=DateTime.Now;
 			DateTime enddate=DateTime.Now;
 			if (txtSellId.Text!="") sellid=txtSellId.Text;
 			if (txtCustomerName.Text!="") customerid=customerIdFromChoose;
-			if (cboIsStoreHouse.SelectedItem.ToString()=="未出库") ishouse="false";
-			else if (cboIsStoreHouse.SelectedItem.ToString()=="已出库") ishouse="true";
+			if (cboIsStoreHouse.SelectedItem.ToString()=="未出库") isStoreHouse="false";
+			else if (cboIsStoreHouse.SelectedItem.ToString()=="已出库") isStoreHouse="true";
 			startdate=dtpStartDate1.Value;
 			enddate=dtpStartDate2.Value.AddDays(1);
 			try {
 				this.Cursor=Cursors.WaitCursor;
-				sells=sell.GetSellsByStoreHouse(sellid,customerid,startdate,enddate,chkDateIgnore.Checked,ishouse,assist.CompanyId);
+				sells=sell.GetSellsByStoreHouse(sellid,customerid,startdate,enddate,chkDateIgnore.Checked,isStoreHouse,assist.CompanyId);
 				this.Cursor=Cursors.Default;
 			}
 			catch (Exception ex) {
@@ -1097,8 +1097,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 								else isSellPayment="否";
 								if ((sellRow["SellIsStoreHouse"]!=null) && Convert.ToBoolean(sellRow["SellIsStoreHouse"])) isSellStoreHouse="是";
 								else isSellStoreHouse="否";
-								frmCrystalReport fSellStoreHouseUpdate=new frmCrystalReport(sells,strReportFileName,assist.CompanyReportHeader+"销售订单详细资料",sellRow["SellId"].ToString(),sellRow["CustomerName"].ToString(),sellRow["PayModeName"].ToString(),sellRow["StoreHouseName"].ToString(),isSellPayment,isSellStoreHouse);
-								fSellStoreHouseUpdate.ShowDialog();
+								frmCrystalReport reportViewer=new frmCrystalReport(sells,strReportFileName,assist.CompanyReportHeader+"销售订单详细资料",sellRow["SellId"].ToString(),sellRow["CustomerName"].ToString(),sellRow["PayModeName"].ToString(),sellRow["StoreHouseName"].ToString(),isSellPayment,isSellStoreHouse);
+								reportViewer.ShowDialog();
 							}
 							catch (Exception ex) {
 								MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);

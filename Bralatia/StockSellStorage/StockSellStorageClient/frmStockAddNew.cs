@@ -1606,14 +1606,14 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// stockSum is treated as tax-inclusive. At 17% a sum of 117.00 gives 117 /
 					// 1.17 = 100.00 net and 17.00 input tax. The two debits then add up to the
 					// single 117.00 credit.
-					double theDebtor = stockSum/(1 + theTaxPercent/100);	//借入金额
-					double theDebtorOfInputTax = stockSum - theDebtor; //进项税额对应的借入金额
+					double netAmount = stockSum/(1 + theTaxPercent/100);	//借入金额
+					double inputTaxAmount = stockSum - netAmount; //进项税额对应的借入金额
 
 					returnStr = returnStr + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,
-						sourceBillId,storeHouseAccount,theDebtor,0.00,true,assist.CompanyAccountMonthDateToday,
+						sourceBillId,storeHouseAccount,netAmount,0.00,true,assist.CompanyAccountMonthDateToday,
 						assist.EmployeeId,assist.EmployeeId,0.00,"借","从" + txtProviderName.Text + "进货",assist.EmployeeId,System.DateTime.Now);
 					returnStr = returnStr + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,
-						sourceBillId,"22101001",theDebtorOfInputTax,0.00,true,assist.CompanyAccountMonthDateToday,
+						sourceBillId,"22101001",inputTaxAmount,0.00,true,assist.CompanyAccountMonthDateToday,
 						assist.EmployeeId,assist.EmployeeId,0.00,"借","从" + txtProviderName.Text + "进货的进项税额",assist.EmployeeId,System.DateTime.Now);
 					returnStr = returnStr + accountItem.InsertAccountItemByProc(assist.CompanyId + assist.GetPrimaryKeyByDate(),assist.CompanyId,
 						sourceBillId,payModeAccount,0.00,stockSum,true,assist.CompanyAccountMonthDateToday,

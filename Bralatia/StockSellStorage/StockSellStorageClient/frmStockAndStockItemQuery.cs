@@ -1319,16 +1319,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					string tmpDirectory = Directory.GetCurrentDirectory();
 					try
 					{
-						string reportFileDirectory="";
+						string reportPath="";
 						// Relative paths are resolved against the current directory: first the
 						// CrystalReport folder under it, then the one two levels up.
 						if (File.Exists(@"CrystalReport/crtStockAndStockItems.rpt"))
-							reportFileDirectory = @"CrystalReport/crtStockAndStockItems.rpt";
+							reportPath = @"CrystalReport/crtStockAndStockItems.rpt";
 						else if (File.Exists(@"../../CrystalReport/crtStockAndStockItems.rpt"))
-							reportFileDirectory = @"../../CrystalReport/crtStockAndStockItems.rpt";
+							reportPath = @"../../CrystalReport/crtStockAndStockItems.rpt";
 						else
 						{
-							reportFileDirectory="";
+							reportPath="";
 							MessageBox.Show("报表文件找不到","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							break;
 						}
@@ -1356,7 +1356,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						else
 							printIsStoreHouse="否";
 
-						frmCrystalReport frm=new frmCrystalReport(stocks,reportFileDirectory,this.assist.CompanyReportHeader+"进货订单详细资料",dr["StockId"].ToString(),dr["ProviderName"].ToString(),dr["PayModeName"].ToString(),dr["StoreHouseName"].ToString(),printIsPayment,printIsStoreHouse);
+						frmCrystalReport frm=new frmCrystalReport(stocks,reportPath,this.assist.CompanyReportHeader+"进货订单详细资料",dr["StockId"].ToString(),dr["ProviderName"].ToString(),dr["PayModeName"].ToString(),dr["StoreHouseName"].ToString(),printIsPayment,printIsStoreHouse);
 						frm.ShowDialog();
 					}
 					catch(Exception error)

@@ -375,19 +375,19 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			myStockGridTableStyle.MappingName="view_Stocks_Providers_PayModes_StoreHouses";
 			myStockGridTableStyle.HeaderBackColor = System.Drawing.Color.Ivory;
 
-			DataGridTextBoxColumn StockIdColumnStyle  = new DataGridTextBoxColumn();
-			StockIdColumnStyle.HeaderText="供货商编号";
-			StockIdColumnStyle.MappingName="ProviderId";
-			StockIdColumnStyle.Width=105;
-			StockIdColumnStyle.NullText="";
-			StockIdColumnStyle.Alignment = HorizontalAlignment.Left;
-
 			DataGridTextBoxColumn ProviderIdColumnStyle  = new DataGridTextBoxColumn();
-			ProviderIdColumnStyle.HeaderText="供货商名称";
-			ProviderIdColumnStyle.MappingName="ProviderName";
-			ProviderIdColumnStyle.Width=300;
+			ProviderIdColumnStyle.HeaderText="供货商编号";
+			ProviderIdColumnStyle.MappingName="ProviderId";
+			ProviderIdColumnStyle.Width=105;
 			ProviderIdColumnStyle.NullText="";
 			ProviderIdColumnStyle.Alignment = HorizontalAlignment.Left;
+
+			DataGridTextBoxColumn ProviderNameColumnStyle  = new DataGridTextBoxColumn();
+			ProviderNameColumnStyle.HeaderText="供货商名称";
+			ProviderNameColumnStyle.MappingName="ProviderName";
+			ProviderNameColumnStyle.Width=300;
+			ProviderNameColumnStyle.NullText="";
+			ProviderNameColumnStyle.Alignment = HorizontalAlignment.Left;
 
 			DataGridTextBoxColumn StockQuantityColumnStyle  = new DataGridTextBoxColumn();
 			StockQuantityColumnStyle.HeaderText="进货数量";
@@ -408,7 +408,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			
 			//将以上DataGridColumnStyles添加到myStockGridTableStyle中
 			myStockGridTableStyle.GridColumnStyles.AddRange(
-				new DataGridColumnStyle[] {StockIdColumnStyle,ProviderIdColumnStyle,StockQuantityColumnStyle,StockSumColumnStyle});
+				new DataGridColumnStyle[] {ProviderIdColumnStyle,ProviderNameColumnStyle,StockQuantityColumnStyle,StockSumColumnStyle});
 			//将myStockGridTableStyle添加到dg.TableStyles中
 			dg.TableStyles.Add(myStockGridTableStyle);
 		}
@@ -695,8 +695,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					
 						// The report gets the whole DataSet, not dv, so the StockSum DESC sort of
 						// the view is not passed to it.
-						frmCrystalReport setupwin = new frmCrystalReport(this.stocks,reportPath,this.assist.CompanyReportHeader + "供货商进货排行榜");
-						setupwin.ShowDialog();
+						frmCrystalReport reportViewer = new frmCrystalReport(this.stocks,reportPath,this.assist.CompanyReportHeader + "供货商进货排行榜");
+						reportViewer.ShowDialog();
 					}
 					catch(Exception eError)
 					{

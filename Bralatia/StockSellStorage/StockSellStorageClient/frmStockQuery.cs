@@ -1030,8 +1030,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					break;
 				case 6:
 					string fileName;
-					string newFile;
-					newFile = System.IO.Directory.GetCurrentDirectory();
+					string originalDirectory;
+					originalDirectory = System.IO.Directory.GetCurrentDirectory();
 
 					try
 					{
@@ -1070,7 +1070,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						// Runs even on the breaks above, so the working directory is the same
 						// after printing as before and later relative report lookups still
 						// resolve.
-						System.IO.Directory.SetCurrentDirectory(newFile);
+						System.IO.Directory.SetCurrentDirectory(originalDirectory);
 					}
 					break;
 				case 7:

@@ -860,8 +860,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 				//检查sql是否成功连接查询返回DataSet
 				if (providers!=null)
 				{
-					frmProviderChoose fProduct=new frmProviderChoose(providers.Tables["StockSellStorage_Providers"]);
-					fProduct.ShowDialog();
+					frmProviderChoose fProviderChoose=new frmProviderChoose(providers.Tables["StockSellStorage_Providers"]);
+					fProviderChoose.ShowDialog();
 					// The chooser hands its result back through static fields on Assist. "" means
 					// the dialog closed without a choice, and "-1" means the choice was cleared.
 					// The fields are reset afterwards so the next open does not read a stale
@@ -966,13 +966,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 							string providerid="";
 							// "-1" reaches GetStocksByStoreHouse when "全部" is selected; the other
 							// two choices send "false" or "true".
-							string ishouse="-1";
+							string isStoreHouse="-1";
 							DateTime startdate=DateTime.Now;
 							DateTime enddate=DateTime.Now;
 							if (txtStockId.Text!="") stockid=txtStockId.Text;
 							if (txtProviderName.Text!="") providerid=providerIdFromChoose;
-							if (cboIsStoreHouse.SelectedItem.ToString()=="未入库") ishouse="false";
-							else if (cboIsStoreHouse.SelectedItem.ToString()=="已入库") ishouse="true";
+							if (cboIsStoreHouse.SelectedItem.ToString()=="未入库") isStoreHouse="false";
+							else if (cboIsStoreHouse.SelectedItem.ToString()=="已入库") isStoreHouse="true";
 							startdate=dtpStartDate1.Value;
 							// The end bound is pushed one day past the picked date so orders made
 							// later that day still fall inside. For example, picking the 5th sends
@@ -980,7 +980,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 							enddate=dtpStartDate2.Value.AddDays(1);
 							try {
 								this.Cursor=Cursors.WaitCursor;
-								stocks=stock.GetStocksByStoreHouse(stockid,providerid,startdate,enddate,chkDateIgnore.Checked,ishouse,assist.CompanyId);
+								stocks=stock.GetStocksByStoreHouse(stockid,providerid,startdate,enddate,chkDateIgnore.Checked,isStoreHouse,assist.CompanyId);
 								this.Cursor=Cursors.Default;
 							}
 							catch (Exception ex) {
@@ -1146,8 +1146,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 								else isStockPayment="否";
 								if ((stockRow["StockIsStoreHouse"]!=null) && Convert.ToBoolean(stockRow["StockIsStoreHouse"])) isStockStoreHouse="是";
 								else isStockStoreHouse="否";
-								frmCrystalReport fStockStoreHouseUpdate=new frmCrystalReport(stocks,strReportFileName,assist.CompanyReportHeader+"进货订单详细资料",stockRow["StockId"].ToString(),stockRow["ProviderName"].ToString(),stockRow["PayModeName"].ToString(),stockRow["StoreHouseName"].ToString(),isStockPayment,isStockStoreHouse);
-								fStockStoreHouseUpdate.ShowDialog();
+								frmCrystalReport reportViewer=new frmCrystalReport(stocks,strReportFileName,assist.CompanyReportHeader+"进货订单详细资料",stockRow["StockId"].ToString(),stockRow["ProviderName"].ToString(),stockRow["PayModeName"].ToString(),stockRow["StoreHouseName"].ToString(),isStockPayment,isStockStoreHouse);
+								reportViewer.ShowDialog();
 							} 
 							catch (Exception ex) {
 								MessageBox.Show(ex.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -1270,18 +1270,18 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 			if (tbStockStoreHouseUpdate.Buttons[(int)ButtonName.Search].Enabled) {
 				string stockid="";
 				string providerid="";
-				string ishouse="-1";
+				string isStoreHouse="-1";
 				DateTime startdate=DateTime.Now;
 				DateTime enddate=DateTime.Now;
 				if (txtStockId.Text!="") stockid=txtStockId.Text;
 				if (txtProviderName.Text!="") providerid=providerIdFromChoose;
-				if (cboIsStoreHouse.SelectedItem.ToString()=="未入库") ishouse="false";
-				else if (cboIsStoreHouse.SelectedItem.ToString()=="已入库") ishouse="true";
+				if (cboIsStoreHouse.SelectedItem.ToString()=="未入库") isStoreHouse="false";
+				else if (cboIsStoreHouse.SelectedItem.ToString()=="已入库") isStoreHouse="true";
 				startdate=dtpStartDate1.Value;
 				enddate=dtpStartDate2.Value.AddDays(1);
 				try {
 					this.Cursor=Cursors.WaitCursor;
-					stocks=stock.GetStocksByStoreHouse(stockid,providerid,startdate,enddate,chkDateIgnore.Checked,ishouse,assist.CompanyId);
+					stocks=stock.GetStocksByStoreHouse(stockid,providerid,startdate,enddate,chkDateIgnore.Checked,isStoreHouse,assist.CompanyId);
 					this.Cursor=Cursors.Default;
 				}
 				catch (Exception ex) {

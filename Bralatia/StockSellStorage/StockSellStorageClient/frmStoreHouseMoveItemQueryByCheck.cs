@@ -444,11 +444,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 		private void CreateStyles(DataGrid dg)
 		{
-			DataGridTableStyle dgS1 = new DataGridTableStyle();
+			DataGridTableStyle dgtsStoreHouseMoveItems = new DataGridTableStyle();
 			// The style applies only while this name matches the table behind the DataView set as
 			// DataSource.
-			dgS1.MappingName = "view_StoreHouseMoveItems_StoreHouses_Products";
-			dgS1.HeaderBackColor = Color.Ivory;
+			dgtsStoreHouseMoveItems.MappingName = "view_StoreHouseMoveItems_StoreHouses_Products";
+			dgtsStoreHouseMoveItems.HeaderBackColor = Color.Ivory;
 
 			DataGridTextBoxColumn StoreHouseMoveItemId = new DataGridTextBoxColumn();
 			StoreHouseMoveItemId.HeaderText = "调库单明细编号";
@@ -503,13 +503,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			OperationTime.Format="yyyy-MM-dd";
 
 			// The array order sets the grid's column order.
-			dgS1.GridColumnStyles.AddRange(new DataGridColumnStyle[] {StoreHouseMoveItemId,ProductId,
+			dgtsStoreHouseMoveItems.GridColumnStyles.AddRange(new DataGridColumnStyle[] {StoreHouseMoveItemId,ProductId,
 																		 ProductName,
 																		 StoreHouseName,
 																		 StoreHouseMoveItemQuantityInput,
 																		 StoreHouseMoveItemQuantityOutput,
                                                                          OperationTime});
-			dg.TableStyles.Add(dgS1);
+			dg.TableStyles.Add(dgtsStoreHouseMoveItems);
 		}
 
 		private void UnableButton()
@@ -723,18 +723,18 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					// The working directory is saved before the report paths, which are relative
 					// to it, are tried, and it is put back in finally whatever the report window
 					// does to it.
-					string s = Directory.GetCurrentDirectory();
+					string originalDirectory = Directory.GetCurrentDirectory();
 					try
 					{
-						string fileName20 = "";
+						string reportPath = "";
 						// The second path is two levels up from the working directory.
 						if (File.Exists("CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt"))
-							fileName20 = "CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt";
+							reportPath = "CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt";
 						else if (File.Exists("../../CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt"))
-							fileName20 = "../../CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt";
+							reportPath = "../../CrystalReport/crtStoreHouseMoveItemQueryByCheck.rpt";
 						else
 						{
-							fileName20 = "";
+							reportPath = "";
 							MessageBox.Show("报表文件找不到","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							// This break leaves the switch; the finally block still restores the
 							// directory.
@@ -751,7 +751,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 						// The report gets the whole DataSet plus the current slip number from the
 						// bound text box.
-						frmCrystalReport frmCrystalReportTemp = new frmCrystalReport(storeHouseMoveItems,fileName20,assist.CompanyReportHeader+"调库单",txtStoreHouseMoveId.Text);
+						frmCrystalReport frmCrystalReportTemp = new frmCrystalReport(storeHouseMoveItems,reportPath,assist.CompanyReportHeader+"调库单",txtStoreHouseMoveId.Text);
 
 						frmCrystalReportTemp.ShowDialog();
 					}
@@ -761,7 +761,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					}
 					finally
 					{
-						Directory.SetCurrentDirectory(s);
+						Directory.SetCurrentDirectory(originalDirectory);
 					}
 					break;
 				}

@@ -462,11 +462,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		#region DataGrid样式
 		private void CreateStyles(System.Windows.Forms.DataGrid dg)
 		{
-			System.Windows.Forms.DataGridTableStyle dgtsOutBoundQueryByDetail= new DataGridTableStyle();
+			System.Windows.Forms.DataGridTableStyle dgtsStoreHouseMoveItemQueryByDetail= new DataGridTableStyle();
 			// Must equal the table name in the returned DataSet, or the grid ignores this style
 			// and shows default columns.
-			dgtsOutBoundQueryByDetail.MappingName="view_StoreHouseMoveItems_StoreHouses_Products";
-			dgtsOutBoundQueryByDetail.HeaderBackColor =Color.Ivory;
+			dgtsStoreHouseMoveItemQueryByDetail.MappingName="view_StoreHouseMoveItems_StoreHouses_Products";
+			dgtsStoreHouseMoveItemQueryByDetail.HeaderBackColor =Color.Ivory;
 
 			System.Windows.Forms.DataGridTextBoxColumn dgtbcStoreHouseMoveItemId = new DataGridTextBoxColumn();
 			dgtbcStoreHouseMoveItemId.HeaderText="调库单明细编号";
@@ -511,13 +511,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			dgtbcStoreHouseMoveItemQuantityOutput.NullText="";
 			dgtbcStoreHouseMoveItemQuantityOutput.Alignment = System.Windows.Forms.HorizontalAlignment.Right;
 
-			dgtsOutBoundQueryByDetail.GridColumnStyles.AddRange(new System.Windows.Forms.DataGridColumnStyle[]{dgtbcStoreHouseMoveItemId,
+			dgtsStoreHouseMoveItemQueryByDetail.GridColumnStyles.AddRange(new System.Windows.Forms.DataGridColumnStyle[]{dgtbcStoreHouseMoveItemId,
 																												  dgtbcProductId,
 																												  dgtbcProductName,
 																												  dgtbcStoreHouseName,
 																												  dgtbcStoreHouseMoveItemQuantityInput,
 																												  dgtbcStoreHouseMoveItemQuantityOutput});
-			dg.TableStyles.Add(dgtsOutBoundQueryByDetail);
+			dg.TableStyles.Add(dgtsStoreHouseMoveItemQueryByDetail);
 		}
 		#endregion
 

@@ -912,9 +912,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				
 				//debit and credit
 				result=result+accountItem.InsertAccountItemByProc(assist.CompanyId+assist.GetPrimaryKeyByDate(),assist.CompanyId,itemId,
-					costAccount,this.sum,0,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,(double)0,"借",this.cboCostType.SelectedItem.ToString(),assist.EmployeeId,System.DateTime.Now);
+					costAccount,this.sum,0,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"借",this.cboCostType.SelectedItem.ToString(),assist.EmployeeId,System.DateTime.Now);
 				result=result+accountItem.InsertAccountItemByProc(assist.CompanyId+assist.GetPrimaryKeyByDate(),assist.CompanyId,itemId,
-					payModeAccount,0,this.sum,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,(double)0,"贷","用"+this.txtPayModeName.Text+"支付",assist.EmployeeId,System.DateTime.Now);	
+					payModeAccount,0,this.sum,true,assist.CompanyAccountMonthDateToday,assist.EmployeeId,assist.EmployeeId,0,"贷","用"+this.txtPayModeName.Text+"支付",assist.EmployeeId,System.DateTime.Now);	
 			}
 			return result;
 		}
@@ -1021,16 +1021,16 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				string currentDir=System.IO.Directory.GetCurrentDirectory();
 				try
 				{
-					string sparepath=""; 
+					string reportPath=""; 
 					// The report is first looked for next to the working directory and then two
 					// levels up.
 					if(System.IO.File.Exists("CrystalReport/crtTaxItemInput.rpt"))
-						sparepath = "CrystalReport/crtTaxItemInput.rpt";  
+						reportPath = "CrystalReport/crtTaxItemInput.rpt";  
 					else if(System.IO.File.Exists("../../CrystalReport/crtTaxItemInput.rpt")) 
-						sparepath = "../../CrystalReport/crtTaxItemInput.rpt"; 
+						reportPath = "../../CrystalReport/crtTaxItemInput.rpt"; 
 					else 
 					{ 
-						sparepath = ""; 
+						reportPath = ""; 
 						MessageBox.Show("报表文件找不到","提示",MessageBoxButtons.OK,MessageBoxIcon.Exclamation); 
 						break; 
 					} 
@@ -1040,7 +1040,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						MessageBox.Show("请先查询数据！","提示",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 						break;
 					}
-					frmCrystalReport frmCR=new frmCrystalReport(taxItems,sparepath,assist.CompanyReportHeader+"税金列表");
+					frmCrystalReport frmCR=new frmCrystalReport(taxItems,reportPath,assist.CompanyReportHeader+"税金列表");
 					frmCR.ShowDialog();
 				}		
 				catch(Exception err)

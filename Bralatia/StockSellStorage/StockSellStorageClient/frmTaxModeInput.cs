@@ -473,28 +473,28 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			dataGridTableStyle1.MappingName = "StockSellStorage_TaxModes";
 			dataGridTableStyle1.HeaderBackColor = System.Drawing.Color.Ivory;
 
-			DataGridTextBoxColumn dataGridTestBoxColumn0 = new DataGridTextBoxColumn();
-			dataGridTestBoxColumn0.HeaderText = "税金类型编号";
-			dataGridTestBoxColumn0.MappingName = "TaxModeId";
-			dataGridTestBoxColumn0.Width = 105;
-			dataGridTestBoxColumn0.NullText = "";
-			dataGridTestBoxColumn0.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn taxModeIdColumn = new DataGridTextBoxColumn();
+			taxModeIdColumn.HeaderText = "税金类型编号";
+			taxModeIdColumn.MappingName = "TaxModeId";
+			taxModeIdColumn.Width = 105;
+			taxModeIdColumn.NullText = "";
+			taxModeIdColumn.Alignment = HorizontalAlignment.Left;
 
-			DataGridTextBoxColumn dataGridTestBoxColumn1 = new DataGridTextBoxColumn();
-			dataGridTestBoxColumn1.HeaderText = "税金类型名称";
-			dataGridTestBoxColumn1.MappingName = "TaxModeName";
-			dataGridTestBoxColumn1.Width = 95;
-			dataGridTestBoxColumn1.NullText = "";
-			dataGridTestBoxColumn1.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn taxModeNameColumn = new DataGridTextBoxColumn();
+			taxModeNameColumn.HeaderText = "税金类型名称";
+			taxModeNameColumn.MappingName = "TaxModeName";
+			taxModeNameColumn.Width = 95;
+			taxModeNameColumn.NullText = "";
+			taxModeNameColumn.Alignment = HorizontalAlignment.Left;
 
-			DataGridTextBoxColumn dataGridTestBoxColumn2 = new DataGridTextBoxColumn();
-			dataGridTestBoxColumn2.HeaderText = "备注信息";
-			dataGridTestBoxColumn2.MappingName = "Remark";
-			dataGridTestBoxColumn2.Width = 222;
-			dataGridTestBoxColumn2.NullText = "";
-			dataGridTestBoxColumn2.Alignment = HorizontalAlignment.Left;
+			DataGridTextBoxColumn remarkColumn = new DataGridTextBoxColumn();
+			remarkColumn.HeaderText = "备注信息";
+			remarkColumn.MappingName = "Remark";
+			remarkColumn.Width = 222;
+			remarkColumn.NullText = "";
+			remarkColumn.Alignment = HorizontalAlignment.Left;
 
-			dataGridTableStyle1.GridColumnStyles.AddRange(new DataGridColumnStyle[]{dataGridTestBoxColumn0,dataGridTestBoxColumn1,dataGridTestBoxColumn2});
+			dataGridTableStyle1.GridColumnStyles.AddRange(new DataGridColumnStyle[]{taxModeIdColumn,taxModeNameColumn,remarkColumn});
 		
 			dg.TableStyles.Add(dataGridTableStyle1);
 		}
