@@ -22,8 +22,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
         /// <returns></returns>
         public DataSet GetNewAccountItem(string iCompanyId)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.GetNewAccountItem(iCompanyId);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountItemsData.GetNewAccountItem(iCompanyId);
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 			string iOperator, 
 			DateTime iOperationTime)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.InsertAccountItemByProc(iAccountItemId, iCompanyId, iStockSellId, iAccountId, iAccountItemDebit, iAccountItemCredit, iAccountItemIsCheck, iAccountItemDate, iAccountItemHandler, iAccountItemChecker, iAccountItemBalance, iAccountItemMark, iRemark, iOperator, iOperationTime);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountItemsData.InsertAccountItemByProc(iAccountItemId, iCompanyId, iStockSellId, iAccountId, iAccountItemDebit, iAccountItemCredit, iAccountItemIsCheck, iAccountItemDate, iAccountItemHandler, iAccountItemChecker, iAccountItemBalance, iAccountItemMark, iRemark, iOperator, iOperationTime);
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
         /// <returns></returns>
         public string UpdateIsCheck(string iStockSellId, string iCompanyId, string iAccountItemChecker, string iOperator, DateTime iOperationTime)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.UpdateIsCheck(iStockSellId, iCompanyId, iAccountItemChecker, iOperator, iOperationTime);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountItemsData.UpdateIsCheck(iStockSellId, iCompanyId, iAccountItemChecker, iOperator, iOperationTime);
         }
 
         /// <summary>
@@ -88,8 +88,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
         /// <returns></returns>
         public DataSet GetUnCheckAccountItem(string iCompanyId)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.GetUnCheckAccountItem(iCompanyId);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountItemsData.GetUnCheckAccountItem(iCompanyId);
         }
 
         /// <summary>
@@ -110,8 +110,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
             bool iIgnoreDate,
             string iCompanyId)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.GetAccountItems(iStockSellId, iAccountItemIsCheck, iStartDate1, iStartDate2, iIgnoreDate, iCompanyId);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountItemsData.GetAccountItems(iStockSellId, iAccountItemIsCheck, iStartDate1, iStartDate2, iIgnoreDate, iCompanyId);
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 			DateTime iStartDate2, 
 			string iCompanyId)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.GetAccountItemsByGroup(iAccountId, iStartDate1, iStartDate2, iCompanyId);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountItemsData.GetAccountItemsByGroup(iAccountId, iStartDate1, iStartDate2, iCompanyId);
         }
 
         /// <summary>
@@ -146,8 +146,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 			DateTime iStartDate2,
 			string iCompanyId)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
-            DataSet lDataSet = lAccount.GetAccountItems(iAccountId, iStartDate1, iStartDate2, iCompanyId);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            DataSet lDataSet = lAccountItemsData.GetAccountItems(iAccountId, iStartDate1, iStartDate2, iCompanyId);
             // Returns null, not an empty set, when the period has no entries; callers must check
             // for null before binding.
             if (lDataSet == null || lDataSet.Tables["view_AccountItems_Accounts"].Rows.Count == 0) return null;
@@ -255,10 +255,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 			DateTime iStartDate2,
 			string iCompanyId)
         {
-            AccountItemsData lAccount = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
+            AccountItemsData lAccountItemsData = new AccountItemsData(ModuleConfig.GetSettings().ConnectionString);
             // Entries are read by the same query as the current view; only the opening balance
             // differs.
-            DataSet lDataSet = lAccount.GetAccountItems(iAccountId, iStartDate1, iStartDate2, iCompanyId);
+            DataSet lDataSet = lAccountItemsData.GetAccountItems(iAccountId, iStartDate1, iStartDate2, iCompanyId);
             if (lDataSet == null || lDataSet.Tables["view_AccountItems_Accounts"].Rows.Count == 0) return null;
 
             AccountsData la = new AccountsData(ModuleConfig.GetSettings().ConnectionString);

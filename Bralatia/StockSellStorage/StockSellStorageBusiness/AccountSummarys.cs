@@ -42,8 +42,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
         /// <returns></returns>
         public string UpdateAccountSummarys(DataSet iDataSet)
         {
-            AccountSummarysData lAccount = new AccountSummarysData(ModuleConfig.GetSettings().ConnectionString);
-            return lAccount.UpdateAccountSummarys(iDataSet);
+            AccountSummarysData lAccountSummarysData = new AccountSummarysData(ModuleConfig.GetSettings().ConnectionString);
+            return lAccountSummarysData.UpdateAccountSummarys(iDataSet);
         }
     }
 }

@@ -162,17 +162,17 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 				// Current cost needs the company's product list, so this second data call happens
 				// only after the sell items have loaded.
 				ProductsData mProductsData = new ProductsData(ModuleConfig.GetSettings().ConnectionString);
-				DataSet mDS = mProductsData.GetProducts(iCompanyId);
-				if(mDS != null)
+				DataSet productsDataSet = mProductsData.GetProducts(iCompanyId);
+				if(productsDataSet != null)
 				{
 					// Every sell item is scanned against every product, so the cost grows with
 					// items times products.
 					for(int j=0;j<mDDS.Tables["view_SellItems_Products"].Rows.Count;j++)
 					{
 						DataRow nRow1 = mDDS.Tables["view_SellItems_Products"].Rows[j];
-						for(i=0;i<mDS.Tables["StockSellStorage_Products"].Rows.Count;i++)
+						for(i=0;i<productsDataSet.Tables["StockSellStorage_Products"].Rows.Count;i++)
 						{
-							DataRow nRow2 = mDS.Tables["StockSellStorage_Products"].Rows[i];
+							DataRow nRow2 = productsDataSet.Tables["StockSellStorage_Products"].Rows[i];
 							if(nRow1["ProductId"].ToString()==nRow2["ProductId"].ToString())
 							{
 								// When the sold quantity differs from the product's stock

@@ -31,10 +31,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 		/// <returns>一个 new StockSellStorage_StoreHouseMoveItems table , 有一笔新的StoreHouseMoveItem records. </returns>
 		public DataSet GetNewStoreHouseMoveItem(string iCompanyId)
 		{
-			// Although the variable name says inventory, it holds a StoreHouseMoveItemsData
-			// instance.
-			StoreHouseMoveItemsData mStoreHouseInventoryItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
-			return mStoreHouseInventoryItemsData.GetNewStoreHouseMoveItem(iCompanyId);
+			StoreHouseMoveItemsData mStoreHouseMoveItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
+			return mStoreHouseMoveItemsData.GetNewStoreHouseMoveItem(iCompanyId);
 		}
 
 		/// <summary>
@@ -45,10 +43,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 			string iStoreHouseId,string iStoreHouseMoveId,int iStoreHouseMoveItemQuantityInput,
 			int iStoreHouseMoveItemQuantityOutput,string iRemark,string iOperator,DateTime iOpetationTime)
 		{
-			StoreHouseMoveItemsData mStoreHouseInventoryItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
+			StoreHouseMoveItemsData mStoreHouseMoveItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
 			// Both input and output quantities are passed through as given; the data layer decides
 			// how they affect stock.
-			return mStoreHouseInventoryItemsData.InsertStoreHouseMoveItem(iStoreHouseMoveItemId,iCompanyId,iProductId,
+			return mStoreHouseMoveItemsData.InsertStoreHouseMoveItem(iStoreHouseMoveItemId,iCompanyId,iProductId,
 				iStoreHouseId,iStoreHouseMoveId,iStoreHouseMoveItemQuantityInput,iStoreHouseMoveItemQuantityOutput,
 				iRemark,iOperator,iOpetationTime);
 		}
@@ -64,8 +62,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 		/// <returns>碉包涵浆w钵虫弧输直C</returns>
 		public DataSet GetStoreHouseMoveItemsByCheck(string iStoreHouseMoveId,DateTime iStartDate1,DateTime iStartDate2,bool iIgnoreDate,string iCompanyId)
 		{
-			StoreHouseMoveItemsData mStoreHouseInventoryItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
-			return mStoreHouseInventoryItemsData.GetStoreHouseMoveItemsByCheck(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
+			StoreHouseMoveItemsData mStoreHouseMoveItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
+			return mStoreHouseMoveItemsData.GetStoreHouseMoveItemsByCheck(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
 		}
 
 		/// <summary>
@@ -80,8 +78,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 		/// <returns>包涵碉包涵浆w钵虫涵莽矗蔼Λ寥烩Α傀GΜ</returns>
 		public DataSet GetStoreHouseMoveItemsByDetail(string iProductId,string iStoreHouseId,DateTime iStartDate1,DateTime iStartDate2,bool iIgnoreDate,string iCompanyId)
 		{
-			StoreHouseMoveItemsData mStoreHouseInventoryItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
-			return mStoreHouseInventoryItemsData.GetStoreHouseMoveItemsByDetail(iProductId,iStoreHouseId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
+			StoreHouseMoveItemsData mStoreHouseMoveItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
+			return mStoreHouseMoveItemsData.GetStoreHouseMoveItemsByDetail(iProductId,iStoreHouseId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
 		}
 
 		/// <summary>
@@ -96,15 +94,15 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
 		/// <returns>碉包涵浆w钵虫</returns>
 		public DataSet GetStoreHouseMoveItemsByTotalChoose(string iStoreHouseMoveId,DateTime iStartDate1,DateTime iStartDate2,bool iIgnoreDate,string iCompanyId,string iChooseType)
 		{
-			StoreHouseMoveItemsData mStoreHouseInventoryItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
+			StoreHouseMoveItemsData mStoreHouseMoveItemsData = new StoreHouseMoveItemsData(ModuleConfig.GetSettings().ConnectionString);
 			// Exact Chinese labels pick the grouping, "by transfer number" or "by product"; any
 			// other value groups by warehouse.
 			if(iChooseType=="按调库单号")
-				return mStoreHouseInventoryItemsData.GetStoreHouseMoveItemsByTotalCheck(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
+				return mStoreHouseMoveItemsData.GetStoreHouseMoveItemsByTotalCheck(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
 			else if(iChooseType=="按商品")
-				return mStoreHouseInventoryItemsData.GetStoreHouseMoveItemsByTotalProduct(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
+				return mStoreHouseMoveItemsData.GetStoreHouseMoveItemsByTotalProduct(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
 			else
-				return mStoreHouseInventoryItemsData.GetStoreHouseMoveItemsByTotalStoreHouse(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
+				return mStoreHouseMoveItemsData.GetStoreHouseMoveItemsByTotalStoreHouse(iStoreHouseMoveId,iStartDate1,iStartDate2,iIgnoreDate,iCompanyId);
 		}
 	}
 }

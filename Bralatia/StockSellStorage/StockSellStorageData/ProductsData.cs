@@ -309,7 +309,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			for (int i = 0 ; i < iDataSet.Tables["StockSellStorage_StockItems"].Rows.Count ; i++) 
 			{
 				// 读取、更新以及提交数据。
-				DataRow row = (DataRow)iDataSet.Tables["StockSellStorage_StockItems"].Rows[i];
+				DataRow row = iDataSet.Tables["StockSellStorage_StockItems"].Rows[i];
 				// Errors from each row are appended, so one failing product does not stop the
 				// remaining rows from being processed. An empty result means every row succeeded.
 				errorInfo += UpdateProductsQuantityProc(row["ProductId"].ToString(), 
@@ -335,7 +335,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			for (int i = 0 ; i < iDataSet.Tables[iTableName].Rows.Count ; i++) 
 			{
 				// 读取、更新以及提交数据。
-				DataRow row = (DataRow)iDataSet.Tables[iTableName].Rows[i];
+				DataRow row = iDataSet.Tables[iTableName].Rows[i];
 				// Only items belonging to the given stock id are applied. Rows from other
 				// documents that are in the same table are skipped.
 				if (row["StockId"].ToString() == iStockId)
@@ -360,7 +360,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			for (int i = 0 ; i < iDataSet.Tables["StockSellStorage_SellItems"].Rows.Count ; i++) 
 			{
 				// 读取、更新以及提交数据。
-				DataRow row = (DataRow)iDataSet.Tables["StockSellStorage_SellItems"].Rows[i];
+				DataRow row = iDataSet.Tables["StockSellStorage_SellItems"].Rows[i];
 				// Sale quantity and cost are negated, so the procedure receives a decrease. For
 				// example, selling 5 passes -5.
 				errorInfo += UpdateProductsQuantityProc(row["ProductId"].ToString(), 
@@ -386,7 +386,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			for (int i = 0 ; i < iDataSet.Tables[iTableName].Rows.Count ; i++) 
 			{
 				// 读取、更新以及提交数据。
-				DataRow row = (DataRow)iDataSet.Tables[iTableName].Rows[i];
+				DataRow row = iDataSet.Tables[iTableName].Rows[i];
 				// The same negation applies here, limited to rows of the given sell id.
 				if (row["SellId"].ToString() == iSellId)
 					errorInfo += UpdateProductsQuantityProc(row["ProductId"].ToString(), 

@@ -79,7 +79,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			for (int i = 0 ; i < iDataSet.Tables["StockSellStorage_SellItems"].Rows.Count ; i++) 
 			{
 				// 读取、更新以及提交数据。
-				DataRow row = (DataRow)iDataSet.Tables["StockSellStorage_SellItems"].Rows[i];
+				DataRow row = iDataSet.Tables["StockSellStorage_SellItems"].Rows[i];
 				// A fresh parameter set is created for every row and inserted on its own. Errors
 				// are appended rather than stopping the loop.
 				OleDbParameter[] commandParameters = new OleDbParameter[]

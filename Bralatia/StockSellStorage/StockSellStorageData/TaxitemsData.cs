@@ -94,7 +94,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 		//添加
 		public string InsertTaxItems(DataSet iDataSet, string iTableName)
 		{
-			string strSql = "";
+			string result = "";
 			DataRow dr;
 
 			// Each row goes through its own stored-procedure call; a null column turns into an
@@ -104,7 +104,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			for ( int i=0; i<iNum; i++ )
 			{
 				dr = iDataSet.Tables[iTableName].Rows[i];
-				strSql += InsertTaxItem(
+				result += InsertTaxItem(
 					dr["TaxItemId"].ToString(),
 					dr["CompanyId"].ToString(),
 					dr["TaxModeId"].ToString(),
@@ -116,7 +116,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 
 			// The result strings from each call are joined with nothing between them, so an empty
 			// table yields an empty string.
-			return strSql;
+			return result;
 		}
 
 		//添加

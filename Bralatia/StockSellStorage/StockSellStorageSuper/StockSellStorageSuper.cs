@@ -392,7 +392,7 @@ namespace Bralatia.StockSellStorage
             {
                 // This stays 0 in the failure message when the exception happens before
                 // ExecuteNonQuery returns.
-                int tempRowsInfected = 0;
+                int tempRowsAffected = 0;
                 string strMessage = "";
 
                 try
@@ -402,12 +402,12 @@ namespace Bralatia.StockSellStorage
                     connection.Open();
 
                     OleDbCommand command = GetOleDbCommand(iStoredProcName, iParameters);
-                    tempRowsInfected = command.ExecuteNonQuery();
-                    strMessage += "操作成功，影响的行数为" + tempRowsInfected + "行。";
+                    tempRowsAffected = command.ExecuteNonQuery();
+                    strMessage += "操作成功，影响的行数为" + tempRowsAffected + "行。";
                 }
                 catch (Exception exc)
                 {
-                    strMessage = "操作失败，影响的行数为" + tempRowsInfected + "行，失败原因：" + exc.Message + "。";
+                    strMessage = "操作失败，影响的行数为" + tempRowsAffected + "行，失败原因：" + exc.Message + "。";
                 }
                 finally
                 {
