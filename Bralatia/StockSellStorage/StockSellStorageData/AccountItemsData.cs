@@ -263,11 +263,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
                 // The dates are written month-first with the invariant culture, the order the
                 // database reads between # marks, so the client's date format does not change how
                 // they are interpreted. Between includes both ends of the range.
-                vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+                vQueryString += " AND (AccountItemDate Between #" + JetDate(iStartDate1);
+                vQueryString += "# And #" + JetDate(iStartDate2) + "#)";
 
-                vQueryString1 += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                vQueryString1 += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+                vQueryString1 += " AND (AccountItemDate Between #" + JetDate(iStartDate1);
+                vQueryString1 += "# And #" + JetDate(iStartDate2) + "#)";
             }
             vQueryString += " ORDER BY StockSellId, AccountItemCredit, AccountItemDebit ";
 
@@ -303,8 +303,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
                 vQueryString += " AND AccountId ='" + ToSqlText(iAccountId) + "'";
             }
 
-            vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-            vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+            vQueryString += " AND (AccountItemDate Between #" + JetDate(iStartDate1);
+            vQueryString += "# And #" + JetDate(iStartDate2) + "#)";
 
             vQueryString += " AND AccountItemIsCheck = true";
 
@@ -331,8 +331,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
             {
                 vQueryString += " AND AccountId ='" + ToSqlText(iAccountId) + "'";
             }
-            vQueryString += " AND (AccountItemDate Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-            vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+            vQueryString += " AND (AccountItemDate Between #" + JetDate(iStartDate1);
+            vQueryString += "# And #" + JetDate(iStartDate2) + "#)";
 
             vQueryString += " AND AccountItemIsCheck = true";
 

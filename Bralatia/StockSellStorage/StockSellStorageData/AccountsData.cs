@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 using Bralatia.StockSellStorage.StockSellStorageSuper;
 using Bralatia.StockSellStorage.StockSellStorageData;
@@ -110,7 +109,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
             // same date that was used when the history rows were saved.
             string vQueryString = "SELECT * FROM StockSellStorage_Accounts_History ";
             vQueryString += " WHERE CompanyId ='" + ToSqlText(iCompanyId) + "'";
-            vQueryString += " AND (AccountMonthDate = #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            vQueryString += " AND (AccountMonthDate = #" + JetDate(iStartDate1);
             vQueryString += "#)";
             if (iAccountId != "")
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 using Bralatia.StockSellStorage.StockSellStorageSuper;
 using Bralatia.StockSellStorage.StockSellStorageData;
@@ -96,8 +95,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
             {
                 // This filters on OperationTime, the time the row was entered, not on a separate
                 // date of the expense.
-                vQueryString += " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+                vQueryString += " AND (OperationTime Between #" + JetDate(iStartDate1);
+                vQueryString += "# And #" + JetDate(iStartDate2) + "#)";
             }
             vQueryString += " ORDER BY OperationTime";
 
@@ -117,8 +116,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 
             if (iIgnoreDate == false)
             {
-                vQueryString += " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                vQueryString += "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+                vQueryString += " AND (OperationTime Between #" + JetDate(iStartDate1);
+                vQueryString += "# And #" + JetDate(iStartDate2) + "#)";
             }
             // No space comes before GROUP BY here; it still joins properly only because the
             // preceding text ends in a space or a ')'.

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -71,10 +70,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			{
 				// Dates are written month-first with the invariant culture, the order Access reads
 				// inside its # delimiters.
-				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+				xSql = xSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
 				// Both bounds carry no time, so Between ends at midnight of the second date. An
 				// entry later that day falls outside.
-				xSql = xSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				xSql = xSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}	
 
 			xSql = xSql + " ORDER BY OperationTime ";

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -100,8 +99,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			// time, records later on that day are not returned.
 			if( !iIgnoreDate )
 			{
-				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				xSql = xSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				xSql = xSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				xSql = xSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			
 			xSql = xSql + " ORDER BY OperationTime";
@@ -130,8 +129,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			// The date filter is applied before grouping, so only records in the range are summed.
 			if( !iIgnoreDate )
 			{
-				xSql = xSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				xSql = xSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				xSql = xSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				xSql = xSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			// ProductName is in the GROUP BY because every column that is not summed must be
 			// listed there.

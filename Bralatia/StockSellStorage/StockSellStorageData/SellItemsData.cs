@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -51,8 +50,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			{
 				// The dates are written between # delimiters, month-first with the invariant
 				// culture, the order the database reads.
-				querySQLSub = querySQLSub + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				querySQLSub = querySQLSub + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				querySQLSub = querySQLSub + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				querySQLSub = querySQLSub + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 
 			// 添加排序条件。

@@ -39,8 +39,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			{
 				// Jet date literals go between # marks, written month-first with the invariant
 				// culture, the order Jet parses.
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			// Grouping by both id and name keeps one row per customer as long as each id has a
 			// single name.
@@ -65,8 +65,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			{
 				// Qualified with StockSellStorage_Sells because OperationTime is on both sells and
 				// items; the filter uses the sale's time, not the item's.
-				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			sql = sql + " GROUP BY ProductId, ProductName";
 			sql = sql + " ORDER BY ProductId ";
@@ -98,8 +98,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				sql = sql + " AND SellIsStoreHouse =" + ToSqlBoolean(iIsStoreHouse);
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			sql = sql + " GROUP BY ProductId, ProductName";
 			sql = sql + " ORDER BY ProductId ";
@@ -129,8 +129,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				sql = sql + " AND SellIsStoreHouse =" + ToSqlBoolean(iIsStoreHouse);
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			// The customer id is qualified in SELECT, GROUP BY and ORDER BY alike; Jet requires
 			// the grouped expression to match the selected one.
@@ -162,8 +162,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				sql = sql + " AND SellIsStoreHouse =" + ToSqlBoolean(iIsStoreHouse);
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (StockSellStorage_Sells.OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			sql = sql + " ORDER BY StockSellStorage_SellItems.SellId ";
 			string tableName = "view_SellItems_Sells_Products_Customers";
@@ -247,12 +247,12 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 				// The date and flag filters must be added to both queries; if only one changed,
 				// items and headers would no longer match.
-				sql2 = sql2 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql2 = sql2 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql2 = sql2 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql2 = sql2 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			if (iIsPayment != "-1")
 			{
@@ -307,10 +307,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
-				sql2 = sql2 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql2 = sql2 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
+				sql2 = sql2 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql2 = sql2 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			if (iIsStoreHouse != "-1")
 			{
@@ -365,8 +365,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				sql = sql + " AND SellIsStoreHouse =" + ToSqlBoolean(iIsStoreHouse);
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			sql = sql + " ORDER BY SellId ";
 			string tableName = "view_Sells_Customers_PayModes_StoreHouses";
@@ -414,10 +414,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
-				sql2 = sql2 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql2 = sql2 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
+				sql2 = sql2 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql2 = sql2 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			sql = sql + " ORDER BY SellId ";
 			sql2 = sql2 + " ORDER BY SellId ";

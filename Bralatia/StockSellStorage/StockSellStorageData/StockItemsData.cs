@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 using Bralatia.StockSellStorage.StockSellStorageSuper;
 
@@ -36,8 +35,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				sql = sql + " AND ProductId ='" + EscapeSql(iProductId) + "'";
 			if (!iIgnoreDate)
 			{
-				sql = sql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				sql = sql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				sql = sql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				sql = sql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			// Ordered by time so the product's movements read in sequence.
 			sql = sql + " ORDER BY OperationTime ";

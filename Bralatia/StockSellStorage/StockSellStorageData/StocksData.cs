@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -105,8 +104,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				// Dates are written as #...# literals month-first with the invariant culture, the
 				// order the database reads. Only the date part is kept, so times on the end date count only if
 				// they are at midnight.
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " GROUP BY ProviderId, ProviderName";			
 			string vTable = "view_Stocks_Providers_PayModes_StoreHouses";			
@@ -126,8 +125,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " GROUP BY ProductId, ProductName";          
 			string vTable = "view_StockItems_Stocks_Products_Providers";			
@@ -147,8 +146,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " GROUP BY ProductId, ProductName";
 			vSql += " ORDER BY ProductId ";
@@ -169,8 +168,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " GROUP BY StockSellStorage_Stocks.ProviderId, ProviderName, ProductId, ProductName";
 			vSql += " ORDER BY StockSellStorage_Stocks.ProviderId ";
@@ -189,8 +188,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (StockSellStorage_Stocks.OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " ORDER BY StockSellStorage_StockItems.StockId "; 
 			string vTable = "view_StockItems_Stocks_Products_Providers";			
@@ -208,8 +207,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iIsStoreHouse != "-1") vSql = vSql + " AND StockIsStoreHouse =" + SqlFlag(iIsStoreHouse);
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " ORDER BY StockId ";			
 			string vTable = "view_Stocks_Providers_PayModes_StoreHouses";						
@@ -260,11 +259,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql1 = vSql1 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 
 			vSql += " ORDER BY StockId ";			
@@ -305,10 +304,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql1 = vSql1 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			if(iIsPayment != "-1") 
 			{
@@ -355,10 +354,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			}
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql1 = vSql1 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			if(iIsStoreHouse != "-1") 
 			{

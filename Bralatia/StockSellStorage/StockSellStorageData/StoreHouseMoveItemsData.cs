@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 
 namespace Bralatia.StockSellStorage.StockSellStorageData
@@ -47,10 +46,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			{
 				// Dates go into #...# literals month-first with the invariant culture, the order the
 				// database reads, and only the date part is kept.
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
-				vSql1 = vSql1 + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql1 = vSql1 + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
+				vSql1 = vSql1 + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql1 = vSql1 + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			// Within one move, rows are sorted by output quantity and then input quantity, which
 			// separates the outgoing and incoming lines.
@@ -74,8 +73,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseId != "") vSql = vSql + " AND StoreHouseId ='" + SqlText(iStoreHouseId) + "'";			
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " ORDER BY StoreHouseMoveId, StoreHouseMoveItemQuantityOutput, StoreHouseMoveItemQuantityInput";			
 			string vTable = "view_StoreHouseMoveItems_StoreHouses_Products";			
@@ -113,8 +112,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseMoveId != "") vSql = vSql + " AND StoreHouseMoveId ='" + SqlText(iStoreHouseMoveId) + "'";
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " ORDER BY StoreHouseMoveId, StoreHouseMoveItemQuantityOutput, StoreHouseMoveItemQuantityInput";			
 			string vTable = "view_StoreHouseMoveItems_StoreHouses_Products";			
@@ -129,8 +128,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseMoveId != "") vSql = vSql + " AND StoreHouseMoveId ='" + SqlText(iStoreHouseMoveId) + "'";
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " GROUP BY ProductId, ProductName";
 			vSql += " ORDER BY ProductId";			
@@ -146,8 +145,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			if(iStoreHouseMoveId != "") vSql = vSql + " AND StoreHouseMoveId ='" + SqlText(iStoreHouseMoveId) + "'";
 			if(!iIgnoreDate)
 			{
-				vSql = vSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				vSql = vSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				vSql = vSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				vSql = vSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			vSql += " GROUP BY StoreHouseId, StoreHouseName, ProductId, ProductName";
 			vSql += " ORDER BY StoreHouseId";			

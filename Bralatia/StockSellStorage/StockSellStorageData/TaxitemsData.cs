@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
 using System.Data.OleDb;
 using Bralatia.StockSellStorage.StockSellStorageSuper;
 
@@ -66,8 +65,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 				// The # delimiters mark date literals; only the date part is sent and Between
 				// includes both ends, so entries later than midnight on the end date may be left
 				// out.
-				strSql = strSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				strSql = strSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				strSql = strSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				strSql = strSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			strSql += " ORDER BY OperationTime";
 			string strTableName = "view_TaxItems_TaxModes";
@@ -81,8 +80,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageData
 			string strSql = "SELECT TaxModeId, TaxModeName, SUM(TaxItemSum) AS TaxItemSum FROM view_TaxItems_TaxModes WHERE CompanyId ='" + SqlText(iCompanyId) + "'";
 			if (!iIgnoreDate)
 			{
-				strSql = strSql + " AND (OperationTime Between #" + iStartDate1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-				strSql = strSql + "# And #" + iStartDate2.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#)";
+				strSql = strSql + " AND (OperationTime Between #" + JetDate(iStartDate1);
+				strSql = strSql + "# And #" + JetDate(iStartDate2) + "#)";
 			}
 			// The text is appended with no leading space, so it joins directly onto the preceding
 			// date or company condition.

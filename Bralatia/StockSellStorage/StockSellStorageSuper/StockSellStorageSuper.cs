@@ -58,6 +58,16 @@ namespace Bralatia.StockSellStorage
             }
             #endregion
 
+            /// <summary>
+            /// 把日期写成Jet的#日期#文字：月在前，不随客户端的区域设置而变。
+            /// </summary>
+            /// <param name="iDate">日期。</param>
+            /// <returns>MM/dd/yyyy格式的日期文字。</returns>
+            protected static string JetDate(DateTime iDate)
+            {
+                return iDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            }
+
             #region 数据访问类
             /// <summary>
             /// 用查询字符串获取记录集。
