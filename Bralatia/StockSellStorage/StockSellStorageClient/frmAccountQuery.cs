@@ -458,6 +458,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 		{
 			try
 			{
+				// The totals are fields, so each query starts them from 0, also after a failed one.
 				debitTotal = 0.0d;
 				creditTotal = 0.0d;
 				for(int i = 0; i < accounts.Tables["view_Accounts_AccountTypes"].Rows.Count; i++)
@@ -470,10 +471,6 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				}		
 				txtDebit.Text = String.Format("{0:N2}", debitTotal);
 				txtCredit.Text = String.Format("{0:N2}", creditTotal);
-				// The totals are fields, so they are reset after display. Without this, a second
-				// query would add its sums to the first.
-				debitTotal = 0.0d;
-				creditTotal = 0.0d;
 			}
 			catch (Exception ex)
 			{
