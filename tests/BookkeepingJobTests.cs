@@ -36,13 +36,18 @@ namespace StockSellStorageClient.Tests
 		}
 
 		// Adds a detail line through the chooser, types its amount (grid column 3) and picks the pay mode row;
-		// then saves (toolbar 1) and returns the MessageBox texts.
-		List<string> EnterAndSave(Form form, string name, string addHandler, double sum, int payMode, string costType)
+		// then saves (toolbar 1) and returns the MessageBox texts. The first 保存 is refused by the database
+		// (table, the lines' table): it must post no voucher.
+		List<string> EnterAndSave(Form form, string name, string addHandler, double sum, int payMode, string costType, string table)
 		{
 			Assert.Empty(Modal.Choose(form, addHandler, 0));
 			Modal.Field<DataGrid>(form, "dg" + name)[0, 3] = sum;
 			Assert.Empty(Modal.Choose(form, "btnPayModeSearch_Click", payMode));
 			Modal.Field<ComboBox>(form, "cboCostType").SelectedItem = costType;
+			TestDatabase.Refuse("INSERT", table);
+			Assert.Contains("失败", Modal.Click(form, "tb" + name, 1).Single());
+			Assert.Empty(Vouchers());
+			TestDatabase.Allow("INSERT", table);
 			return Modal.Click(form, "tb" + name, 1);
 		}
 
@@ -53,7 +58,7 @@ namespace StockSellStorageClient.Tests
 			modes.Tables[0].Rows.Add("0001", "0000", "办公费", "", "0001", DateTime.Now);
 			Assert.DoesNotContain("失败", new CostModes().UpdateCostModes(modes));
 
-			List<string> texts = EnterAndSave(Modal.Open<Form>(main, "menuItemCostInput_Click"), "CostItemInput", "btnAddCostModeDetail_Click", 42.5, 0, "管理费用");
+			List<string> texts = EnterAndSave(Modal.Open<Form>(main, "menuItemCostInput_Click"), "CostItemInput", "btnAddCostModeDetail_Click", 42.5, 0, "管理费用", "StockSellStorage_CostItems");
 			Assert.DoesNotContain("失败", texts.Single());
 			DataRow cost = new CostItems().GetCostItems(DateTime.Now, DateTime.Now, true, "0000", "明细").Tables[0].Rows.Cast<DataRow>().Single();
 			Assert.Equal("办公费", cost["CostModeName"]);
@@ -64,7 +69,7 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void TaxEntrySavesTheTaxAndPostsItToTheChosenAccounts()
 		{
-			List<string> texts = EnterAndSave(Modal.Open<Form>(main, "menuItemTaxInput_Click"), "TaxItemInput", "btnAddTaxModeDetail_Click", 170, 1, "应交税金-应交增值税-已交税金");
+			List<string> texts = EnterAndSave(Modal.Open<Form>(main, "menuItemTaxInput_Click"), "TaxItemInput", "btnAddTaxModeDetail_Click", 170, 1, "应交税金-应交增值税-已交税金", "StockSellStorage_TaxItems");
 			Assert.DoesNotContain("失败", texts.Single());
 			DataRow tax = new TaxItems().GetTaxItems(DateTime.Now, DateTime.Now, true, "0000", "明细").Tables[0].Rows.Cast<DataRow>().Single();
 			Assert.Equal("增值税", tax["TaxModeName"]);
@@ -87,6 +92,10 @@ namespace StockSellStorageClient.Tests
 			dg[0, 4] = 300.0;
 			Assert.Empty(Modal.Choose(entry, "btnAddNewAccountItem_Click", 1));
 			dg[1, 5] = 300.0;
+			// the 102 line refused on the first 保存; the second stores it, and the 101 line only once
+			TestDatabase.Refuse("INSERT", "StockSellStorage_AccountItems", "NEW.AccountId = '102'");
+			Assert.Contains("失败", Modal.Click(entry, "tbAccountItemAddNew", 1).Single());
+			TestDatabase.Allow("INSERT", "StockSellStorage_AccountItems");
 			Assert.DoesNotContain("失败", Modal.Click(entry, "tbAccountItemAddNew", 1).Single());
 			Assert.Equal(new[] { "101 300 0 提取现金 False", "102 0 300  False" }, Vouchers());
 			string voucherId = Modal.Field<TextBox>(entry, "txtStockSellId").Text;
@@ -101,6 +110,21 @@ namespace StockSellStorageClient.Tests
 			Assert.DoesNotContain("失败", texts[1]);
 			Assert.Equal(new[] { "101 300 0 提取现金 True", "102 0 300  True" }, Vouchers());
 			Assert.Equal("已审核", Modal.Field<Label>(check, "lblMark").Text);
+		}
+
+		[Fact]
+		public void VoucherWhoseCentsBalanceIsSaved()
+		{
+			// debit 0.1 + 0.2 against credit 0.3
+			Form entry = Modal.Open<Form>(main, "menuItemAccountManageCredenceInput_Click");
+			DataGrid dg = Modal.Field<DataGrid>(entry, "dgAccountItemAddNew");
+			for (int row = 0; row < 3; row++)
+				Assert.Empty(Modal.Choose(entry, "btnAddNewAccountItem_Click", row));
+			dg[0, 4] = 0.1;
+			dg[1, 4] = 0.2;
+			dg[2, 5] = 0.3;
+			Assert.DoesNotContain("失败", Modal.Click(entry, "tbAccountItemAddNew", 1).Single());
+			Assert.Equal(3, Vouchers().Length);
 		}
 
 		// An approved voucher dated now: debit 101 300 提取现金, credit 102 300; and an unapproved 101 debit 50.

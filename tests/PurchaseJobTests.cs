@@ -98,6 +98,7 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void NewOrderPaidAndReceivedSavesItsLinesStockAndVouchers()
 		{
+			TestData.AddProduct("P002", "商品乙");
 			frmStockAddNew form = Modal.Open<frmStockAddNew>(main, "menuItemStockNew_Click");
 			string stockId = Modal.Field<TextBox>(form, "txtStockId").Text;
 			Modal.Choose(form, "btnProviderSearch_Click");
@@ -109,6 +110,15 @@ namespace StockSellStorageClient.Tests
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgStockItemAddNew");
 			dg[0, 3] = 10;
 			dg[0, 5] = 117.0;
+			// 5 × 商品乙 for 50 added and deleted again
+			Modal.Choose(form, "btnAddNewStockItem_Click", 1);
+			dg[1, 3] = 5;
+			dg[1, 5] = 50.0;
+			dg.CurrentCell = new DataGridCell(1, 0);
+			Modal.Invoke(form, "btnDeleteStockItem_Click", form, EventArgs.Empty);
+			// the rate chooser closed without a pick keeps 17%
+			Modal.Run(() => Modal.Invoke(form, "btnTaxPercentSearch_Click", form, EventArgs.Empty));
+			Assert.Equal("17", Modal.Field<TextBox>(form, "txtTaxPercent").Text);
 			Modal.Run(() => Modal.Invoke(form, "btnAddStockRemark_Click", form, EventArgs.Empty), onForm: remark =>
 			{
 				Modal.Field<TextBox>(remark, "txtRemark").Text = "急用";
@@ -116,6 +126,11 @@ namespace StockSellStorageClient.Tests
 			});
 			Assert.Equal("117.00", Modal.Field<TextBox>(form, "txtStockSum").Text);
 
+			// the order row refused on the first 保存: nothing is posted
+			TestDatabase.Refuse("INSERT", "StockSellStorage_Stocks");
+			Assert.Contains("失败", Modal.Click(form, "tbStockAddNew", 1).Single());
+			Assert.Empty(TestData.Vouchers());
+			TestDatabase.Allow("INSERT", "StockSellStorage_Stocks");
 			List<string> texts = Modal.Click(form, "tbStockAddNew", 1);
 			Assert.DoesNotContain("失败", texts.Single());
 			Assert.Equal("已保存", Modal.Field<Label>(form, "lblMark").Text);
@@ -146,6 +161,11 @@ namespace StockSellStorageClient.Tests
 			frmStockPaymentUpdate form = Modal.Open<frmStockPaymentUpdate>(main, "menuItemStockPayCheck_Click");
 			Assert.Empty(Modal.Click(form, "tbStockPaymentUpdate", 0));
 			Modal.Choose(form, "btnPayModeNameSearch_Click");
+			// refused by the database first: no voucher is posted
+			TestDatabase.Refuse("UPDATE", "StockSellStorage_Stocks");
+			Assert.Contains("失败", Modal.Click(form, "tbStockPaymentUpdate", 6)[1]);
+			Assert.Empty(TestData.Vouchers());
+			TestDatabase.Allow("UPDATE", "StockSellStorage_Stocks");
 			List<string> texts = Modal.Click(form, "tbStockPaymentUpdate", 6);
 			Assert.Equal("你真的要确认付款吗？", texts[0]);
 			Assert.DoesNotContain("失败", texts[1]);
@@ -164,6 +184,12 @@ namespace StockSellStorageClient.Tests
 			frmStockStoreHouseUpdate form = Modal.Open<frmStockStoreHouseUpdate>(main, "menuItemStockStoreCheck_Click");
 			Assert.Empty(Modal.Click(form, "tbStockStoreHouseUpdate", 0));
 			Modal.Choose(form, "btnStoreHouseSearch_Click");
+			// refused by the database first: no stock, movement or voucher is posted
+			TestDatabase.Refuse("UPDATE", "StockSellStorage_Stocks");
+			Assert.Contains("失败", Modal.Click(form, "tbStockStoreHouseUpdate", 6)[1]);
+			Assert.Equal(0, Convert.ToInt32(TestData.Product("P001")["ProductQuantity"]));
+			Assert.Empty(TestData.Vouchers());
+			TestDatabase.Allow("UPDATE", "StockSellStorage_Stocks");
 			List<string> texts = Modal.Click(form, "tbStockStoreHouseUpdate", 6);
 			Assert.Equal("你真的要确认商品入库吗？", texts[0]);
 			Assert.DoesNotContain("失败", texts[1]);

@@ -45,13 +45,32 @@ namespace StockSellStorageClient.Tests
 		public void RetailSaleIsSavedPaidAndShippedAndFoundByTheRetailQueries()
 		{
 			// 新增零售订单: 现金, 总仓库, 4 × 商品甲 at the retail price 15
+			TestData.AddProduct("P002", "商品乙", 10, 10.0, 12.0, 15.0);
 			frmSellAddNewByGrocery form = Modal.Open<frmSellAddNewByGrocery>(main, "menuItemSellGroceryAddNew_Click");
 			string sellId = Modal.Field<TextBox>(form, "txtSellId").Text;
 			Assert.Empty(Modal.Choose(form, "btnPayModeName_Click"));
 			Assert.Empty(Modal.Choose(form, "btnStoreHouseSearch_Click"));
 			Assert.Empty(Modal.Choose(form, "btnAddNewSellItem_Click"));
-			Modal.Field<DataGrid>(form, "dgSellItemAddNewByGrocery")[0, 3] = 4;
+			DataGrid dg = Modal.Field<DataGrid>(form, "dgSellItemAddNewByGrocery");
+			dg[0, 3] = 4;
 			Assert.Equal("60.00", Modal.Field<TextBox>(form, "txtSellSum").Text);
+			// 2 × 商品乙 added and deleted again
+			Assert.Empty(Modal.Choose(form, "btnAddNewSellItem_Click", 1));
+			dg[1, 3] = 2;
+			Assert.Equal("90.00", Modal.Field<TextBox>(form, "txtSellSum").Text);
+			dg.CurrentCell = new DataGridCell(1, 0);
+			Modal.Invoke(form, "btnDeleteSellItem_Click", form, EventArgs.Empty);
+			Assert.Equal("60.00", Modal.Field<TextBox>(form, "txtSellSum").Text);
+			// 13% picked, then the rate chooser closed without a pick keeps it; 0% picked again
+			Assert.Empty(Modal.Choose(form, "btnTaxPercentSearch_Click", 1));
+			Modal.Run(() => Modal.Invoke(form, "btnTaxPercentSearch_Click", form, EventArgs.Empty));
+			Assert.Equal("13", Modal.Field<TextBox>(form, "txtTaxPercent").Text);
+			Assert.Empty(Modal.Choose(form, "btnTaxPercentSearch_Click", 0));
+			// the order row refused on the first 保存: nothing is posted
+			TestDatabase.Refuse("INSERT", "StockSellStorage_Sells");
+			Assert.Contains("失败", Modal.Click(form, "tbSellAddNewByGrocery", 1).Single());
+			Assert.Empty(TestData.Vouchers());
+			TestDatabase.Allow("INSERT", "StockSellStorage_Sells");
 			Assert.DoesNotContain("失败", Modal.Click(form, "tbSellAddNewByGrocery", 1).Single());
 			Assert.Equal("已保存", Modal.Field<Label>(form, "lblMark").Text);
 
@@ -114,6 +133,14 @@ namespace StockSellStorageClient.Tests
 			dg[0, 3] = 4;
 			dg[0, 6] = 117;
 			Modal.Field<CheckBox>(form, "chkIsStoreHouse").Checked = true;
+			// the rate chooser closed without a pick keeps 17%
+			Modal.Run(() => Modal.Invoke(form, "btnTaxPercentSearch_Click", form, EventArgs.Empty));
+			Assert.Equal("17", Modal.Field<TextBox>(form, "txtTaxPercent").Text);
+			// the order row refused on the first 保存: nothing is posted
+			TestDatabase.Refuse("INSERT", "StockSellStorage_Sells");
+			Assert.Contains("失败", Modal.Click(form, "tbSellAddNew", 1).Single());
+			Assert.Empty(TestData.Vouchers());
+			TestDatabase.Allow("INSERT", "StockSellStorage_Sells");
 			Assert.DoesNotContain("失败", Modal.Click(form, "tbSellAddNew", 1).Single());
 			Assert.Equal("已保存", Modal.Field<Label>(form, "lblMark").Text);
 

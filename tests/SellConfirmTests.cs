@@ -70,11 +70,16 @@ namespace StockSellStorageClient.Tests
 
 		// Opens the form from frmMain's menu, searches (toolbar 0), picks the first row in the chooser
 		// that chooserHandler opens, and confirms (toolbar 6, answering OK); returns the MessageBox texts.
+		// The first confirmation is refused by the database: it must post nothing.
 		List<string> Confirm<T>(string menuHandler, string toolBar, string chooserHandler) where T : Form
 		{
 			T form = Modal.Open<T>(main, menuHandler);
 			Assert.Empty(Modal.Click(form, toolBar, 0));
 			Modal.Choose(form, chooserHandler);
+			TestDatabase.Refuse("UPDATE", "StockSellStorage_Sells");
+			Assert.Contains("失败", Modal.Click(form, toolBar, 6)[1]);
+			Assert.Empty(TestData.Vouchers());
+			TestDatabase.Allow("UPDATE", "StockSellStorage_Sells");
 			return Modal.Click(form, toolBar, 6);
 		}
 

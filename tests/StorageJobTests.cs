@@ -96,6 +96,36 @@ namespace StockSellStorageClient.Tests
 		}
 
 		[Fact]
+		public void TransferSavedAgainAfterARefusedProductStoresEachProductOnce()
+		{
+			frmProductExchangeStoreHouse form = Modal.Open<frmProductExchangeStoreHouse>(main, "menuItemStoreMoveInput_Click");
+			Assert.Empty(Modal.Choose(form, "btnStoreHouseOutputSearch_Click", 0));
+			Assert.Empty(Modal.Choose(form, "btnStoreHouseInputSearch_Click", 1));
+			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 0));
+			DataGrid dg = Modal.Field<DataGrid>(form, "dgProductExchangeStoreHouse");
+			dg[0, 3] = 4;
+			// 5 × 商品乙 added, deleted and added again
+			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 1));
+			dg[1, 3] = 5;
+			Assert.Equal("9", Modal.Field<TextBox>(form, "txtQuantity").Text);
+			dg.CurrentCell = new DataGridCell(1, 0);
+			Modal.Invoke(form, "btnDeleteProductDetail_Click", form, EventArgs.Empty);
+			Assert.Equal("4", Modal.Field<TextBox>(form, "txtQuantity").Text);
+			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 1));
+			dg[1, 3] = 5;
+
+			// 商品乙 refused on the first 保存; the second stores it, and 商品甲 only once
+			TestDatabase.Refuse("INSERT", "StockSellStorage_ProductQuantitys", "NEW.ProductId = 'P002'");
+			TestDatabase.Refuse("INSERT", "StockSellStorage_StoreHouseMoveItems", "NEW.ProductId = 'P002'");
+			Assert.Contains("失败", Modal.Click(form, "tbProductExchangeStoreHouse", 1).Single());
+			TestDatabase.Allow("INSERT", "StockSellStorage_ProductQuantitys");
+			TestDatabase.Allow("INSERT", "StockSellStorage_StoreHouseMoveItems");
+			Assert.DoesNotContain("失败", Modal.Click(form, "tbProductExchangeStoreHouse", 1).Single());
+			Assert.Equal(6, Stock("0001"));
+			Assert.Equal(4, Stock("0002"));
+		}
+
+		[Fact]
 		public void TransferWithinOneWarehouseOrWithoutQuantityIsRefused()
 		{
 			frmProductExchangeStoreHouse form = Modal.Open<frmProductExchangeStoreHouse>(main, "menuItemStoreMoveInput_Click");
@@ -163,10 +193,10 @@ namespace StockSellStorageClient.Tests
 				TestData.Rows((DataView)Modal.Field<DataGrid>(form, "dgProductQuantityQuery").DataSource, "ProductId", "ProductName", "ProductQuantity"));
 
 			ReportDocument report = Modal.Report(form, "tbProductQuantityQuery", 6);
-			Assert.Equal("CrystalReport/crtProductQuantityQuery.rpt", report.FileName);
+			Assert.Equal("CrystalReport/crtProductQuantityQueryCheck.rpt", report.FileName);
 			Assert.Equal("示例科技有限公司总仓库盘点表", report.GetParameterValue("ReportHeader"));
 			report = Modal.Report(form, "tbProductQuantityQuery", 7);
-			Assert.Equal("CrystalReport/crtProductQuantityQueryCheck.rpt", report.FileName);
+			Assert.Equal("CrystalReport/crtProductQuantityQuery.rpt", report.FileName);
 			Assert.Equal("示例科技有限公司总仓库商品库存报表", report.GetParameterValue("ReportHeader"));
 			Assert.Equal(2, report.DataSource.Tables["StockSellStorage_Products"].Rows.Count);
 		}

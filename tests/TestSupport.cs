@@ -37,6 +37,29 @@ namespace StockSellStorageClient.Tests
 			return dir;
 		}
 
+		/// <summary>
+		/// Makes the database refuse each action ("INSERT" or "UPDATE") on table for the rows that match when, as a
+		/// failing server would, until Allow.
+		/// </summary>
+		public static void Refuse(string action, string table, string when = "1")
+		{
+			Execute("CREATE TRIGGER refuse_" + action + "_" + table + " BEFORE " + action + " ON " + table + " WHEN " + when + " BEGIN SELECT RAISE(ABORT, 'refused'); END");
+		}
+
+		public static void Allow(string action, string table)
+		{
+			Execute("DROP TRIGGER refuse_" + action + "_" + table);
+		}
+
+		static void Execute(string sql)
+		{
+			using (SqliteConnection connection = new SqliteConnection("Data Source=Data/StockSellStorage.mdb"))
+			{
+				connection.Open();
+				new SqliteCommand(sql, connection).ExecuteNonQuery();
+			}
+		}
+
 		/// <summary>Writes empty CrystalReport/name.rpt files in the current directory, so that printing finds them.</summary>
 		public static void AddReportFiles(params string[] names)
 		{

@@ -15,8 +15,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageBusiness
         private bool companyIsUseAccount = true;
         // 公司税率
         private int companyTaxPercent = 0;
-        // 公司税率
-        public static int taxPercent = 0;
+        // 公司税率（-1表示未选择）
+        public static int taxPercent = -1;
         // 公司编号
         private string companyId = "0000";
         // 职员编号

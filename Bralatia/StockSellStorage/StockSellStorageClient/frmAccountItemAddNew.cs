@@ -580,9 +580,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			{
 				if(isNew)
 				{
-					// Balance is checked before the row count. With no rows both totals are 0 and
-					// pass, so the empty check below catches that case.
-					if(debit!=credit)
+					// Balance is checked to the cent, before the row count. With no rows both
+					// totals are 0 and pass, so the empty check below catches that case.
+					if(Math.Round(debit,2)!=Math.Round(credit,2))
 					{
 						MessageBox.Show("借方金额不等于贷方金额！","提示",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						return false;
@@ -948,6 +948,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			for(int i=0;i<accountItems.Tables["view_AccountItems_Accounts"].Rows.Count;i++)
 			{
 				DataRow dr=accountItems.Tables["view_AccountItems_Accounts"].Rows[i];
+				// A line stored by an earlier, failed save was accepted then, and is not stored
+				// again.
+				if(dr.RowState!=DataRowState.Added)
+					continue;
 				// Direction comes from whichever side is non-zero, which CheckNew guarantees is
 				// exactly one. Each line gets its own freshly generated key, not the AccountItemId
 				// shown in the grid.
@@ -955,7 +959,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					debitCreditMark="借";
 				else
 					debitCreditMark="贷";
+				int iStart=strResult.Length;
 				strResult=strResult+accountItem.InsertAccountItemByProc(assist.CompanyId+assist.GetPrimaryKeyByDate(),assist.CompanyId,this.txtStockSellId.Text,dr["AccountId"].ToString(),Convert.ToDouble(dr["AccountItemDebit"]),Convert.ToDouble(dr["AccountItemCredit"]),false,assist.CompanyAccountMonthDateToday,assist.EmployeeId,"",0,debitCreditMark,dr["Remark"].ToString(),assist.EmployeeId,DateTime.Now);
+				if(strResult.IndexOf("失败",iStart)==-1)
+					dr.AcceptChanges();
 			}
 			return strResult;		
 		}

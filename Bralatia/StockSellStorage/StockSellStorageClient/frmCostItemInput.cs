@@ -882,6 +882,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// Every call's message is appended to one string, and the caller scans the whole
 			// string for a failure marker.
 			outPut+=costItem.InsertCostItems(costItems,"view_CostItems_CostModes");
+			// Cost lines that were not saved (a second try finds them saved already) post no
+			// voucher.
+			if(outPut.IndexOf("失败")!=-1)
+				return outPut;
 
 			if(assist.CompanyIsUseAccount)
 			{

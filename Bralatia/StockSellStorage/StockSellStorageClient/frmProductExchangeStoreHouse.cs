@@ -988,6 +988,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 								// Delete only marks the row. RejectChanges in Cancel brings it
 								// back, and AcceptChanges after saving removes it.
 								aRow.Delete();
+								this.SetQuantity(storeHouseMoveItems);
 								UpdateNavigator(this.dgProductExchangeStoreHouse.CurrentCell.RowNumber + 1 , this.CountUnDeletedRecord());
 								break;
 							}
@@ -1040,6 +1041,11 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			for (int i = 0 ;i < storeHouseMoveItems.Tables["view_StoreHouseMoveItems_StoreHouses_Products"].Rows.Count; i++ )
          {
             DataRow aRow = storeHouseMoveItems.Tables["view_StoreHouseMoveItems_StoreHouses_Products"].Rows[ i ];
+            // A product stored by an earlier, failed save was accepted then, and is not stored
+            // again.
+            if (aRow.RowState != DataRowState.Added)
+               continue;
+            int iStart = strReturn.Length;
 
             // Each product produces four inserts, each with its own key from GetPrimaryKeyByDate:
             // an inbound stock entry for the destination, an outbound entry for the source, and
@@ -1050,6 +1056,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             //调库明细信息分2条记录，一条调出记录，一条调入记录，信息一致   
             strReturn += this.storeHouseMoveItem.InsertStoreHouseMoveItem(assist.CompanyId + assist.GetPrimaryKeyByDate() , assist.CompanyId , aRow["ProductId"].ToString() , storeHouseIdInputFromChoose , this.txtStoreHouseMoveId.Text ,Convert.ToInt32(aRow["StoreHouseMoveItemQuantityInput"]) , 0 , "从" + this.txtStoreHouseNameOutput.Text + "调入" , assist.EmployeeId , DateTime.Now);
             strReturn += this.storeHouseMoveItem.InsertStoreHouseMoveItem(assist.CompanyId + assist.GetPrimaryKeyByDate() , assist.CompanyId , aRow["ProductId"].ToString() , storeHouseIdOutputFromChoose  , this.txtStoreHouseMoveId.Text ,0 , Convert.ToInt32(aRow["StoreHouseMoveItemQuantityInput"])  , "向" + this.txtStoreHouseNameInput.Text + "调出" , assist.EmployeeId , DateTime.Now);
+            if (strReturn.IndexOf("失败" , iStart) == -1)
+               aRow.AcceptChanges();
 			}
          return strReturn;
 		}

@@ -696,13 +696,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							string cReportFile	=	"";
 							// The report is looked up under CrystalReport in the current
 							// directory, then two directories up.
-							if (File.Exists("CrystalReport/crtProductQuantityQuery.rpt"))
+							if (File.Exists("CrystalReport/crtProductQuantityQueryCheck.rpt"))
 							{
-								cReportFile	=	"CrystalReport/crtProductQuantityQuery.rpt";
+								cReportFile	=	"CrystalReport/crtProductQuantityQueryCheck.rpt";
 							}
-							else if (File.Exists("../../CrystalReport/crtProductQuantityQuery.rpt"))
+							else if (File.Exists("../../CrystalReport/crtProductQuantityQueryCheck.rpt"))
 							{
-								cReportFile	=	"../../CrystalReport/crtProductQuantityQuery.rpt";
+								cReportFile	=	"../../CrystalReport/crtProductQuantityQueryCheck.rpt";
 							}
 							else
 							{
@@ -743,13 +743,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 						{
 							#endregion
 							string cReportFile	=	"";
-							if (File.Exists("CrystalReport/crtProductQuantityQueryCheck.rpt"))
+							if (File.Exists("CrystalReport/crtProductQuantityQuery.rpt"))
 							{
-								cReportFile	=	"CrystalReport/crtProductQuantityQueryCheck.rpt";
+								cReportFile	=	"CrystalReport/crtProductQuantityQuery.rpt";
 							}
-							else if (File.Exists("../../CrystalReport/crtProductQuantityQueryCheck.rpt"))
+							else if (File.Exists("../../CrystalReport/crtProductQuantityQuery.rpt"))
 							{
-								cReportFile	=	"../../CrystalReport/crtProductQuantityQueryCheck.rpt";
+								cReportFile	=	"../../CrystalReport/crtProductQuantityQuery.rpt";
 							}
 							else
 							{

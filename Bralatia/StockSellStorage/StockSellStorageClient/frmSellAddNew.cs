@@ -1519,6 +1519,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
             string result = "";
             // 更新sells表和sellitems表
             result = result + sell.UpdateSells(sells.GetChanges());
+            // When the order row is not saved (a second try finds it saved already), the items,
+            // stock and vouchers are not posted either.
+            if (result.IndexOf("失败") != -1)
+                return result;
             result = result + sellItem.InsertSellItems(sells);
             // 更新Products表和ProductSell表
             if (chkIsStoreHouse.Checked)
@@ -1586,10 +1590,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
                 {
                     frmTaxPercentChoose frmTaxPercentChoose = new frmTaxPercentChoose();
                     frmTaxPercentChoose.ShowDialog();
-                    // The chosen rate is read directly. The static field is reset to 0 for the
-                    // next dialog.
-                    txtTaxPercent.Text = Assist.taxPercent.ToString();
-                    Assist.taxPercent = 0;                
+                    // -1 means the dialog closed without a pick, and the rate stays. The static
+                    // field is reset to -1 for the next dialog.
+                    if (Assist.taxPercent != -1)
+                    {
+                        txtTaxPercent.Text = Assist.taxPercent.ToString();
+                        Assist.taxPercent = -1;
+                    }
                 }
                 else
                     MessageBox.Show("没有订单可供选择，请先新增订单！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -1115,6 +1115,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							if(row["SellItemId"].ToString() == dgSellItemAddNewByGrocery[dgSellItemAddNewByGrocery.CurrentCell.RowNumber,0].ToString())
 							{
 								row.Delete();
+								SetQuantitySum(sells);
 								UpdateNavigator(dgSellItemAddNewByGrocery.CurrentCell.RowNumber+1,this.CountUnDeletedRecord());
 								break;
 							}
@@ -1459,6 +1460,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// AddAnSell has just added the master row, so GetChanges carries that row together
 			// with the pending item rows.
 			result += sell.UpdateSells(sells.GetChanges());			// 更新零售订单
+			// When the order row is not saved (a second try finds it saved already), the items,
+			// stock and vouchers are not posted either.
+			if(result.IndexOf("失败") != -1)
+				return result;
 			result += sellItem.InsertSellItems(sells);				// 插入零售商品明细
 			result += product.UpdateProductsQuantityBySells(sells);	// 更新商品当前均价、数量、零售价等
 			/*************记录商品流动明细*****************/
@@ -1518,10 +1523,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 				{
 					frmTaxPercentChoose frm = new frmTaxPercentChoose();
 					frm.ShowDialog();
-					// The value is read even when nothing was chosen. It is reset to 0 so a later
+					// -1 means nothing was chosen, and the rate stays. It is reset to -1 so a later
 					// open does not pick up this rate.
-					txtTaxPercent.Text = Bralatia.StockSellStorage.StockSellStorageBusiness.Assist.taxPercent.ToString();
-					Bralatia.StockSellStorage.StockSellStorageBusiness.Assist.taxPercent = 0;
+					if(Bralatia.StockSellStorage.StockSellStorageBusiness.Assist.taxPercent != -1)
+					{
+						txtTaxPercent.Text = Bralatia.StockSellStorage.StockSellStorageBusiness.Assist.taxPercent.ToString();
+						Bralatia.StockSellStorage.StockSellStorageBusiness.Assist.taxPercent = -1;
+					}
 				}
 				else
 					MessageBox.Show("没有订单可供选择，请先新增订单！","提示",MessageBoxButtons.OK, MessageBoxIcon.Warning);

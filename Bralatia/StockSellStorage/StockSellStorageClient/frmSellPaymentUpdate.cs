@@ -1291,6 +1291,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 
 			msg=msg+sell.UpdateIsPayment(drGeneral["SellId"].ToString(),assist.CompanyId,
 				System.DateTime.Now,payModeIdFromChoose);
+			// An order that could not be marked paid posts no voucher.
+			if (msg.IndexOf("失败")!=-1)
+				return msg;
 
 			// 更新账目：借 现金/银行存款，贷 应收账款
 			if (assist.CompanyIsUseAccount)

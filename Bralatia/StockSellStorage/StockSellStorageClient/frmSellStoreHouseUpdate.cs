@@ -1180,6 +1180,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 			string sellId=sellRow["SellId"].ToString();
 			//更新数据表Sells中相应行的出库状态
 			mess+=sell.UpdateIsStoreHouse(sellId,assist.CompanyId,DateTime.Now,storeHouseIdFromChoose);
+			// An order that could not be marked shipped posts nothing else.
+			if (mess.IndexOf("失败") != -1) return mess;
 			//更改Product中的库存
 			mess+=product.UpdateProductsQuantityBySells(sells,"view_SellItems_Products",sellId);
 			//添加商品库存历史记录表ProductQuantitys，并计算销售成本

@@ -1129,6 +1129,7 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 							if(dr["StockItemId"].ToString() == dgStockItemAddNew[dgStockItemAddNew.CurrentCell.RowNumber,0].ToString())  
 							{   
 								dr.Delete();
+								SetQuantitySum(stocks);
 								UpdateNavigator(dgStockItemAddNew.CurrentCell.RowNumber+1,CountUnDeletedRecord());
 								break;
 							}
@@ -1561,6 +1562,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			AddAnStock();//添加仓库
 			string returnStr = "";
 			returnStr = returnStr + stock.UpdateStocks(stocks.GetChanges());	//更新仓库信息		
+			// When the order row is not saved (a second try finds it saved already), the items,
+			// stock and vouchers are not posted either.
+			if(returnStr.IndexOf("失败") != -1)
+				return returnStr;
 			returnStr = returnStr + stockItem.InsertStockItems(stocks);			//更新进货信息
 			
 			if(chkIsStoreHouse.Checked)//已经入库
@@ -1634,10 +1639,13 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 					frmTaxPercentChoose frmTaxPercentChoose = new frmTaxPercentChoose();
 					frmTaxPercentChoose.ShowDialog();
 					
-					// There is no "nothing picked" check here. The text always takes whatever the
-					// static holds, and the static is reset to 0 afterwards.
-					txtTaxPercent.Text = Assist.taxPercent.ToString();
-					Assist.taxPercent = 0;
+					// -1 means nothing was picked, and the rate stays. The static is reset to -1
+					// afterwards.
+					if(Assist.taxPercent != -1)
+					{
+						txtTaxPercent.Text = Assist.taxPercent.ToString();
+						Assist.taxPercent = -1;
+					}
 				}
 				else
 				{

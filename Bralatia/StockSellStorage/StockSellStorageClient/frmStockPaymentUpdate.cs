@@ -1357,6 +1357,9 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			// mark the local row paid.
 			msg=msg+stock.UpdateIsPayment(drGeneral["StockId"].ToString(),assist.CompanyId,
 				System.DateTime.Now,payModeIdFromChoose);
+			// An order that could not be marked paid posts no voucher.
+			if (msg.IndexOf("失败")!=-1)
+				return msg;
 
 			if (assist.CompanyIsUseAccount)
 			{

@@ -1094,8 +1094,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 									this.Cursor=Cursors.Default;
 									// Each business call appends its own message to one string.
 									// The receipt counts as done only when none of those messages
-									// contains "失败". A failed step does not stop the later calls
-									// from running.
+									// contains "失败". Only a failed receipt mark stops the later
+									// calls from running.
 									if (mess.IndexOf("失败") == -1) {
 										AcceptDataSet();
 										MessageBox.Show(mess,"提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -1241,6 +1241,8 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient {
 			DataRow stockRow=stocks.Tables["view_Stocks_Providers_PayModes_StoreHouses"].Rows[position];
 			//更新数据表Stocks中相应行的入库状态
 			mess+=stock.UpdateIsStoreHouse(stockRow["StockId"].ToString(),assist.CompanyId,DateTime.Now,storeHouseIdFromChoose);
+			// An order that could not be marked received posts nothing else.
+			if (mess.IndexOf("失败") != -1) return mess;
 			//更改Product中的云存库存
 			mess+=product.UpdateProductsQuantityByStocks(stocks,"view_StockItems_Products",stockRow["StockId"].ToString());
 			//添加商品库存历史记录表ProductQuantitys

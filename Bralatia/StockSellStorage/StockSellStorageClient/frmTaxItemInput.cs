@@ -899,6 +899,10 @@ namespace Bralatia.StockSellStorage.StockSellStorageClient
 			string result="";
 
 			result=result+taxItem.InsertTaxItems(taxItems,"view_TaxItems_TaxModes");
+			// Tax lines that were not saved (a second try finds them saved already) post no
+			// voucher.
+			if(result.IndexOf("失败")!=-1)
+				return result;
 			
 			//if account
 			if(assist.CompanyIsUseAccount)

@@ -232,6 +232,9 @@ namespace Bralatia.StockSellStorage
                 {
                     OleDbDataAdapter tempAdapter = new OleDbDataAdapter(iQueryString, connection);
                     OleDbCommandBuilder tempCommandBuilder = new OleDbCommandBuilder(tempAdapter);
+                    // The second table gets its commands from a query of its own name.
+                    OleDbDataAdapter tempAdapter1 = new OleDbDataAdapter("SELECT * FROM " + iTableName1, connection);
+                    OleDbCommandBuilder tempCommandBuilder1 = new OleDbCommandBuilder(tempAdapter1);
                     DataSet tempDataSet;
                     int tempInserts;
                     int tempDeletes;
@@ -243,11 +246,11 @@ namespace Bralatia.StockSellStorage
                         tempInserts = 0;
                         try
                         {
-                            // The same copy of changed rows is sent through two table mappings,
+                            // Each table's changed rows go through that table's own adapter,
                             // and the two row counts are added together. For example, 3 rows for
                             // the first name and 2 for the second give 5.
                             tempInserts = tempAdapter.Update(tempDataSet, iTableName0);
-                            tempInserts += tempAdapter.Update(tempDataSet, iTableName1);
+                            tempInserts += tempAdapter1.Update(tempDataSet, iTableName1);
                             strMessage += "插入成功，已插入" + tempInserts.ToString() + "行。";
                         }
                         catch (Exception iExc)
@@ -264,7 +267,7 @@ namespace Bralatia.StockSellStorage
                         try
                         {
                             tempDeletes = tempAdapter.Update(tempDataSet, iTableName0);
-                            tempDeletes += tempAdapter.Update(tempDataSet, iTableName1);
+                            tempDeletes += tempAdapter1.Update(tempDataSet, iTableName1);
                             strMessage += "删除成功，已删除" + tempDeletes.ToString() + "行。";
                         }
                         catch (Exception iExc)
@@ -281,7 +284,7 @@ namespace Bralatia.StockSellStorage
                         try
                         {
                             tempUpdates = tempAdapter.Update(tempDataSet, iTableName0);
-                            tempUpdates += tempAdapter.Update(tempDataSet, iTableName1);
+                            tempUpdates += tempAdapter1.Update(tempDataSet, iTableName1);
                             strMessage += "更新成功，已更新" + tempUpdates.ToString() + "行。";
                         }
                         catch (Exception iExc)
