@@ -11,6 +11,8 @@
 //     .NET's follows the list. Here the cursor is put back on the list's position.
 //   - a key that moves the cursor (Tab) still sends its character to the text box it left, so that box counts
 //     as typed in and the grid writes its old text into the next row it edits in that column. Not here.
+//   - a key that moves the cursor (Tab, an arrow) in a grid without rows throws, and the program ends. .NET's
+//     grid has no cursor to move. Here Tab goes on to the next control and the other keys do nothing.
 //   - a DataGridBoolColumn draws row 0 from an edit that never began (an empty box, whatever the value) until
 //     that row is edited. Here each binding ends that edit first.
 extern alias SWF;
@@ -34,6 +36,15 @@ namespace System.Windows.Forms
 				if (!mono || ListManager != null && ListManager.Count + EditRow() > 0)
 					base.CurrentCell = value;
 			}
+		}
+
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (!mono || ListManager != null && ListManager.Count + EditRow() > 0)
+				return base.ProcessDialogKey(keyData);
+			if ((keyData & Keys.KeyCode) == Keys.Tab && Parent != null)
+				Parent.SelectNextControl(this, (keyData & Keys.Shift) == 0, true, true, true);
+			return true;
 		}
 
 		// The character of a key that moved the cursor reaches the box the grid has just closed (empty bounds);

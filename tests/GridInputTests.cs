@@ -78,5 +78,19 @@ namespace StockSellStorageClient.Tests
 			Assert.Equal(new[] { "插入成功，已插入1行。" }, texts);
 			Assert.Equal(new[] { "0001 经理", "P01 主管" }, TestData.Rows(new Positions().GetPositions("0000").Tables[0], "PositionId", "PositionName"));
 		}
+
+		// 记帐凭证录入 opens with no lines. Under Mono an arrow key or Tab in that grid moved its cursor onto a row
+		// that is not there and the program ended; without the mend in stubs/MonoDataGrid.cs the keys throw.
+		[Fact]
+		public void VoucherGridWithoutLinesTakesArrowAndTab()
+		{
+			main.Show();
+			Form form = Modal.Open<Form>(main, "menuItemAccountManageCredenceInput_Click");
+			DataGrid dg = Modal.Field<DataGrid>(form, "dgAccountItemAddNew");
+			Modal.Invoke(dg, "ProcessDialogKey", Keys.Down);
+			Modal.Invoke(dg, "ProcessDialogKey", Keys.Tab);
+			Assert.Empty(Modal.Choose(form, "btnAddNewAccountItem_Click", 0));
+			Assert.Equal(new[] { "101" }, TestData.Rows((DataView)dg.DataSource, "AccountId"));
+		}
 	}
 }
