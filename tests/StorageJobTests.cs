@@ -58,15 +58,22 @@ namespace StockSellStorageClient.Tests
 			Assert.DoesNotContain("失败", new ProductQuantitys().InsertProductQuantity("0000" + assist.GetPrimaryKeyByDate(), "0000", productId, storeHouseId, input, output, "", "0001", DateTime.Now));
 		}
 
-		// 调库单录入: 4 of 商品甲 from 总仓库 (chooser row 0) to 分仓库 (row 1), saved; returns the slip number.
-		string Transfer()
+		// 调库单录入, not saved: 4 of 商品甲 (product chooser row 0) from 总仓库 (warehouse chooser row 0) to the
+		// warehouse of chooser row inputRow.
+		frmProductExchangeStoreHouse NewSlip(int inputRow)
 		{
 			frmProductExchangeStoreHouse form = Modal.Open<frmProductExchangeStoreHouse>(main, "menuItemStoreMoveInput_Click");
 			Assert.Empty(Modal.Choose(form, "btnStoreHouseOutputSearch_Click", 0));
-			Assert.Empty(Modal.Choose(form, "btnStoreHouseInputSearch_Click", 1));
+			Assert.Empty(Modal.Choose(form, "btnStoreHouseInputSearch_Click", inputRow));
 			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 0));
-			DataGrid dg = Modal.Field<DataGrid>(form, "dgProductExchangeStoreHouse");
-			dg[0, 3] = 4;
+			Modal.Field<DataGrid>(form, "dgProductExchangeStoreHouse")[0, 3] = 4;
+			return form;
+		}
+
+		// 调库单录入: 4 of 商品甲 from 总仓库 to 分仓库 (row 1), saved; returns the slip number.
+		string Transfer()
+		{
+			frmProductExchangeStoreHouse form = NewSlip(1);
 			List<string> texts = Modal.Click(form, "tbProductExchangeStoreHouse", 1);
 			Assert.DoesNotContain("失败", texts.Single());
 			Assert.False(Modal.Field<ToolBar>(form, "tbProductExchangeStoreHouse").Buttons[1].Enabled);
@@ -98,12 +105,8 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void TransferSavedAgainAfterARefusedProductStoresEachProductOnce()
 		{
-			frmProductExchangeStoreHouse form = Modal.Open<frmProductExchangeStoreHouse>(main, "menuItemStoreMoveInput_Click");
-			Assert.Empty(Modal.Choose(form, "btnStoreHouseOutputSearch_Click", 0));
-			Assert.Empty(Modal.Choose(form, "btnStoreHouseInputSearch_Click", 1));
-			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 0));
+			frmProductExchangeStoreHouse form = NewSlip(1);
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgProductExchangeStoreHouse");
-			dg[0, 3] = 4;
 			// 5 × 商品乙 added, deleted and added again
 			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 1));
 			dg[1, 3] = 5;
@@ -128,12 +131,8 @@ namespace StockSellStorageClient.Tests
 		[Fact]
 		public void TransferWithinOneWarehouseOrWithoutQuantityIsRefused()
 		{
-			frmProductExchangeStoreHouse form = Modal.Open<frmProductExchangeStoreHouse>(main, "menuItemStoreMoveInput_Click");
-			Assert.Empty(Modal.Choose(form, "btnStoreHouseOutputSearch_Click", 0));
-			Assert.Empty(Modal.Choose(form, "btnStoreHouseInputSearch_Click", 0));
-			Assert.Empty(Modal.Choose(form, "btnAddProductDetail_Click", 0));
+			frmProductExchangeStoreHouse form = NewSlip(0);
 			DataGrid dg = Modal.Field<DataGrid>(form, "dgProductExchangeStoreHouse");
-			dg[0, 3] = 4;
 			Assert.Equal(new[] { "调入仓库与调出仓库不能为同一个仓库！" }, Modal.Click(form, "tbProductExchangeStoreHouse", 1));
 
 			Assert.Empty(Modal.Choose(form, "btnStoreHouseInputSearch_Click", 1));
